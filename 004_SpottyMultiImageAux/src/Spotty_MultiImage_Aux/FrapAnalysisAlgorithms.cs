@@ -1,0 +1,171 @@
+using System.Collections.Generic;
+using System.Linq;
+using CellDetection;
+using Calculator;
+using DataConverter;
+using Spotty_MultiImageVersion;
+using Spotty_AuxiliaryMethods;
+using FrapAnalyser;
+using GridCreator;
+
+namespace Spotty_MultiImage_Aux
+{
+   /// <summary>
+   /// Runs FRAP analysis on a FrapData set: finds cells in the first image, turns them into
+   /// regions, and hands one region list per image to the first view's evaluation parameters.
+   /// </summary>
+   public class FrapAnalysisAlgorithms:IAnalysisAlgorithms
+        {
+
+       
+
+       public void configureRegions(List<KeyValuePair<System.Drawing.Bitmap, System.Drawing.Point[]>> regions, Data data) 
+       {
+           // The cast throws InvalidCastException if data is not FrapData.
+           FrapData frapData = (FrapData)data;
+
+           // One slot for the first image plus one per additional image; with 3 additional images
+           // this is 4 slots.
+           ImageToROI[] currentKeys = new ImageToROI[data.additionalImages.Count + 1];
+
+
+           for (int currentImage = 0; currentImage < currentKeys.Length; currentImage++)
+           {
+               currentKeys[currentImage] = new ImageToROI();
+           }
+
+
+           for (int currentRegion = 0; currentRegion < regions.Count; currentRegion++)
+           {
+               RegionOfInterest roi = new RegionOfInterest();
+               roi.selectedROIBoundary = Operations_2D.convertToBool
+                   (ImageOperations.convertToIntensity
+                   (ImageOperations.extractBoundaryBoxBitmap(regions[currentRegion].Key,
+                    regions[currentRegion].Value, null), null));
+               roi.boundingBox = regions[currentRegion].Value;
+               for (int currentImage = 0; currentImage < data.additionalImages.Count + 1; currentImage++)
+               {
+                   RegionOfInterest copyRoi = new RegionOfInterest(roi);
+                   // Numbers are 1-based and unique across images; with 5 regions, region index 1
+                   // in image 2 gets 1 + 1 + 2 * 5 = 12.
+                   copyRoi.number = currentRegion + 1 + currentImage * regions.Count;
+               }
+           }
+
+           Frap_Evaluator firstView = frapData.firstView;
+           FRAP_EvaluationParameter paramFrap = (FRAP_EvaluationParameter)firstView.param;
+           paramFrap.setROI(currentKeys.ToList());
+
+       }
+
+            //specific method for frap
+            public void doCellDetection(Data data)
+            {
+                FrapData frapData = (FrapData)data;
+                // Segmentation uses only data[0] of the original image, so cells are found in the
+                // first image alone.
+                data.thresholdBitmap = frapData.firstView.segmentator.doSegmentationAndRegionGrowing
+                    (data.image_original.data[0].data, frapData.param.threshold, 0, frapData.param.sizeRestriction);
+                // Read the regions only after the segmentation call above, which is what produces
+                // them.
+                List<KeyValuePair<System.Drawing.Bitmap, System.Drawing.Point[]>> regions = 
+                    frapData.firstView.segmentator.regions;
+
+                configureRegions(regions, frapData);
+
+           }
+
+
+            public void doAnalysis(Data data)
+            {
+                FrapData frapData = (FrapData)data;
+                // Detection runs first because the analysis step reads the region lists it stores
+                // in the parameters.
+                doCellDetection(frapData);
+                executeFrapAnalysis(frapData);
+            }
+
+
+            private void executeFrapAnalysis(FrapData data)
+            {
+                GenericData2D frapDataImages = data.image_original;
+
+                List<Image> additionalImages = data.additionalImages;
+
+                List<ImageToROI> rois = data.firstView.param.rois;
+
+            }
+
+            public void configureROIManual(System.Drawing.Bitmap paintBitmap, System.Drawing.Point[] boundingBox,
+                int number, Data data, HashSet<System.Drawing.Point> points, bool changeDetectionMode)
+            {
+                // Switching detection mode clears the stored lists, so the check below builds
+                // fresh ones.
+                if (changeDetectionMode)
+                {
+                    resetROI(data);
+                }
+
+                FrapData frapData = (FrapData)data;
+
+                RegionOfInterest roi = new RegionOfInterest();
+                roi.points = points;
+               
+                roi.boundingBox = boundingBox;
+                roi.number = number;
+
+                roi.selectedROIBoundary = Operations_2D.convertToBool(
+                    ImageOperations.extractBoundaryBox(paintBitmap, boundingBox, null));
+
+                ImageToROI[] currentKeys = null;
+
+                // With no stored lists, one empty ImageToROI per image is created; otherwise the
+                // existing lists are reused.
+                if (frapData.firstView.param.rois == null)
+                {
+                    currentKeys = new ImageToROI[data.additionalImages.Count + 1];
+           
+
+                    for (int currentImage = 0; currentImage < currentKeys.Length; currentImage++)
+                    {
+                        currentKeys[currentImage] = new ImageToROI();
+                    }
+                }
+                else
+                {
+                    currentKeys = frapData.firstView.param.rois.ToArray();
+                }
+
+                for (int currentImage = 0; currentImage < data.additionalImages.Count + 1; currentImage++)
+                    {
+                        RegionOfInterest copyRoi = new RegionOfInterest(roi);
+                        copyRoi.number = number;
+                    }
+
+
+                Frap_Evaluator firstView = frapData.firstView;
+                FRAP_EvaluationParameter paramFrap = (FRAP_EvaluationParameter)firstView.param;
+                // setROI is called only when no lists were stored, so existing lists are never
+                // replaced here.
+                if (frapData.firstView.param.rois == null)
+                {
+                    paramFrap.setROI(currentKeys.ToList());
+                }
+                
+            }
+
+
+            public void resetROI(Data data)
+            {
+                FrapData frapData = (FrapData)data;
+
+                Frap_Evaluator firstView = frapData.firstView;
+                FRAP_EvaluationParameter paramFrap = (FRAP_EvaluationParameter)firstView.param;
+                // Null means "no regions", which makes the next manual setup create new lists.
+                paramFrap.setROI(null);
+            }
+
+           
+
+}
+}
