@@ -20,7 +20,7 @@ namespace Spotty_MultiImageVersion
         /// The number of decimals for every rounded value this panel shows.
         /// </summary>
         private static int decimalPlaces = 3;
-        private PatterningEvaluatorLine evaluator;
+        private LinePatterningEvaluator evaluator;
 
         public EvaluationUserControl(PatterningData data, bool isSecondChannel)
         {
@@ -59,14 +59,14 @@ namespace Spotty_MultiImageVersion
             this.cells = new List<float[][]>();
             if (isSecond)
             {
-                this.evaluator = (PatterningEvaluatorLine) data.secondView;
+                this.evaluator = (LinePatterningEvaluator) data.secondView;
                 // The scroller value is still 0 here, so the second channel starts on the first
                 // additional view.
                 this.cells = evaluator.cellDetector[this.view_scroller.Value].Allgridcells;
             }
             else
             {
-                    this.evaluator = (PatterningEvaluatorLine) data.firstView;
+                    this.evaluator = (LinePatterningEvaluator) data.firstView;
                     // The first view loads cells only when a detector exists. Otherwise cells
                     // stays empty, and actualizePatternTextboxes clears the display.
                     if (evaluator.cellDetector.Count >0)
@@ -203,26 +203,26 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         private double getDeflection(int value =-1)
         {
-            if (this.data is PatterningDataLine)
+            if (this.data is LineData)
             {
                 if (value != -1)
                 {
-                    return ((PatterningDataLine)this.data).grids[value].deflection;
+                    return ((LineData)this.data).grids[value].deflection;
                 }
                 else
                 {
-                    return ((PatterningDataLine)this.data).grids[0].deflection;
+                    return ((LineData)this.data).grids[0].deflection;
                 }
             }
             else
             {
                   if (value != -1)
                   {
-                      return ((PatterningDataHex)this.data).hexGrids[value + 1].deflection;
+                      return ((HexData)this.data).hexGrids[value + 1].deflection;
                   }
                   else
                   {
-                      return ((PatterningDataHex)this.data).hexGrids[0].deflection;
+                      return ((HexData)this.data).hexGrids[0].deflection;
                   }
             }
         }
@@ -303,8 +303,8 @@ namespace Spotty_MultiImageVersion
 
         private void exportResults_button_Click(object sender, EventArgs e)
         {
-            PatterningEvaluatorLine evaluator_first = (PatterningEvaluatorLine)data.firstView;
-            PatterningEvaluatorLine evaluator_second = (PatterningEvaluatorLine)data.secondView;
+            LinePatterningEvaluator evaluator_first = (LinePatterningEvaluator)data.firstView;
+            LinePatterningEvaluator evaluator_second = (LinePatterningEvaluator)data.secondView;
             // The indices follow the combobox item order: 0 is CSV all, 1 is CSV delta, and
             // anything else is XML.
             if (this.export_combobox.SelectedIndex == 0)

@@ -7,9 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Spotty_MultiImage_Aux.EvaluationParameter;
 using Calculator;
-using µPattern;
-using μPattern_Evaluator.ContrastEvaluationFolder;
-using ImageTest;
 namespace Spotty_MultiImageVersion
 {
     public partial class EvaluationUserControl_hex : UserControl
@@ -22,7 +19,7 @@ namespace Spotty_MultiImageVersion
 
         private bool isSecond = false;
 
-        private PatterningEvaluator evaluator;
+        private HexPatterningEvaluator evaluator;
 
         public EvaluationUserControl_hex(PatterningData data, bool isSecondChannel)
         {
@@ -59,14 +56,14 @@ namespace Spotty_MultiImageVersion
             this.cells = new List<float[][]>();
             if (this.isSecond)
             {
-                this.evaluator = (PatterningEvaluator) data.secondView;
+                this.evaluator = (HexPatterningEvaluator) data.secondView;
                 // Additional views start at scroller position 0, so the cells of the first
                 // additional image are loaded.
                 this.cells = this.evaluator.cellDetector[this.view_scroller.Value].Allgridcells;
             }
             else
             {
-                this.evaluator = (PatterningEvaluator) data.firstView;
+                this.evaluator = (HexPatterningEvaluator) data.firstView;
                 // The first view may have no detector yet; cells then stay an empty list and the
                 // panel is blanked.
                 if (this.evaluator.cellDetector.Count > 0)
@@ -188,32 +185,32 @@ namespace Spotty_MultiImageVersion
 
         /// <summary>
         /// Returns the deflection of the grid that matches a view; -1 selects the first grid. The
-        /// data is treated as hex unless it is a PatterningDataLine.
+        /// data is treated as hex unless it is a LineData.
         /// </summary>
         private double getDeflection(int value = -1)
         {
-            if (this.data is PatterningDataLine)
+            if (this.data is LineData)
             {
                 if (value != -1)
                 {
                     // The grid list is offset by one: grids[0] belongs to the first view, and view
                     // n of the additional images uses grids[n + 1].
-                    return ((PatterningDataLine)this.data).grids[value + 1].deflection;
+                    return ((LineData)this.data).grids[value + 1].deflection;
                 }
                 else
                 {
-                    return ((PatterningDataLine)this.data).grids[0].deflection;
+                    return ((LineData)this.data).grids[0].deflection;
                 }
             }
             else
             {
                 if (value != -1)
                 {
-                    return ((PatterningDataHex)this.data).hexGrids[value + 1].deflection;
+                    return ((HexData)this.data).hexGrids[value + 1].deflection;
                 }
                 else
                 {
-                    return ((PatterningDataHex)this.data).hexGrids[0].deflection;
+                    return ((HexData)this.data).hexGrids[0].deflection;
                 }
                 
             }
@@ -293,8 +290,8 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         private void exportResults_button_Click(object sender, EventArgs e)
         {
-            PatterningEvaluator line0 = (PatterningEvaluator)data.firstView;
-            PatterningEvaluator line1 = (PatterningEvaluator)data.secondView;
+            HexPatterningEvaluator line0 = (HexPatterningEvaluator)data.firstView;
+            HexPatterningEvaluator line1 = (HexPatterningEvaluator)data.secondView;
             // Indices follow the combo box item order: 0 all results as CSV, 1 delta results as
             // CSV, anything else XML.
             if (this.export_combobox.SelectedIndex == 0)

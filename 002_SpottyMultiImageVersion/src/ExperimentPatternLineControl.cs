@@ -62,9 +62,9 @@ namespace Spotty_MultiImageVersion
             // object when no problems were given.
             if (problems.Count > 0)
             {
-                parameter_propertygrid.SelectedObject = (object)new PropertyGridParameter((PatterningDataLine)problems[0].data);
+                parameter_propertygrid.SelectedObject = (object)new PropertyGridParameter((LineData)problems[0].data);
             }
-            else parameter_propertygrid.SelectedObject = (object)new PropertyGridParameter(new PatterningDataLine());
+            else parameter_propertygrid.SelectedObject = (object)new PropertyGridParameter(new LineData());
         }
 
         #region actualize experiment_listbox
@@ -94,8 +94,8 @@ namespace Spotty_MultiImageVersion
             // clears it whenever the merge list changes.
             if ((viewCalculator == null || viewCalculator.Count == 0))
             {
-                viewCalculator = new List<Calculator.ContrastCalculator>();
-                viewCalculator.Add(new Calculator.ContrastCalculator());
+                viewCalculator = new List<ContrastCalculator>();
+                viewCalculator.Add(new ContrastCalculator());
             }
             viewCalculator[0].spotIntensities.Clear();
             viewCalculator[0].backgroundIntensities.Clear();
@@ -108,7 +108,7 @@ namespace Spotty_MultiImageVersion
                 PatterningUserControl parent = (PatterningUserControl)t.Tag;
                 if (mergeListbox.GetItemChecked(i))
                 {
-                    ContrastCalculator calculator = ((PatterningEvaluatorLine)parent.data.firstView).contrastResults[0];
+                    ContrastCalculator calculator = ((LinePatterningEvaluator)parent.data.firstView).contrastResults[0];
                     viewCalculator[0].backgroundIntensities.AddRange(calculator.backgroundIntensities);
                     viewCalculator[0].spotIntensities.AddRange(calculator.spotIntensities);
                     viewCalculator[0].contrasts.AddRange(calculator.contrasts);
@@ -117,9 +117,9 @@ namespace Spotty_MultiImageVersion
                     // checked entry, so the values left after the loop cover every checked image.
                     // gridcellCount is filled by reference from these calls, and the
                     // negative-result setting of each entry is used.
-                    viewCalculator[0].meanBackgroundIntensity = Operations_1D.average(viewCalculator[0].backgroundIntensities.ToArray(), parent.settings.IncludeNegativeResults, ref gridcellCount);
-                    viewCalculator[0].spotIntensity = Operations_1D.average(viewCalculator[0].spotIntensities.ToArray(), parent.settings.IncludeNegativeResults, ref gridcellCount);
-                    viewCalculator[0].contrastValue = Operations_1D.average(viewCalculator[0].contrasts.ToArray(), parent.settings.IncludeNegativeResults, ref gridcellCount);
+                    viewCalculator[0].meanBackgroundIntensity = Operations_1D.average(viewCalculator[0].backgroundIntensities.ToArray(), parent.settings.IncludeNegativeResults, out gridcellCount);
+                    viewCalculator[0].spotIntensity = Operations_1D.average(viewCalculator[0].spotIntensities.ToArray(), parent.settings.IncludeNegativeResults, out gridcellCount);
+                    viewCalculator[0].contrastValue = Operations_1D.average(viewCalculator[0].contrasts.ToArray(), parent.settings.IncludeNegativeResults, out gridcellCount);
                 }
             }
             if (viewCalculator[0].spotIntensities.Count > 0)
@@ -391,17 +391,17 @@ namespace Spotty_MultiImageVersion
                     // ends.
                     var problemCount = i;
                     (problems[problemCount]).MyTaskEvent += new PatterningUserControl.MyDelegate2(Analysis_UserControl_MyTaskEvent);
-                    problems[problemCount].data.gridding = this.retrieveGriddingParamValues();
+                    problems[problemCount].getData().gridding = this.retrieveGriddingParamValues();
                     problems[problemCount].data.param = this.retrieveCellDetectionParam();
 
                     //reset spotRadius Evaluation parameters
-                    this.problems[problemCount].data.firstView.evaluationParameter[0].spotRadius = null;
-                    for (int k = 0; k < this.problems[problemCount].data.secondView.evaluationParameter.Count; k++)
+                    ((LinePatterningEvaluator)this.problems[problemCount].data.firstView).evaluationParameter[0].spotRadius = null;
+                    for (int k = 0; k < ((LinePatterningEvaluator)this.problems[problemCount].data.secondView).evaluationParameter.Count; k++)
                     {
-                        this.problems[problemCount].data.secondView.evaluationParameter[k].spotRadius = null;
-                        this.problems[problemCount].data.secondView.evaluationParameter[k].spotRadiusIndex = this.retrieveSpotRadiusIndex();
+                        ((LinePatterningEvaluator)this.problems[problemCount].data.secondView).evaluationParameter[k].spotRadius = null;
+                        ((LinePatterningEvaluator)this.problems[problemCount].data.secondView).evaluationParameter[k].spotRadiusIndex = this.retrieveSpotRadiusIndex();
                     }
-                    this.problems[problemCount].data.firstView.evaluationParameter[0].spotRadiusIndex = this.retrieveSpotRadiusIndex();
+                    ((LinePatterningEvaluator)this.problems[problemCount].data.firstView).evaluationParameter[0].spotRadiusIndex = this.retrieveSpotRadiusIndex();
 
                     //actualize treenode Color
                     parent.batch_treeView.Nodes[0].Nodes[problemCount].NodeFont = new Font(parent.batch_treeView.Font, FontStyle.Bold);
@@ -697,7 +697,7 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         void resetParameterSettings(List<LinePatternProblemControl> problems, Gridding gridding, CellDetection.CellDetectionParam param)
         {
-            PropertyGridParameter parameter = new PropertyGridParameter(gridding, param, problems[0].data.firstView.evaluationParameter[0].spotRadiusIndex);
+            PropertyGridParameter parameter = new PropertyGridParameter(gridding, param, ((LinePatterningEvaluator)problems[0].data.firstView).evaluationParameter[0].spotRadiusIndex);
             parameter_propertygrid.SelectedObject = parameter;
         }
 

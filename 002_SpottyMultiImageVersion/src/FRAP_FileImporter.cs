@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Spotty_MultiImage_Aux;
 
 namespace Spotty_MultiImageVersion
 {

@@ -128,9 +128,9 @@ namespace Spotty_MultiImageVersion
 		// Set TextBox to Foldername
 		protected void setFolderName(string path)
 		{
-			// Takes the second-to-last backslash segment. For "C:\data\run1\img.tif" this gives
+			// Takes the second-to-last path segment. For "C:\data\run1\img.tif" this gives
 			// "run1".
-			folder_Textbox.Text = path.Split('\\')[(path.Split('\\').Length - 2)];
+			folder_Textbox.Text = path.Split(System.IO.Path.DirectorySeparatorChar)[(path.Split(System.IO.Path.DirectorySeparatorChar).Length - 2)];
 		}
 
 		protected void SetListBoxItem(int number, Color color, Dictionary<int, Color> array)

@@ -6,7 +6,6 @@ using Calculator;
 using Spotty_MultiImage_Aux;
 using Spotty_MultiImage_Aux.Data_Objects;
 using Spotty_MultiImage_Aux.EvaluationParameter;
-using Spotty_MultiImage_Aux.Grids;
 
 
 namespace Spotty_MultiImageVersion
@@ -75,7 +74,7 @@ namespace Spotty_MultiImageVersion
 
 
         /// <summary>
-        /// Both views are cast to PatterningEvaluatorLine, so any other evaluator type fails here.
+        /// Both views are cast to LinePatterningEvaluator, so any other evaluator type fails here.
         /// Index 0 of grids/hexGrids belongs to the main image; additional image i uses index i +
         /// 1.
         /// </summary>
@@ -83,8 +82,8 @@ namespace Spotty_MultiImageVersion
         {
             InitializeComponent();
             this.data = data;
-            PatterningEvaluatorLine firstView = (PatterningEvaluatorLine)this.data.firstView;
-            PatterningEvaluatorLine secondView = (PatterningEvaluatorLine)this.data.secondView;
+            LinePatterningEvaluator firstView = (LinePatterningEvaluator)this.data.firstView;
+            LinePatterningEvaluator secondView = (LinePatterningEvaluator)this.data.secondView;
 
             globalBackgrounds = new List<double>();
             // The main image is shown as a clone so the panel never shares the source bitmap; the
@@ -94,13 +93,13 @@ namespace Spotty_MultiImageVersion
             if (this.measureBackground_pictureBox.Image != null)
                 this.measureBackground_pictureBox.Image.Dispose();
 
-            if (data is PatterningDataLine)
+            if (data is LineData)
             {
-                this.measureBackground_pictureBox.Image = ((PatterningDataLine)data).grids[0].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
+                this.measureBackground_pictureBox.Image = ((LineData)data).grids[0].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
             }
             else
             {
-                this.measureBackground_pictureBox.Image = ((PatterningDataHex)data).hexGrids[0].drawGrid(data.image_original_bitmap, Color.Red);
+                this.measureBackground_pictureBox.Image = ((HexData)data).hexGrids[0].drawGrid(data.image_original_bitmap, Color.Red);
             }
             ((Bitmap)this.measureBackground_pictureBox.Image).MakeTransparent(ProblemData.gridColor);
 
@@ -118,13 +117,13 @@ namespace Spotty_MultiImageVersion
                 this.additional_picturebox.BackgroundImage = data.additionalImages_bitmap[image_Scroller.Value];
                 if (this.additional_picturebox.Image != null)
                     this.additional_picturebox.Image.Dispose();
-                if (data is PatterningDataLine)
+                if (data is LineData)
                 {
-                    this.additional_picturebox.Image = ((PatterningDataLine)data).grids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
+                    this.additional_picturebox.Image = ((LineData)data).grids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
                 }
                 else
                 {
-                    this.additional_picturebox.Image = ((PatterningDataHex)data).hexGrids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap, Color.Red);
+                    this.additional_picturebox.Image = ((HexData)data).hexGrids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap, Color.Red);
                 }
                 ((Bitmap)this.additional_picturebox.Image).MakeTransparent(ProblemData.gridColor);
 
@@ -277,8 +276,8 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         private void ctl_MouseUp(object sender, MouseEventArgs e)
         {
-            PatterningEvaluatorLine firstView = (PatterningEvaluatorLine)this.data.firstView;
-            PatterningEvaluatorLine secondView = (PatterningEvaluatorLine)this.data.secondView;
+            LinePatterningEvaluator firstView = (LinePatterningEvaluator)this.data.firstView;
+            LinePatterningEvaluator secondView = (LinePatterningEvaluator)this.data.secondView;
             using (Graphics graphics = Graphics.FromImage(this.measureBackground_pictureBox.Image))
             {
                 ControlPaint.DrawReversibleFrame(Rectangle, Color.Yellow, FrameStyle.Thick);
@@ -337,8 +336,8 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         private void ctl_MouseUp1(object sender, MouseEventArgs e)
         {
-            PatterningEvaluatorLine firstView = (PatterningEvaluatorLine)this.data.firstView;
-            PatterningEvaluatorLine secondView = (PatterningEvaluatorLine)this.data.secondView;
+            LinePatterningEvaluator firstView = (LinePatterningEvaluator)this.data.firstView;
+            LinePatterningEvaluator secondView = (LinePatterningEvaluator)this.data.secondView;
             // The Graphics object is only created and disposed; nothing is drawn with it.
             using (Graphics graphics = Graphics.FromImage(this.measureBackground_pictureBox.Image))
             {
@@ -395,17 +394,17 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         private void image_Scroller_Scroll(object sender, ScrollEventArgs e)
         {
-            PatterningEvaluatorLine secondView = (PatterningEvaluatorLine)this.data.secondView;
+            LinePatterningEvaluator secondView = (LinePatterningEvaluator)this.data.secondView;
             this.image_Scroller.Focus();
             if (this.additional_picturebox.Image != null)
                 this.additional_picturebox.Image.Dispose();
-            if (data is PatterningDataLine)
+            if (data is LineData)
             {
-                this.additional_picturebox.Image = ((PatterningDataLine)data).grids[e.NewValue + 1].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
+                this.additional_picturebox.Image = ((LineData)data).grids[e.NewValue + 1].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
             }
             else
             {
-                this.additional_picturebox.Image = ((PatterningDataHex)data).hexGrids[e.NewValue + 1].drawGrid(data.image_original_bitmap, Color.Red);
+                this.additional_picturebox.Image = ((HexData)data).hexGrids[e.NewValue + 1].drawGrid(data.image_original_bitmap, Color.Red);
             }
             ((Bitmap)this.additional_picturebox.Image).MakeTransparent(ProblemData.gridColor); 
             this.additional_picturebox.BackgroundImage = data.additionalImages_bitmap[e.NewValue];
@@ -423,25 +422,25 @@ namespace Spotty_MultiImageVersion
         {
             if (this.additional_picturebox.Image != null)
                 this.additional_picturebox.Image.Dispose();
-            if (data is PatterningDataLine)
+            if (data is LineData)
             {
-                this.additional_picturebox.Image = ((PatterningDataLine)data).grids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
+                this.additional_picturebox.Image = ((LineData)data).grids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
             }
             else
             {
-                this.additional_picturebox.Image = ((PatterningDataHex)data).hexGrids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap, Color.Red);
+                this.additional_picturebox.Image = ((HexData)data).hexGrids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap, Color.Red);
             }
             ((Bitmap)this.additional_picturebox.Image).MakeTransparent(ProblemData.gridColor);
            
             if (this.measureBackground_pictureBox.Image != null)
                 this.measureBackground_pictureBox.Image.Dispose();
-            if (data is PatterningDataLine)
+            if (data is LineData)
             {
-                this.measureBackground_pictureBox.Image = ((PatterningDataLine)data).grids[0].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
+                this.measureBackground_pictureBox.Image = ((LineData)data).grids[0].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
             }
             else
             {
-                this.measureBackground_pictureBox.Image = ((PatterningDataHex)data).hexGrids[0].drawGrid(data.image_original_bitmap, Color.Red);
+                this.measureBackground_pictureBox.Image = ((HexData)data).hexGrids[0].drawGrid(data.image_original_bitmap, Color.Red);
             }
             ((Bitmap)this.measureBackground_pictureBox.Image).MakeTransparent(ProblemData.gridColor);
         }
@@ -460,7 +459,7 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         private void background_textbox_KeyDown(object sender, KeyEventArgs e)
         {
-            PatterningEvaluatorLine firstView = (PatterningEvaluatorLine)this.data.firstView;
+            LinePatterningEvaluator firstView = (LinePatterningEvaluator)this.data.firstView;
             if (e.KeyData == Keys.Return)
             {
                 background_textbox.Focus();
@@ -471,8 +470,8 @@ namespace Spotty_MultiImageVersion
         }
         private void additional_Textbox_KeyDown(object sender, KeyEventArgs e)
         {
-            PatterningEvaluatorLine firstView = (PatterningEvaluatorLine)this.data.firstView;
-            PatterningEvaluatorLine secondView = (PatterningEvaluatorLine)this.data.secondView;
+            LinePatterningEvaluator firstView = (LinePatterningEvaluator)this.data.firstView;
+            LinePatterningEvaluator secondView = (LinePatterningEvaluator)this.data.secondView;
             if (e.KeyData == Keys.Return)
             {
                 // Focus goes to background_textbox, which raises Leave on additional_Textbox, so
@@ -497,8 +496,8 @@ namespace Spotty_MultiImageVersion
 
         private void additional_Textbox_Leave(object sender, EventArgs e)
         {
-            PatterningEvaluatorLine firstView = (PatterningEvaluatorLine)this.data.firstView;
-            PatterningEvaluatorLine secondView = (PatterningEvaluatorLine)this.data.secondView;
+            LinePatterningEvaluator firstView = (LinePatterningEvaluator)this.data.firstView;
+            LinePatterningEvaluator secondView = (LinePatterningEvaluator)this.data.secondView;
 
             double value;
             if (!Double.TryParse(additional_Textbox.Text, out value))
@@ -519,8 +518,8 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         public void actualizeTextbox()
         {
-            PatterningEvaluatorLine firstView = (PatterningEvaluatorLine)this.data.firstView;
-            PatterningEvaluatorLine secondView = (PatterningEvaluatorLine)this.data.secondView;
+            LinePatterningEvaluator firstView = (LinePatterningEvaluator)this.data.firstView;
+            LinePatterningEvaluator secondView = (LinePatterningEvaluator)this.data.secondView;
             this.additional_Textbox.Text = ((PatterningEvaluationParameter)secondView.evaluationParameter[image_Scroller.Value]).globalBackground.ToString();
             this.background_textbox.Text = ((PatterningEvaluationParameter)firstView.evaluationParameter[0]).globalBackground.ToString();
 
@@ -533,8 +532,8 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         private void background_textbox_Leave(object sender, EventArgs e)
         {
-            PatterningEvaluatorLine firstView = (PatterningEvaluatorLine)this.data.firstView;
-            PatterningEvaluatorLine secondView = (PatterningEvaluatorLine)this.data.secondView;
+            LinePatterningEvaluator firstView = (LinePatterningEvaluator)this.data.firstView;
+            LinePatterningEvaluator secondView = (LinePatterningEvaluator)this.data.secondView;
 
             double value;
             if (!Double.TryParse(background_textbox.Text, out value))

@@ -28,8 +28,8 @@ namespace Spotty_MultiImageVersion {
             //assign Data
             this.data = data;
 
-            PatterningEvaluator first = (PatterningEvaluator)data.firstView;
-            PatterningEvaluator second = (PatterningEvaluator)data.secondView;
+            HexPatterningEvaluator first = (HexPatterningEvaluator)data.firstView;
+            HexPatterningEvaluator second = (HexPatterningEvaluator)data.secondView;
 
             globalBackgrounds = new List<double>();
 
@@ -43,13 +43,13 @@ namespace Spotty_MultiImageVersion {
                 measureBackground_pictureBox.Image.Dispose();
             }
 
-            if (data is PatterningDataLine)
+            if (data is LineData)
             {
-                measureBackground_pictureBox.Image = ((PatterningDataLine)data).grids[0].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
+                measureBackground_pictureBox.Image = ((LineData)data).grids[0].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
             }
             else
             {
-                measureBackground_pictureBox.Image = ((PatterningDataHex)data).hexGrids[0].drawGrid(data.image_original_bitmap,Color.Red);
+                measureBackground_pictureBox.Image = ((HexData)data).hexGrids[0].drawGrid(data.image_original_bitmap,Color.Red);
             }
             ((Bitmap)measureBackground_pictureBox.Image).MakeTransparent(ProblemData.gridColor);
 
@@ -77,14 +77,14 @@ namespace Spotty_MultiImageVersion {
                 }
 
 
-                if (data is PatterningDataLine)
+                if (data is LineData)
                 {
                     // Grid index 0 belongs to the main image, so additional image n uses grid n+1.
-                    additional_picturebox.Image = ((PatterningDataLine)data).grids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
+                    additional_picturebox.Image = ((LineData)data).grids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
                 }
                 else
                 {
-                    additional_picturebox.Image = ((PatterningDataHex)data).hexGrids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap,Color.Red);
+                    additional_picturebox.Image = ((HexData)data).hexGrids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap,Color.Red);
                 }
 
                 ((Bitmap)additional_picturebox.Image).MakeTransparent(ProblemData.gridColor);
@@ -251,8 +251,8 @@ namespace Spotty_MultiImageVersion {
         /* --- Mouse UP (first View) -- */
 
         private void ctl_MouseUp(object sender, MouseEventArgs e) {
-            PatterningEvaluator first = (PatterningEvaluator)data.firstView;
-            PatterningEvaluator second = (PatterningEvaluator)data.secondView;
+            HexPatterningEvaluator first = (HexPatterningEvaluator)data.firstView;
+            HexPatterningEvaluator second = (HexPatterningEvaluator)data.secondView;
 
             using (Graphics g = Graphics.FromImage(measureBackground_pictureBox.Image)) {
                 //paint ROI
@@ -324,8 +324,8 @@ namespace Spotty_MultiImageVersion {
         /* --- Mouse UP (second View) -- */
 
         private void ctl_MouseUp1(object sender, MouseEventArgs e) {
-            PatterningEvaluator first = (PatterningEvaluator)data.firstView;
-            PatterningEvaluator second = (PatterningEvaluator)data.secondView;
+            HexPatterningEvaluator first = (HexPatterningEvaluator)data.firstView;
+            HexPatterningEvaluator second = (HexPatterningEvaluator)data.secondView;
 
             using (Graphics g = Graphics.FromImage(measureBackground_pictureBox.Image)) {
                 ControlPaint.DrawReversibleFrame(Rectangle, Color.Yellow, FrameStyle.Thick);
@@ -387,7 +387,7 @@ namespace Spotty_MultiImageVersion {
         }
 
         private void image_Scroller_Scroll(object sender, ScrollEventArgs e) {
-            PatterningEvaluator second = (PatterningEvaluator)data.secondView;
+            HexPatterningEvaluator second = (HexPatterningEvaluator)data.secondView;
 
             image_Scroller.Focus();
             if (additional_picturebox.Image != null) {
@@ -395,7 +395,7 @@ namespace Spotty_MultiImageVersion {
             }
             // e.NewValue is used because image_Scroller.Value may not be updated yet while the
             // Scroll event runs.
-            additional_picturebox.Image = ((PatterningDataHex)data).hexGrids[e.NewValue + 1].drawGrid(data.image_original_bitmap,Color.Red);
+            additional_picturebox.Image = ((HexData)data).hexGrids[e.NewValue + 1].drawGrid(data.image_original_bitmap,Color.Red);
             ((Bitmap)additional_picturebox.Image).MakeTransparent(ProblemData.gridColor);
             additional_picturebox.BackgroundImage = data.additionalImages_bitmap[e.NewValue];
             // Shows the stored setting for the newly selected view, not a new measurement.
@@ -409,13 +409,13 @@ namespace Spotty_MultiImageVersion {
                 additional_picturebox.Image.Dispose();
             }
             // The grid type follows the data type: line data keeps grids, hex data keeps hexGrids.
-            if (data is PatterningDataLine)
+            if (data is LineData)
             {
-                additional_picturebox.Image = ((PatterningDataLine)data).grids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
+                additional_picturebox.Image = ((LineData)data).grids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
             }
             else
             {
-                additional_picturebox.Image = ((PatterningDataHex)data).hexGrids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap,Color.Red);
+                additional_picturebox.Image = ((HexData)data).hexGrids[image_Scroller.Value + 1].drawGrid(data.image_original_bitmap,Color.Red);
             }
             ((Bitmap)additional_picturebox.Image).MakeTransparent(ProblemData.gridColor);
 
@@ -423,13 +423,13 @@ namespace Spotty_MultiImageVersion {
             if (measureBackground_pictureBox.Image != null) {
                 measureBackground_pictureBox.Image.Dispose();
             }
-            if (data is PatterningDataLine)
+            if (data is LineData)
             {
-                measureBackground_pictureBox.Image = ((PatterningDataLine)data).grids[0].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
+                measureBackground_pictureBox.Image = ((LineData)data).grids[0].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
             }
             else
             {
-                measureBackground_pictureBox.Image = ((PatterningDataHex)data).hexGrids[0].drawGrid(data.image_original_bitmap,Color.Red);
+                measureBackground_pictureBox.Image = ((HexData)data).hexGrids[0].drawGrid(data.image_original_bitmap,Color.Red);
             }
             ((Bitmap)measureBackground_pictureBox.Image).MakeTransparent(ProblemData.gridColor);
         }
@@ -441,7 +441,7 @@ namespace Spotty_MultiImageVersion {
         }
 
         private void background_textbox_KeyDown(object sender, KeyEventArgs e) {
-            PatterningEvaluatorLine first = (PatterningEvaluatorLine)data.firstView;
+            LinePatterningEvaluator first = (LinePatterningEvaluator)data.firstView;
 
             if (e.KeyData == Keys.Return) {
                 background_textbox.Focus();
@@ -451,8 +451,8 @@ namespace Spotty_MultiImageVersion {
         }
 
         private void additional_Textbox_KeyDown(object sender, KeyEventArgs e) {
-            PatterningEvaluatorLine first = (PatterningEvaluatorLine)data.firstView;
-            PatterningEvaluatorLine second = (PatterningEvaluatorLine)data.secondView;
+            LinePatterningEvaluator first = (LinePatterningEvaluator)data.firstView;
+            LinePatterningEvaluator second = (LinePatterningEvaluator)data.secondView;
 
             if (e.KeyData == Keys.Return) {
                 background_textbox.Focus();
@@ -470,8 +470,8 @@ namespace Spotty_MultiImageVersion {
             }
         }
         private void additional_Textbox_Leave(object sender, EventArgs e) {
-            PatterningEvaluator first = (PatterningEvaluator)data.firstView;
-            PatterningEvaluator second = (PatterningEvaluator)data.secondView;
+            HexPatterningEvaluator first = (HexPatterningEvaluator)data.firstView;
+            HexPatterningEvaluator second = (HexPatterningEvaluator)data.secondView;
 
             // double.Parse throws a FormatException for non-numeric text, including the designer's
             // initial "n. Def.". It uses the current culture's decimal separator.
@@ -488,8 +488,8 @@ namespace Spotty_MultiImageVersion {
         //called from outside, ex. evaluateµPatterning
         public void actualizeTextbox() {
             /* actualize Textbox with values already in background_textbox.Text after evaluation for first view */
-            PatterningEvaluator first = (PatterningEvaluator)data.firstView;
-            PatterningEvaluator second = (PatterningEvaluator)data.secondView;
+            HexPatterningEvaluator first = (HexPatterningEvaluator)data.firstView;
+            HexPatterningEvaluator second = (HexPatterningEvaluator)data.secondView;
             // The additional textbox is refreshed only when the second view has ROIs. Otherwise it
             // keeps its current text.
             if (second.param.rois != null && second.param.rois.Count > 0) {
@@ -501,8 +501,8 @@ namespace Spotty_MultiImageVersion {
         }
 
         private void background_textbox_Leave(object sender, EventArgs e) {
-            PatterningEvaluator first = (PatterningEvaluator)data.firstView;
-            PatterningEvaluator second = (PatterningEvaluator)data.secondView;
+            HexPatterningEvaluator first = (HexPatterningEvaluator)data.firstView;
+            HexPatterningEvaluator second = (HexPatterningEvaluator)data.secondView;
             double value = double.Parse(background_textbox.Text);
             //first View only one PatchGroup possible
             if (background_checkbox.Checked) {

@@ -12,7 +12,6 @@ using Spotty_MultiImage_Aux;
 using GridCreator;
 using System.Drawing.Drawing2D;
 using Spotty_MultiImage_Aux.Data_Objects;
-using ImageTestings;
 
 namespace Spotty_MultiImageVersion
 {
@@ -57,9 +56,9 @@ namespace Spotty_MultiImageVersion
             }
 
             if (problems.Count > 0)
-                parameter_propertygrid.SelectedObject = new PropertyGridParameter((PatterningDataHex)problems[0].data);
+                parameter_propertygrid.SelectedObject = new PropertyGridParameter((HexData)problems[0].data);
             else
-                parameter_propertygrid.SelectedObject = new PropertyGridParameter(new PatterningDataLine());
+                parameter_propertygrid.SelectedObject = new PropertyGridParameter(new LineData());
 
 
 
@@ -106,7 +105,7 @@ namespace Spotty_MultiImageVersion
                 if (mergeListbox.GetItemChecked(i))
                 {
                     //contrast
-                    ContrastCalculator calculator = ((PatterningEvaluatorLine)control.data.firstView).contrastResults[0];
+                    ContrastCalculator calculator = ((LinePatterningEvaluator)control.data.firstView).contrastResults[0];
                     viewCalculator[0].backgroundIntensities.AddRange(calculator.backgroundIntensities);
                     viewCalculator[0].spotIntensities.AddRange(calculator.spotIntensities);
                     viewCalculator[0].contrasts.AddRange(calculator.contrasts);
@@ -115,10 +114,10 @@ namespace Spotty_MultiImageVersion
                     // far, so only the last pass counts. Each pass uses that entry's
                     // IncludeNegativeResults setting. The same gridCount goes by ref into all
                     // three averages, so the value shown is whatever the last call left in it.
-                    viewCalculator[0].meanBackgroundIntensity = Calculator.Operations_1D.average(viewCalculator[0].backgroundIntensities.ToArray(), control.settings.IncludeNegativeResults, ref
+                    viewCalculator[0].meanBackgroundIntensity = Calculator.Operations_1D.average(viewCalculator[0].backgroundIntensities.ToArray(), control.settings.IncludeNegativeResults, out
                         gridCount);
-                    viewCalculator[0].spotIntensity = Calculator.Operations_1D.average(viewCalculator[0].spotIntensities.ToArray(), control.settings.IncludeNegativeResults, ref gridCount);
-                    viewCalculator[0].contrastValue = Calculator.Operations_1D.average(viewCalculator[0].contrasts.ToArray(), control.settings.IncludeNegativeResults, ref gridCount);
+                    viewCalculator[0].spotIntensity = Calculator.Operations_1D.average(viewCalculator[0].spotIntensities.ToArray(), control.settings.IncludeNegativeResults, out gridCount);
+                    viewCalculator[0].contrastValue = Calculator.Operations_1D.average(viewCalculator[0].contrasts.ToArray(), control.settings.IncludeNegativeResults, out gridCount);
                 }
             }
             //if there is a problem that is activated
@@ -458,15 +457,15 @@ namespace Spotty_MultiImageVersion
                     problems[problemCounter].MyTaskEvent += Analysis_UserControl_MyTaskEvent; ;
 
                     ((Data)problems[problemCounter].data).param = retrieveCellDetectionParam();
-                    ((PatterningEvaluator)problems[problemCounter].data.firstView).evaluationParameter[0].spotRadius = null;
+                    ((HexPatterningEvaluator)problems[problemCounter].data.firstView).evaluationParameter[0].spotRadius = null;
                     // All evaluation parameters of both views get their spotRadius cleared and the
                     // spot radius index from the property grid before the analysis starts.
-                    for (int j = 0; j < ((PatterningEvaluator)problems[problemCounter].data.secondView).evaluationParameter.Count; j++)
+                    for (int j = 0; j < ((HexPatterningEvaluator)problems[problemCounter].data.secondView).evaluationParameter.Count; j++)
                     {
-                        ((PatterningEvaluator)problems[problemCounter].data.secondView).evaluationParameter[j].spotRadius = null;
-                        ((PatterningEvaluator)problems[problemCounter].data.secondView).evaluationParameter[j].spotRadiusIndex = retrieveSpotRadiusIndex();
+                        ((HexPatterningEvaluator)problems[problemCounter].data.secondView).evaluationParameter[j].spotRadius = null;
+                        ((HexPatterningEvaluator)problems[problemCounter].data.secondView).evaluationParameter[j].spotRadiusIndex = retrieveSpotRadiusIndex();
                     }
-                    ((PatterningEvaluator)problems[problemCounter].data.firstView).evaluationParameter[0].spotRadiusIndex = retrieveSpotRadiusIndex();
+                    ((HexPatterningEvaluator)problems[problemCounter].data.firstView).evaluationParameter[0].spotRadiusIndex = retrieveSpotRadiusIndex();
                     parent.batch_treeView.Nodes[0].Nodes[problemCounter].NodeFont
                                                                 = new Font(parent.batch_treeView.Font,
                                                                             FontStyle.Bold);
@@ -801,7 +800,7 @@ namespace Spotty_MultiImageVersion
         private void resetParameterSettings(List<HexPatternProblemControl> problems, Gridding gridding, CellDetectionParam param)
         {
 
-            PropertyGridParameter grid = new PropertyGridParameter(gridding, param, ((PatterningEvaluator)problems[0].data.firstView).evaluationParameter[0].spotRadiusIndex);
+            PropertyGridParameter grid = new PropertyGridParameter(gridding, param, ((HexPatterningEvaluator)problems[0].data.firstView).evaluationParameter[0].spotRadiusIndex);
             parameter_propertygrid.SelectedObject = grid;
 
 

@@ -16,7 +16,7 @@ namespace Spotty_MultiImageVersion
     public partial class IntensityAnalysis_UserControl : UserControl, IComparable
     {
         public IntensityAnalysis_Data data;
-        public CellDetection.IntensityCellDetection firstChannel;
+        public GUI_User_Controls.CellDetection.IntensityCellDetection firstChannel;
         // Identification number for objects
         public int identification;
 
@@ -98,7 +98,7 @@ namespace Spotty_MultiImageVersion
         {
             
             cellDetection_panel.Controls.Clear();
-            firstChannel = new CellDetection.IntensityCellDetection(this.data, false, linewidth);
+            firstChannel = new GUI_User_Controls.CellDetection.IntensityCellDetection(this.data, false, linewidth);
             cellDetection_panel.Controls.Add(firstChannel);
 
             firstChannel.MyPolygonSelectionEvent += firstChannel_MyPolygonSelectionEvent;
@@ -320,9 +320,9 @@ namespace Spotty_MultiImageVersion
             cellDetection_panel.Controls.Clear();
             // This reads the line width from the Analysis_Intensity ancestor three levels up, so
             // the control must already be placed in that parent before processXML is called.
-            IntensitySettings args = ((Analysis_User_Control.Analysis_Intensity)Parent.Parent.Parent).settingsObject;
+            IntensitySettings args = ((GUI_User_Controls.Analysis_User_Control.Analysis_Intensity)Parent.Parent.Parent).settingsObject;
 
-            firstChannel = new CellDetection.IntensityCellDetection(this.data, false, args.Linewidth);
+            firstChannel = new GUI_User_Controls.CellDetection.IntensityCellDetection(this.data, false, args.Linewidth);
             cellDetection_panel.Controls.Add(firstChannel);
             
             firstChannel.MyPolygonSelectionEvent += firstChannel_MyPolygonSelectionEvent;
@@ -371,7 +371,7 @@ namespace Spotty_MultiImageVersion
             {
                 if (cellDetection_panel.Controls.Count > 0)
                 {
-                    var ic = (CellDetection.IntensityCellDetection)cellDetection_panel.Controls[0];
+                    var ic = (GUI_User_Controls.CellDetection.IntensityCellDetection)cellDetection_panel.Controls[0];
                     ic.updateRectangleSelection(value);
                 }
             }

@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using Spotty_MultiImage_Aux;
 using Spotty_MultiImage_Aux.Datastructures;
 using Spotty_MultiImage_Aux.Data_Objects;
-using Spotty_MultiImage_Aux.GUI_Usercontrols;
 using Spotty_MultiImageVersion.GUI_User_Controls.Analysis_User_Control;
-using GridCreator.Properties;
 
 using Calculator;
 using GridCreator;

@@ -15,7 +15,6 @@ using Spotty_MultiImage_Aux.Analysis_Algorithms;
 using CellDetection;
 using Spotty_MultiImage_Aux.EvaluationParameter;
 using Spotty_MultiImage_Aux.Datastructures;
-using Spotty_MultiImage_Aux.DataComparison;
 using Spotty_MultiImageVersion.GUI_User_Controls;
 using Spotty_MultiImageVersion.GUI_User_Controls.CellDetection;
 using Spotty_MultiImageVersion.GUI_User_Controls.Gridding_User_Control;
@@ -47,7 +46,7 @@ namespace Spotty_MultiImageVersion
             {
                 //Initialisiere Komponenten
                 this.identification = counter;
-                data = new PatterningDataLine();
+                data = new LineData();
                 data.grid = grid;
                 data.scaleFactor = scaleFactor;
                 data.griddingState = false;
@@ -132,9 +131,9 @@ namespace Spotty_MultiImageVersion
 
         }
 
-        public PatterningDataLine getData()
+        public LineData getData()
         {
-            return (PatterningDataLine)this.data;
+            return (LineData)this.data;
         }
 
         /// <summary>
@@ -407,8 +406,8 @@ namespace Spotty_MultiImageVersion
             {
                 this.cellDetection_panel.Controls.Clear();
 
-                PatterningEvaluatorLine firstViewEv = (PatterningEvaluatorLine)data.firstView;
-                PatterningEvaluatorLine secondViewEv = (PatterningEvaluatorLine)data.secondView;
+                LinePatterningEvaluator firstViewEv = (LinePatterningEvaluator)data.firstView;
+                LinePatterningEvaluator secondViewEv = (LinePatterningEvaluator)data.secondView;
 
                 PatterningCellDetection firstChannel = new PatterningCellDetection(this.data, automatic);
 
@@ -455,8 +454,8 @@ namespace Spotty_MultiImageVersion
             /// </summary>
             private void updateSpotRadiusDefinition()
             {
-                PatterningEvaluatorLine ev_ch1 = (PatterningEvaluatorLine)this.data.firstView;
-                PatterningEvaluatorLine ev_ch2 = (PatterningEvaluatorLine)this.data.secondView;
+                LinePatterningEvaluator ev_ch1 = (LinePatterningEvaluator)this.data.firstView;
+                LinePatterningEvaluator ev_ch2 = (LinePatterningEvaluator)this.data.secondView;
 
                 // Aktualisiere die Spotradiusauswahl
             SpotRadiusDefinition_UserControl spotdef1 = new SpotRadiusDefinition_UserControl(ev_ch1, false, data.scaleFactor, getData().grids[0].deflection);
@@ -486,8 +485,8 @@ namespace Spotty_MultiImageVersion
             /// </summary>
             private void spotdef1_MyApplyEvent(int spotIdx)
             {
-                PatterningEvaluatorLine ev1 = (PatterningEvaluatorLine)this.data.firstView;
-                PatterningEvaluatorLine ev2 = (PatterningEvaluatorLine)this.data.secondView;
+                LinePatterningEvaluator ev1 = (LinePatterningEvaluator)this.data.firstView;
+                LinePatterningEvaluator ev2 = (LinePatterningEvaluator)this.data.secondView;
                 for (int i = 0; i < ev2.evaluationParameter.Count; i++)
                 {
                     ((PatterningEvaluationParameter)ev2.evaluationParameter[i]).spotRadiusIndex = spotIdx;
@@ -506,8 +505,8 @@ namespace Spotty_MultiImageVersion
             /// </summary>
             private void spotdef1_MySpotRadiusEvent(int spotIndex, int imageIdx, bool isSecond)
             {
-                PatterningEvaluatorLine ev1 = (PatterningEvaluatorLine)this.data.firstView;
-                PatterningEvaluatorLine ev2 = (PatterningEvaluatorLine)this.data.secondView;
+                LinePatterningEvaluator ev1 = (LinePatterningEvaluator)this.data.firstView;
+                LinePatterningEvaluator ev2 = (LinePatterningEvaluator)this.data.secondView;
 
                 if (isSecond)
                     ((PatterningEvaluationParameter)ev2.evaluationParameter[imageIdx]).spotRadiusIndex = spotIndex;
@@ -643,8 +642,8 @@ namespace Spotty_MultiImageVersion
         private void retrieveGriddingParamValues()
         {
             PropertyGridParameter parameter = (PropertyGridParameter)this.parameter_propertygrid.SelectedObject;
-            PatterningEvaluatorLine ev1 = (PatterningEvaluatorLine)this.data.firstView;
-            PatterningEvaluatorLine ev2 = (PatterningEvaluatorLine)this.data.secondView;
+            LinePatterningEvaluator ev1 = (LinePatterningEvaluator)this.data.firstView;
+            LinePatterningEvaluator ev2 = (LinePatterningEvaluator)this.data.secondView;
             getData().gridding = new Gridding();
             getData().gridding.doEvolutionStrategy = parameter.ApplyEvolutionStrategy;
             getData().gridding.downsampling = parameter.ApplyDownsampling;
@@ -698,11 +697,11 @@ namespace Spotty_MultiImageVersion
 
         private void progress_button_Click_1(object sender, EventArgs e)
         {
-            List<System.String> message = ((PatterningDataLine)getData()).gridding.getProgress();
+            List<System.String> message = ((LineData)getData()).gridding.getProgress();
             QualityProgressForm results;
             // The progress log is shown only when the evolution strategy ran; otherwise the form
             // is given an empty list.
-            if (((PatterningDataLine)getData()).gridding.doEvolutionStrategy)
+            if (((LineData)getData()).gridding.doEvolutionStrategy)
                 results= new QualityProgressForm(message);
             else
                 results= new QualityProgressForm(new List<string>());
@@ -816,8 +815,8 @@ namespace Spotty_MultiImageVersion
                     PatterningAnalysisAlgorithms.doAnalysis(data.firstView, data.secondView, getData());
 
                     //Aktualisiere die Evaluation
-                    ((PatterningEvaluatorLine)data.firstView).evaluate(data.rotatedPictureWithGrid, false, getData(), true);
-                    ((PatterningEvaluatorLine)data.secondView).evaluate(data.rotatedPictureWithGrid, false, getData(), true);
+                    ((LinePatterningEvaluator)data.firstView).evaluate(data.rotatedPictureWithGrid, false, getData(), true);
+                    ((LinePatterningEvaluator)data.secondView).evaluate(data.rotatedPictureWithGrid, false, getData(), true);
 
                     // Zeichne neue RadiusInpsektionspanel
                     this.BeginInvoke(new Action(() => {
@@ -874,8 +873,8 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         public override void doEvaluation()
         {
-            PatterningEvaluatorLine ev1 = (PatterningEvaluatorLine)data.firstView;
-            PatterningEvaluatorLine ev2 = (PatterningEvaluatorLine)data.secondView;
+            LinePatterningEvaluator ev1 = (LinePatterningEvaluator)data.firstView;
+            LinePatterningEvaluator ev2 = (LinePatterningEvaluator)data.secondView;
 
             ev1.evaluate(data.rotatedPictureWithGrid, this.settings.IncludeNegativeResults, getData(), true);
             if (data.additionalImages_bitmap.Count > 0)
@@ -992,8 +991,8 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         protected override void generateNewHeatmaps()
         {
-            PatterningEvaluatorLine ev1 = (PatterningEvaluatorLine)data.firstView;
-            PatterningEvaluatorLine ev2 = (PatterningEvaluatorLine)data.secondView;
+            LinePatterningEvaluator ev1 = (LinePatterningEvaluator)data.firstView;
+            LinePatterningEvaluator ev2 = (LinePatterningEvaluator)data.secondView;
             if (ev1.contrastResults.Count > 0)
             {
                 heatmaps_scrollbar.Minimum = 0;
@@ -1035,8 +1034,8 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         protected override void generateNewBubbleCharts()
         {
-            PatterningEvaluatorLine ev1 = (PatterningEvaluatorLine)data.firstView;
-            PatterningEvaluatorLine ev2 = (PatterningEvaluatorLine)data.secondView;
+            LinePatterningEvaluator ev1 = (LinePatterningEvaluator)data.firstView;
+            LinePatterningEvaluator ev2 = (LinePatterningEvaluator)data.secondView;
 
             this.bubbles_scrollbar.Minimum = 0;
             this.bubbles_scrollbar.Maximum = ev2.contrastResults.Count - 1;
@@ -1129,8 +1128,8 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         private void updateAnalysisAfterGridChange()
         {
-            PatterningEvaluatorLine ev1 = (PatterningEvaluatorLine)data.firstView;
-            PatterningEvaluatorLine ev2 = (PatterningEvaluatorLine)data.secondView;
+            LinePatterningEvaluator ev1 = (LinePatterningEvaluator)data.firstView;
+            LinePatterningEvaluator ev2 = (LinePatterningEvaluator)data.secondView;
 
             if (this.cellDetection_panel.Controls.Count > 0)
             {
@@ -1210,8 +1209,8 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         private void addSecondView_button_Click(object sender, EventArgs e)
         {
-            PatterningEvaluatorLine ev1 = (PatterningEvaluatorLine)data.firstView;
-            PatterningEvaluatorLine ev2 = (PatterningEvaluatorLine)data.secondView;
+            LinePatterningEvaluator ev1 = (LinePatterningEvaluator)data.firstView;
+            LinePatterningEvaluator ev2 = (LinePatterningEvaluator)data.secondView;
             OpenFileDialog addSecondView_dialog = new OpenFileDialog();
             addSecondView_dialog.Multiselect = true;
             DialogResult result = addSecondView_dialog.ShowDialog();
@@ -1482,13 +1481,13 @@ namespace Spotty_MultiImageVersion
             reader.ReadToFollowing("Identification");
             this.identification = reader.ReadElementContentAsInt();
 
-            this.data = new PatterningDataLine();
+            this.data = new LineData();
             if (reader.NodeType != XmlNodeType.None)
                 data.processXML(reader);
             reader.ReadEndElement();
             this.settings = new PatterningSettingsObject();
             this.settings.processXML(reader);
-            this.settings.GridType = GridType.Patterning_Line;
+            this.settings.GridType = GridType.line;
             this.updateDataTab();
 
             this.parameter_propertygrid.SelectedObject = new PropertyGridParameter(getData());

@@ -7,9 +7,6 @@ using System.Linq;
 using System.Drawing.Imaging;
 using System.Threading;
 using Spotty_MultiImage_Aux.Datastructures;
-using Spotty_MultiImage_Aux.ClassesStructsEnums;
-using Spotty_MultiImage_Aux.Rois;
-using Spotty_MultiImage_Aux.ROIs;
 using Spotty_MultiImage_Aux.EvaluationParameter;
 using Spotty_MultiImage_Aux;
 using Spotty_MultiImage_Aux.Data_Objects;
@@ -96,9 +93,9 @@ namespace Spotty_MultiImageVersion
         public PatterningUserControl()
         {
             InitializeComponent();
-            // data starts as PatterningDataLine. Later handlers cast firstView and secondView to
-            // PatterningEvaluatorLine and rely on this line-type data.
-            this.data = new Spotty_MultiImage_Aux.Data_Objects.PatterningDataLine();
+            // data starts as LineData. Later handlers cast firstView and secondView to
+            // LinePatterningEvaluator and rely on this line-type data.
+            this.data = new Spotty_MultiImage_Aux.Data_Objects.LineData();
             this.data.griddingState = true;
             this.gridRefinement2_picturebox.Visible = true;
         }
@@ -279,9 +276,9 @@ namespace Spotty_MultiImageVersion
         //Method if spot radius for ALL patterns has been changed.
         void spotdef1_MyApplyEvent(int spotIdx)
         {
-            PatterningEvaluatorLine firstView = (PatterningEvaluatorLine)data.firstView;
+            LinePatterningEvaluator firstView = (LinePatterningEvaluator)data.firstView;
             
-            PatterningEvaluatorLine secondView = (PatterningEvaluatorLine)data.secondView;
+            LinePatterningEvaluator secondView = (LinePatterningEvaluator)data.secondView;
             
             // Only the second view's parameters are updated here. Every entry gets the same spot
             // radius index.
@@ -302,8 +299,8 @@ namespace Spotty_MultiImageVersion
 
         void spotdef1_MySpotRadiusEvent(int spotIndex, int imageIdx, bool isSecond)
         {
-            PatterningEvaluatorLine firstView = (PatterningEvaluatorLine)data.firstView;
-            PatterningEvaluatorLine secondView = (PatterningEvaluatorLine)data.secondView;
+            LinePatterningEvaluator firstView = (LinePatterningEvaluator)data.firstView;
+            LinePatterningEvaluator secondView = (LinePatterningEvaluator)data.secondView;
 
             // For the second view, imageIdx selects the parameter entry. The first view always
             // uses entry 0.

@@ -16,7 +16,7 @@ namespace Spotty_MultiImageVersion
     /// </summary>
     public partial class ShowPolygonDetails_Window : Form
     {
-        private List<ROI> items;
+        private List<RegionOfInterest> items;
         private int number;//The number of the clicked "Details" button. (Zero for the "Show all" button).
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         /// <param name="items">The list of drawn ROIs.</param>
         /// <param name="number">The number of the respective ROI. (See documentation of "number").</param>
-        public ShowPolygonDetails_Window(List<ROI> items, int number)
+        public ShowPolygonDetails_Window(List<RegionOfInterest> items, int number)
         {
             InitializeComponent();
             // With an empty list Maximum becomes -1; the scrollbar is not disabled, so the label
@@ -50,7 +50,7 @@ namespace Spotty_MultiImageVersion
         /// Creates a histogram for the respective ROI and fills the panel with the histogram.
         /// </summary>
         /// <param name="picture">A element of type ROI.</param>
-        public void createHistogramm(ROI picture)
+        public void createHistogramm(RegionOfInterest picture)
         {
             float[] intensityValues = ImageOperations.createHistogramm(picture.selectedROIOriginalMatrix, picture.selectedROIBoundary);
             

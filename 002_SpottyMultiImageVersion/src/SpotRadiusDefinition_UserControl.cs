@@ -21,7 +21,7 @@ namespace Spotty_MultiImageVersion
 
         public event ApplyEvent MyApplyEvent;
 
-        private PatterningEvaluatorLine µPatterningViewEvaluator;
+        private LinePatterningEvaluator µPatterningViewEvaluator;
 
         private int scaleFactor;
 
@@ -45,7 +45,7 @@ namespace Spotty_MultiImageVersion
 
        
 
-        public SpotRadiusDefinition_UserControl(PatterningEvaluatorLine view, bool secondView,int scaleFactor,double deflection)
+        public SpotRadiusDefinition_UserControl(LinePatterningEvaluator view, bool secondView,int scaleFactor,double deflection)
         {
             isSecond = secondView;
             InitializeComponent();
@@ -144,7 +144,7 @@ namespace Spotty_MultiImageVersion
             }
         }
 
-        private List<float[] [] > getAllCells(PatterningEvaluatorLine view)
+        private List<float[] [] > getAllCells(LinePatterningEvaluator view)
         {
             List<float[][]> ret = new List<float[][]>();
             // Cells are taken from the detector of the image the scroller is currently showing,
@@ -175,7 +175,7 @@ namespace Spotty_MultiImageVersion
         }
 
 
-        public void changeCells(PatterningEvaluatorLine viewEvaluator)
+        public void changeCells(LinePatterningEvaluator viewEvaluator)
         {
              cells = new List<float[][]>();
             cells = getAllCells(viewEvaluator);

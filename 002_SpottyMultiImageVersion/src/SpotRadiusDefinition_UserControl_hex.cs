@@ -27,7 +27,7 @@ namespace Spotty_MultiImageVersion
 
         Bitmap paintBitmap;
         
-        PatterningEvaluator µPatterningViewEvaluator;
+        HexPatterningEvaluator µPatterningViewEvaluator;
 
         public List<float[][]> cells { get; set; }
 
@@ -55,7 +55,7 @@ namespace Spotty_MultiImageVersion
         #endregion
 
         #region method
-        public SpotRadiusDefinition_UserControl_hex(PatterningEvaluator view, Boolean secondView, int scaleFactor, double deflection)
+        public SpotRadiusDefinition_UserControl_hex(HexPatterningEvaluator view, Boolean secondView, int scaleFactor, double deflection)
         {
             isSecond = secondView;
             InitializeComponent();
@@ -126,7 +126,7 @@ namespace Spotty_MultiImageVersion
                 applyToAll_checkbox.Visible = true;
         }
 
-        private List<float[][]> getAllCells(PatterningEvaluator view)
+        private List<float[][]> getAllCells(HexPatterningEvaluator view)
         {
             List<float[][]> cells = new List<float[][]>();
             // The cell detector is picked by image_scroller.Value, so the scroller must already
@@ -150,7 +150,7 @@ namespace Spotty_MultiImageVersion
             max_label.Text = scrollbar_cells.Value + "/" + cells.Count;
         }
 
-        public void changeCells(PatterningEvaluator viewEvaluator)
+        public void changeCells(HexPatterningEvaluator viewEvaluator)
         {
             cells = new List<float[][]>();
             cells = getAllCells(viewEvaluator);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Calculator;
-using ImageTestings;
+using GridCreator.Grids;
 using System.Xml;
 using System.Threading;
 using DataConverter_Class;
@@ -572,7 +572,7 @@ namespace GridCreator
                 // The local variable shadows the property; the factor is filled in by
                 // optimalDownSampling.
                 int downSamplingFactor = 1;
-                data = ImageOperations.optimalDownSampling(gridPicture.data[0].data, downSamplingRate, ref downSamplingFactor, minimumDownSamplingFactor);
+                data = ImageOperations.optimalDownSampling(gridPicture.data[0].data, downSamplingRate, out downSamplingFactor, minimumDownSamplingFactor);
                 //update downSamplingFactor
                 this.downSamplingFactor = downSamplingFactor;
             }
@@ -596,7 +596,7 @@ namespace GridCreator
             if (downsampling)
             {
                 int downSamplingFactor = 1;
-                data = ImageOperations.optimalDownSampling(gridPicture.data[0].data, downSamplingRate, ref downSamplingFactor, minimumDownSamplingFactor);
+                data = ImageOperations.optimalDownSampling(gridPicture.data[0].data, downSamplingRate, out downSamplingFactor, minimumDownSamplingFactor);
                 //update downSamplingFactor
                 this.downSamplingFactor = downSamplingFactor;
             }

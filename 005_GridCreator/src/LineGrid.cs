@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Drawing;
-using ImageTestings;
 using Calculator;
+using GridCreator.Grids;
 
 namespace GridCreator
 {

@@ -267,7 +267,7 @@ namespace CellDetection
             int downSampling = 1;
             // Works on a downsampled copy. downSampling receives the factor used to scale the
             // results back up.
-            source = ImageOperations.optimalDownSampling(originalPicture, 0.98, ref downSampling);
+            source = ImageOperations.optimalDownSampling(originalPicture, 0.98, out downSampling, 1);
             List<float[]> tempList = doSegmentation(source);
             tempList = updateThreshold(tempList, newThreshold, downSampling, deflection, sizeRestriction);
             tempList = ImageOperations.upScaling(tempList, downSampling);

@@ -1,5 +1,4 @@
 using Calculator;
-using CellDetection.Objects.DataManipulation;
 using Spotty_MultiImage_Aux;
 using Spotty_MultiImage_Aux.Data_Objects;
 using System;
@@ -245,9 +244,9 @@ namespace Spotty_MultiImageVersion.GUI_Forms
         {
             for (int i = 0; i < pattern_listview.SelectedIndices.Count; i++)
             {
-                ROI previusROI = data.firstView.param.rois[0].rois[pattern_listview.SelectedIndices[i]];
+                RegionOfInterest previusROI = data.firstView.param.rois[0].rois[pattern_listview.SelectedIndices[i]];
 
-                ROI roi = new ROI(previusROI);
+                RegionOfInterest roi = new RegionOfInterest(previusROI);
                 Point[] boundingbox = (Point[])data.firstView.param.rois[0].rois[pattern_listview.SelectedIndices[i]].boundingBox.Clone();
                 roi.boundingBox = updateBoundingbox(boundingbox, pattern_listview.SelectedIndices[i]);
                 roi.selectedROIBoundary = ImageOperations.changeSelectedROIBoundary(previusROI.selectedROIBoundary, outsideBoundaries[pattern_listview.SelectedIndices[i]]);
@@ -344,7 +343,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms
         /// redefineROI, false to redefineROI_outside. Points missing on the ROI are derived from
         /// its relief.
         /// </summary>
-        protected void performUpdateOperation(int up, int down, int left, int right, bool first, ROI roi, int length1, int length2, int polygonIdx)
+        protected void performUpdateOperation(int up, int down, int left, int right, bool first, RegionOfInterest roi, int length1, int length2, int polygonIdx)
         {
             bool insideOut = true;
             Point[] boundingbox = (Point[])roi.boundingBox.Clone();
@@ -413,10 +412,10 @@ namespace Spotty_MultiImageVersion.GUI_Forms
             {
                 for (int j = 0; j < pattern_listview.SelectedIndices.Count; j++)
                 {
-                    ROI previusROI = data.secondView.param.rois[i].rois[pattern_listview.SelectedIndices[j]];
+                    RegionOfInterest previusROI = data.secondView.param.rois[i].rois[pattern_listview.SelectedIndices[j]];
                     // A copy is built even for the ignored index, but it is stored only when i
                     // differs from ignore.
-                    ROI roi = new ROI(previusROI);
+                    RegionOfInterest roi = new RegionOfInterest(previusROI);
                     if (i != ignore)
                     {
                         Point[] boundingbox = (Point[])data.secondView.param.rois[i].rois[pattern_listview.SelectedIndices[j]].boundingBox.Clone();
@@ -684,13 +683,13 @@ namespace Spotty_MultiImageVersion.GUI_Forms
         {
             switch (linewidth)
             {
-                case LineWidth.one:
+                case LineWidth.thin:
                     return 1;
 
-                case LineWidth.three:
+                case LineWidth.normal:
                     return 3;
 
-                case LineWidth.six:
+                case LineWidth.thick:
                     return 6;
 
                 default:

@@ -87,13 +87,13 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
         /// <param name="data">The µ patterning results.</param>
         private void updateFrapCurve(PatterningData data)
         {
-            PatterningEvaluatorLine pt1 = (PatterningEvaluatorLine)data.firstView;
+            LinePatterningEvaluator pt1 = (LinePatterningEvaluator)data.firstView;
 
             // When Allgridcells is null, nothing is changed, so the previous curve and state stay
             // on screen.
             if (pt1.cellDetector[0].Allgridcells != null)
             {
-                PatterningEvaluatorLine pt2 = (PatterningEvaluatorLine)data.secondView;
+                LinePatterningEvaluator pt2 = (LinePatterningEvaluator)data.secondView;
 
                 // The curve is built only when the first view holds exactly one grid cell and the
                 // second view has contrast results. Otherwise the error state clears the chart and

@@ -39,12 +39,12 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
         {
             // A null grid-cell list means the first image was not evaluated. In that case the
             // control is left exactly as it was, with no error shown.
-            if (((PatterningEvaluator)data.firstView).cellDetector[0].Allgridcells != null) // check if the first image was valid
+            if (((HexPatterningEvaluator)data.firstView).cellDetector[0].Allgridcells != null) // check if the first image was valid
             {
                 // Fitting needs exactly one detected grid cell and at least one contrast result
                 // from the second view. Otherwise the chart and table are cleared and the Update
                 // button is disabled.
-                if (((PatterningEvaluator)data.firstView).cellDetector[0].Allgridcells.Count != 1 || ((PatterningEvaluator)data.secondView).contrastResults.Count == 0)
+                if (((HexPatterningEvaluator)data.firstView).cellDetector[0].Allgridcells.Count != 1 || ((HexPatterningEvaluator)data.secondView).contrastResults.Count == 0)
                 { // Either grid detection invalid or we have no results
                     icon_picturebox.Image = SystemIcons.Error.ToBitmap();
                     FrapStatus_label.Visible = true;
@@ -58,8 +58,8 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
                 icon_picturebox.Image = null;
                 FrapStatus_label.Visible = false;
                 frapExperiment.resetLists();
-                PatterningEvaluator first = ((PatterningEvaluator)data.firstView);
-                PatterningEvaluator second = ((PatterningEvaluator)data.secondView);
+                HexPatterningEvaluator first = ((HexPatterningEvaluator)data.firstView);
+                HexPatterningEvaluator second = ((HexPatterningEvaluator)data.secondView);
 
                 double fPlus = first.contrastResults[0].spotIntensities[0];
                 double fMinus = first.contrastResults[0].backgroundIntensities[0];

@@ -124,9 +124,9 @@ namespace Spotty_MultiImageVersion
             int temp = 0;
             // Averages are taken over all lists, including values from earlier calls on this
             // instance.
-            this.spotIntensity = Operations_1D.average(this.spotIntensities.ToArray(),includeNegativePatterns, ref temp);
-            this.meanBackgroundIntensity = Operations_1D.average(this.backgroundIntensities.ToArray(), includeNegativePatterns, ref temp);
-            this.contrastValue = Operations_1D.average(this.contrasts.ToArray(), includeNegativePatterns, ref temp);
+            this.spotIntensity = Operations_1D.average(this.spotIntensities.ToArray(),includeNegativePatterns, out temp);
+            this.meanBackgroundIntensity = Operations_1D.average(this.backgroundIntensities.ToArray(), includeNegativePatterns, out temp);
+            this.contrastValue = Operations_1D.average(this.contrasts.ToArray(), includeNegativePatterns, out temp);
             // The count comes from the last average call, the one over contrasts.
             this.countGridCells = temp;
         }
@@ -147,9 +147,9 @@ namespace Spotty_MultiImageVersion
                 this.backgroundIntensities.Add(intensityValues[1]);
             }
             int temp = 0;
-            this.spotIntensity = Operations_1D.average(this.spotIntensities.ToArray(), includeNegativePatterns, ref temp);
-            this.meanBackgroundIntensity = Operations_1D.average(this.backgroundIntensities.ToArray(), includeNegativePatterns, ref temp);
-            this.contrastValue = Operations_1D.average(this.contrasts.ToArray(), includeNegativePatterns, ref temp);
+            this.spotIntensity = Operations_1D.average(this.spotIntensities.ToArray(), includeNegativePatterns, out temp);
+            this.meanBackgroundIntensity = Operations_1D.average(this.backgroundIntensities.ToArray(), includeNegativePatterns, out temp);
+            this.contrastValue = Operations_1D.average(this.contrasts.ToArray(), includeNegativePatterns, out temp);
             this.countGridCells = temp;
         }
 

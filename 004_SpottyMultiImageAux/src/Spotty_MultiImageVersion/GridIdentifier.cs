@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Serialization;
 using GridCreator;
-using ImageTestings;
 using System.Windows.Forms;
 using Calculator;
-using DataConverter;
+using DataConverter_Class;
 using CellDetection;
 using FrapAnalyser;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Drawing;
-using ImageTestings;
 using System.Windows.Forms;
 
 using Image_Importer;

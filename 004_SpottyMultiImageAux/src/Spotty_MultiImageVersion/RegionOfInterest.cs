@@ -5,7 +5,6 @@ using System.Xml;
 using System.Drawing;
 
 using DataConverter_Class;
-using ImageTestings;
 using Calculator;
 
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using GridCreator;
+using GridCreator.Grids;
 using Calculator;
 using Spotty_MultiImage_Aux.Analysis_Algorithms;
 using Spotty_MultiImageVersion;

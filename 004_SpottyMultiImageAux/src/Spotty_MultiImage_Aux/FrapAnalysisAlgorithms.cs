@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using CellDetection;
 using Calculator;
-using DataConverter;
+using DataConverter_Class;
 using Spotty_MultiImageVersion;
-using Spotty_AuxiliaryMethods;
+using Image_Importer;
 using FrapAnalyser;
 using GridCreator;
 
@@ -88,9 +88,9 @@ namespace Spotty_MultiImage_Aux
 
             private void executeFrapAnalysis(FrapData data)
             {
-                GenericData2D frapDataImages = data.image_original;
+                ImageData frapDataImages = data.image_original;
 
-                List<Image> additionalImages = data.additionalImages;
+                List<ImageData> additionalImages = data.additionalImages;
 
                 List<ImageToROI> rois = data.firstView.param.rois;
 

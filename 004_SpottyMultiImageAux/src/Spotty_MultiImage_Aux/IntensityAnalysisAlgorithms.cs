@@ -12,6 +12,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CellDetection;
+using Spotty_MultiImageVersion;
 using Spotty_MultiImage_Aux.Data_Objects;
 using Spotty_MultiImage_Aux.Datastructures;
 

@@ -350,7 +350,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
             //hace cambio del nuevo boudin box al original
             this.Cursor = Cursors.WaitCursor;
          
-             ROI oroi = null;
+             RegionOfInterest oroi = null;
 
             // With first set, idx picks a polygon of the main image in entry 0; otherwise it picks
             // one in extra image Imageidx.
@@ -367,7 +367,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
                 oroi = data.secondView.param.rois [ Imageidx ].rois [ idx ];
             }
             // A new ROI replaces the stored one, so the old object itself is not changed.
-            ROI nroi = new ROI ( );
+            RegionOfInterest nroi = new RegionOfInterest( );
 
             nroi.points = points;
             nroi.boundingBox = boundingbox;
@@ -458,7 +458,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
             //creamso el ROi que queremos importar y modificamsoo lo que tenga que ser modificado como por ejemplo 
             //hace cambio del nuevo boudin box al original
             this.Cursor = Cursors.WaitCursor;
-            ROI oroi = null;
+            RegionOfInterest oroi = null;
 
             if ( first )
             {
@@ -472,7 +472,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
             {
                 oroi = data.secondView.param.rois [ Imageidx ].rois [ idx ];
             }
-            ROI nroi = new ROI ( );
+            RegionOfInterest nroi = new RegionOfInterest( );
 
             nroi.points = points;
             nroi.boundingBox = boundingbox;

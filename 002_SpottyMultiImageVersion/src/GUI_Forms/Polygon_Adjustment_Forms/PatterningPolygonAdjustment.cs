@@ -22,7 +22,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
         ///     Initialise variables and subscribes different events to different callback functions.
         /// </summary>
         /// <param name="data"></param>
-        public PatterningPolygonAdjustment(PatterningDataLine data)
+        public PatterningPolygonAdjustment(LineData data)
         {
             InitializeComponent();
             this.data = data;
@@ -57,7 +57,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
         /// <param name="e"></param>
         private void pattern_listview_SelectedIndexChanged(object sender, EventArgs e)
         {
-            PatterningDataLine data = (PatterningDataLine) this.data;
+            LineData data = (LineData) this.data;
             // A clone is passed so that painting overlays never draws onto the stored original
             // bitmap.
             repaintROI((Bitmap) base.data.image_original_bitmap.Clone());
@@ -73,7 +73,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
         /// <inheritdoc/>
         public override Point[] redefineBoundingBox(Point[] boundingbox, int up, int down, int left, int right, out bool modifications, bool first, int polygonidx)
             {
-            PatterningDataLine data = (PatterningDataLine) this.data;
+            LineData data = (LineData) this.data;
             Bitmap bitmap;
             // The bitmap is used only for its Width and Height as shift limits, so it has to be
             // built from the same image the box belongs to.
@@ -143,7 +143,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
         /// <param name="e"></param>
         protected void image_scroller_Scroll(object sender, ScrollEventArgs e)
         {
-            PatterningDataLine data = (PatterningDataLine) this.data;
+            LineData data = (LineData) this.data;
             repaintROI((Bitmap) base.data.image_original_bitmap.Clone());
 
             // This handler indexes additionalImages without checking it first. initialiseGUI hides
@@ -158,7 +158,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
         /// </summary>
         public override void undoOperation()
         {
-            PatterningDataLine data = (PatterningDataLine) this.data;
+            LineData data = (LineData) this.data;
             repaintROI((Bitmap) base.data.image_original_bitmap.Clone());
             if (base.data.additionalImages.Count > 0)
             {
@@ -190,13 +190,13 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
 
             // grids index 0 belongs to the original image, so additional image n uses grids[n +
             // 1].
-            var d = ((PatterningDataLine) data).grids[image_scroller.Value + 1];
+            var d = ((LineData) data).grids[image_scroller.Value + 1];
 
             if (base.data.additionalImages_bitmap.Count > 0)
             {
                 additionalPictureBox.Image =
                     ImageOperations.createGeneralBitmap(base.data.additionalImages[image_scroller.Value].data[0].data,
-                        ((PatterningData) (PatterningDataLine) data).scaleFactor);
+                        ((PatterningData) (LineData) data).scaleFactor);
 
                 // Without first-view ROIs, the editing controls are turned off.
                 if (base.data.firstView.param.rois == null)
@@ -216,7 +216,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
                 add_down.Enabled = false;
             }
 
-            var d1 = ((PatterningDataLine) data).grids[0];
+            var d1 = ((LineData) data).grids[0];
             automatic_picturebox.Image = (Bitmap) data.image_original_bitmap.Clone();
 
             // The list is filled from the first ROI set only. Selecting index 0 requires at least
@@ -270,8 +270,8 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
             // through leaves it showing.
             Cursor = Cursors.WaitCursor;
 
-            ROI roi = null;
-            PatterningDataLine data = (PatterningDataLine) this.data;
+            RegionOfInterest roi = null;
+            LineData data = (LineData) this.data;
 
             if (first)
             {
@@ -283,7 +283,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
             }
 
 
-            ROI newRoi = new ROI();
+            RegionOfInterest newRoi = new RegionOfInterest();
             newRoi.points = points;
             newRoi.boundingBox = boundingbox;
             newRoi.number = roi.number;
@@ -351,7 +351,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
                 base.data.secondView.param.rois[Imageidx].rois[idx] = newRoi;
             }
 
-            PatterningDataLine data_i = (PatterningDataLine) this.data;
+            LineData data_i = (LineData) this.data;
             repaintROI((Bitmap) base.data.image_original_bitmap.Clone());
 
             if (base.data.additionalImages != null && base.data.additionalImages.Count > 0)

@@ -13,7 +13,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
     {
         private System.ComponentModel.IContainer components;
 
-        public PatterningPolygonAdjustmentHex(PatterningDataHex data)
+        public PatterningPolygonAdjustmentHex(HexData data)
             : base()
         {
             InitializeComponent();
@@ -41,7 +41,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
 
         private void pattern_listview_SelectedIndexChanged(object sender, EventArgs e)
         {
-            PatterningDataHex dat = ((PatterningDataHex)data);
+            HexData dat = ((HexData)data);
 
             repaintROI(ImageOperations.convertToRotatedBitmap(((Data)data).image_original_bitmap, -dat.hexGrids[0].deflection, Color.Yellow));
             // With no additional images only the reference view is repainted, because the scroller
@@ -58,7 +58,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
 
         public override System.Drawing.Point[] redefineBoundingBox(System.Drawing.Point[] boundingbox, int up, int down, int left, int right, out bool modifications, bool first, int polygonidx)
         {
-            PatterningDataHex dat = ((PatterningDataHex)data);
+            HexData dat = ((HexData)data);
 
             // The bounds come from the image rotated by the negative grid deflection, the same
             // view the box was drawn on, so its size can differ from the unrotated image.
@@ -101,7 +101,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
         /// </summary>
         protected void image_scroller_Scroll(object sender, ScrollEventArgs e)
         {
-            PatterningDataHex dat = ((PatterningDataHex)data);
+            HexData dat = ((HexData)data);
             repaintROI(ImageOperations.convertToRotatedBitmap(((Data)data).image_original_bitmap, -dat.hexGrids[0].deflection,
                         Color.Yellow));
 
@@ -113,7 +113,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
 
         public override void undoOperation()
         {
-            PatterningDataHex dat = ((PatterningDataHex)data);
+            HexData dat = ((HexData)data);
             repaintROI(ImageOperations.convertToRotatedBitmap(((Data)data).image_original_bitmap, -dat.hexGrids[0].deflection,
                         Color.Yellow));
 
@@ -137,13 +137,13 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
             }
             // This reads the grid for the current image before checking that any additional images
             // exist, so the grid list must always hold at least two entries.
-            HexagonGrid secondgrid = ((PatterningDataHex)this.data).hexGrids[image_scroller.Value + 1];
+            HexagonGrid secondgrid = ((HexData)this.data).hexGrids[image_scroller.Value + 1];
             if (((Data)(this.data)).additionalImages_bitmap.Count > 0)
             {
                 additionalPictureBox.Image =
                     ImageOperations.convertToRotatedBitmap(ImageOperations
                     .createGeneralBitmap(((Data)data)
-                    .additionalImages[image_scroller.Value].data[0].data, ((PatterningData)(PatterningDataHex)this.data).scaleFactor), -secondgrid.deflection, Color.Yellow);
+                    .additionalImages[image_scroller.Value].data[0].data, ((PatterningData)(HexData)this.data).scaleFactor), -secondgrid.deflection, Color.Yellow);
                 // Without regions on the reference image the adjustment controls are disabled,
                 // since there is nothing to move.
                 if (data.firstView.param.rois == null)
@@ -161,7 +161,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
                 add_up.Enabled = false;
                 add_down.Enabled = false;
             }
-            HexagonGrid firstgrid = ((PatterningDataHex)this.data).hexGrids[0];
+            HexagonGrid firstgrid = ((HexData)this.data).hexGrids[0];
             automatic_picturebox.Image =
                 ImageOperations.convertToRotatedBitmap(((Data)(this.data)).image_original_bitmap, -firstgrid.deflection, Color.Yellow);
             if (data.firstView.param.rois != null && data.firstView.param.rois.Count > 0)
@@ -198,8 +198,8 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
             // cursor showing.
             Cursor = Cursors.WaitCursor;
 
-            ROI adjustedROI = null;
-            PatterningDataHex dat = ((PatterningDataHex)data);
+            RegionOfInterest adjustedROI = null;
+            HexData dat = ((HexData)data);
 
 
             if (first)
@@ -208,7 +208,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
                 adjustedROI = data.secondView.param.rois[Imageidx].rois[idx];
 
 
-            ROI newROI = new ROI();
+            RegionOfInterest newROI = new RegionOfInterest();
             newROI.points = points;
             newROI.boundingBox = boundingbox;
             newROI.number = adjustedROI.number;

@@ -2,22 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Threading.Entities;
-using Threading;
-using Threading.Interfaces;
 
-using AuxiliaryClasses;
 using Spotty_MultiImageVersion;
 
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 
-using Emgu.CV.Structure;
 using System.Linq;
 using Calculator;
-using Converter;
-using Photoshop;
-using Filter;
 using Spotty_MultiImage_Aux;
 
 using CellDetection;
@@ -46,7 +38,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
         protected LineWidth linewidth { get; set; }
 
         public bool updateListView = true;
-        protected List<ROI> polygons = new List<ROI>();
+        protected List<RegionOfInterest> polygons = new List<RegionOfInterest>();
         protected bool firstRun = true;
 
         /// <summary>
@@ -56,7 +48,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
         {
         }
 
-        public Abstract_CellDetection(bool automatic, SingleImage_Data data, int boundary, LineWidth linewidth = LineWidth.Small)
+        public Abstract_CellDetection(bool automatic, SingleImage_Data data, int boundary, LineWidth linewidth = LineWidth.thin)
         {
             // InitializeComponent must run first because setUpGUI and the initialisers use the
             // designer controls.
@@ -82,11 +74,11 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
         {
             switch (linewidth)
             {
-                case LineWidth.Small:
+                case LineWidth.thin:
                     return 1;
-                case LineWidth.Average:
+                case LineWidth.normal:
                     return 3;
-                case LineWidth.Big:
+                case LineWidth.thick:
                     return 6;
                 default:
                     return 1;
@@ -250,7 +242,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
             frm.ShowDialog();
         }
 
-        protected void control_MyPolygonSelectionEvent(ROI item)
+        protected void control_MyPolygonSelectionEvent(RegionOfInterest item)
         {
             polygons.Add(item);
 
@@ -261,9 +253,9 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
             this.pattern_listview.Invalidate();
         }
 
-        protected List<ROI> getSelectedItems()
+        protected List<RegionOfInterest> getSelectedItems()
         {
-            List<ROI> result = new List<ROI>();
+            List<RegionOfInterest> result = new List<RegionOfInterest>();
             for (int n = 0; n < pattern_listview.Items.Count; n++)
             {
                 if (pattern_listview.Items[n].Selected)
@@ -276,9 +268,9 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
             return result;
         }
 
-        protected List<ROI> getActiveItems()
+        protected List<RegionOfInterest> getActiveItems()
         {
-            List<ROI> result = new List<ROI>();
+            List<RegionOfInterest> result = new List<RegionOfInterest>();
             for (int n = 0; n < this.pattern_listview.Items.Count; n++)
             {
                 if (this.pattern_listview.Items[n].Selected)
@@ -371,7 +363,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
             this.pattern_listview.Invalidate();
         }
 
-        protected void addItem(ROI selectedPolygon, bool updateListView)
+        protected void addItem(RegionOfInterest selectedPolygon, bool updateListView)
         {
             this.updateListView = updateListView;
             polygons.Add(selectedPolygon);

@@ -19,7 +19,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
     public class IntensityCellDetection : Abstract_CellDetection
     {
         public IntensityCellDetection(SingleImage_Data data, bool automatic, LineWidth linewidth)
-            : base(automatic, data, data.param.boundarySize, LineWidth.Zero)
+            : base(automatic, data, data.param.boundarySize, LineWidth.thin)
         {
             InitializeComponent();
             

@@ -10,7 +10,6 @@ using Spotty_MultiImage_Aux;
 using Spotty_MultiImage_Aux.Analysis_Algorithms;
 using Spotty_MultiImage_Aux.Data_Objects;
 using Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms;
-using Spotty_MultiImageVersion.GUI_Utilities;
 
 namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
 {
@@ -58,9 +57,9 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
                 this.number_label.Visible = false;
             }
 
-            // The data is always treated as a PatterningDataLine here; the cast throws if the base
+            // The data is always treated as a LineData here; the cast throws if the base
             // holds another PatterningData subtype.
-            PatterningDataLine data = (PatterningDataLine)this.data;
+            LineData data = (LineData)this.data;
 
             if (data.additionalImages_bitmap.Count > 0)
             {
@@ -88,7 +87,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
          */
         private void image_scrollbar_Scroll(Object sender, ScrollEventArgs e)
         {
-            PatterningDataLine data = (PatterningDataLine)this.data;
+            LineData data = (LineData)this.data;
             
             if (e.OldValue != e.NewValue)
             {
@@ -159,7 +158,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
             }
             else
             {
-                PatterningDataLine data = (PatterningDataLine)this.data;
+                LineData data = (LineData)this.data;
                 this.automatic_picturebox.BackgroundImage = (Bitmap)data.image_original_bitmap.Clone();
                 this.automatic_picturebox.Image = (Bitmap)data.grids[0].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
                 // In manual mode the control shows the stored threshold, so a later automatic run
@@ -189,17 +188,17 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
 
         protected override void configurePicturebox()
         {
-            PatterningDataLine data = (PatterningDataLine)this.data;
+            LineData data = (LineData)this.data;
             this.automatic_picturebox.Image = (Bitmap)data.grids[0].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
         }
 
         protected override void performPolygonAdjustment()
         {
-            PatterningPolygonAdjustment pp = new PatterningPolygonAdjustment((PatterningDataLine)this.data);
+            PatterningPolygonAdjustment pp = new PatterningPolygonAdjustment((LineData)this.data);
             pp.ShowDialog();
             // The dialog edits a data object that is read back once it closes, so any changes it
             // made replace this control's data.
-            this.data = (PatterningDataLine)pp.data;
+            this.data = (LineData)pp.data;
         }
 
         /**
@@ -208,7 +207,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
         protected override void repaintROI()
         {
             Bitmap newBitmap = null;
-            PatterningDataLine data = (PatterningDataLine)this.data;
+            LineData data = (LineData)this.data;
 
             // If nothing is selected, the overlay falls back to the bare grid.
             if (this.pattern_listview.SelectedIndices.Count == 0)
@@ -273,7 +272,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
         protected override void repaintROI_Add(Int32 scrollbar_value)
         {
             Bitmap newBitmap = null;
-            PatterningDataLine data = (PatterningDataLine)this.data;
+            LineData data = (LineData)this.data;
 
             if (data.additionalImages_bitmap.Count > 0)
             {
@@ -434,7 +433,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
         //Update the picture boxes with the current images and grids
         public void updatePictureBoxes()
         {
-            PatterningDataLine data = (PatterningDataLine)this.data;
+            LineData data = (LineData)this.data;
 
             // Old images are disposed before each replacement. The background image disposed here
             // may be the same object held in data.additionalImages_bitmap.
@@ -466,7 +465,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
         */
         internal void actualizeScrollbar()
         {
-            PatterningDataLine data = (PatterningDataLine)this.data;
+            LineData data = (LineData)this.data;
             // Maximum is Count - 1, so the values 0..Count-1 map to additional image indices.
             this.image_scrollbar.Maximum = data.additionalImages.Count - 1;
             this.image_scrollbar.Value = 0;
@@ -535,7 +534,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
             // The selected indices are copied to an array so the algorithm gets a stable snapshot
             // of the selection.
             collection.CopyTo(selection, 0);
-            PatterningDataLine data = (this.data as PatterningDataLine);
+            LineData data = (this.data as LineData);
             PatterningAnalysisAlgorithms.dilate(this.data.firstView, this.data.secondView, selection, this.data.image_original, this.data.additionalImages,
                 this.dilateOperations_checkbox.Checked, maskSize_numeric.Value, data.grids);
             }));
@@ -547,7 +546,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
                 System.Windows.Forms.ListView.SelectedIndexCollection collection = pattern_listview.SelectedIndices;
                 int[] selection = new int[collection.Count];
                 collection.CopyTo(selection, 0);
-                PatterningDataLine data = (this.data as PatterningDataLine);
+                LineData data = (this.data as LineData);
                 PatterningAnalysisAlgorithms.erode(this.data.firstView, this.data.secondView, selection, this.data.image_original, this.data.additionalImages,
                     this.dilateOperations_checkbox.Checked, maskSize_numeric.Value, data.grids);
             }));

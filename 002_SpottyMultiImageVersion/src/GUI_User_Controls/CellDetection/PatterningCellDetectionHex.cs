@@ -17,7 +17,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
     /// <summary>
     /// The type alias for the structure storing the data.
     /// </summary>
-    using DataType = PatterningDataHex;
+    using DataType = HexData;
     public class PatterningCellDetectionHex : Abstract_CellDetection
     {
         private System.ComponentModel.IContainer components;
@@ -28,7 +28,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
         /// <param name="data"></param>
         /// <param name="automatic"></param>
         public PatterningCellDetectionHex(DataType data, bool automatic)
-            : base(automatic, data, data.param.boundarySize, LineWidth._2)
+            : base(automatic, data, data.param.boundarySize, LineWidth.normal)
         {
 
             InitializeComponent();

@@ -15,9 +15,9 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Gridding_User_Control
         /// </summary>
         private const double DEG2RAD = Math.PI / 180;
 
-        private PatterningDataHex data;
+        private HexData data;
 
-        public HexagonGridRefinementAlgorithms(PatterningDataHex data)
+        public HexagonGridRefinementAlgorithms(HexData data)
         {
             this.data = data;
         }
@@ -45,9 +45,9 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Gridding_User_Control
         /// </summary>
         private void updateGrid(int up, int down, int left, int right, double length1, double length2, int alpha, double deflection, bool firstView, bool applyToAll,int gridWidth)
         {
-            // data.firstView and data.secondView must be PatterningEvaluator or the cast throws.
-            PatterningEvaluator firstEvaluator = (PatterningEvaluator)data.firstView;
-            PatterningEvaluator secondEvaluator = (PatterningEvaluator)data.secondView;
+            // data.firstView and data.secondView must be HexPatterningEvaluator or the cast throws.
+            HexPatterningEvaluator firstEvaluator = (HexPatterningEvaluator)data.firstView;
+            HexPatterningEvaluator secondEvaluator = (HexPatterningEvaluator)data.secondView;
 
             if (firstView)
             {

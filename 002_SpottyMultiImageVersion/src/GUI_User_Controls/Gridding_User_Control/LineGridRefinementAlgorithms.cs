@@ -9,9 +9,9 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Gridding_User_Control
         /// Shared with the caller, so every change made here is visible through the same data
         /// object.
         /// </summary>
-        private  PatterningDataLine data;
+        private  LineData data;
 
-        public LineGridRefinementAlgorithms( PatterningDataLine data)
+        public LineGridRefinementAlgorithms( LineData data)
         {
             this.data = data;
         }
@@ -136,12 +136,12 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Gridding_User_Control
 
         /// <summary>
         /// Both evaluators are cast here, so data.firstView and data.secondView must be
-        /// PatterningEvaluatorLine or the cast throws.
+        /// LinePatterningEvaluator or the cast throws.
         /// </summary>
         private void updateGrid(double up, double down, double left, double right, double newGridwidth, double newDeflection, bool firstView, bool applyToAll)
         {
-            PatterningEvaluatorLine firstEvaluator = (PatterningEvaluatorLine)data.firstView;
-            PatterningEvaluatorLine secondEvaluator = (PatterningEvaluatorLine)data.secondView;
+            LinePatterningEvaluator firstEvaluator = (LinePatterningEvaluator)data.firstView;
+            LinePatterningEvaluator secondEvaluator = (LinePatterningEvaluator)data.secondView;
 
             // The binary image is built once and reused; it comes from gridData when present, else
             // from the original image.

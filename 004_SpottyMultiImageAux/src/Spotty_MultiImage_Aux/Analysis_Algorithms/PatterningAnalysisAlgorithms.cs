@@ -32,7 +32,7 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
         /// <param name="firstView">Evaluator for fist view</param>
         /// <param name="secondView">Evaluator for second view</param>
         /// <param name="data">Essential data</param>
-        public static void doAnalysis(Calculator.IEvaluator firstView, Calculator.IEvaluator secondView, Data_Objects.LineData data)
+        public static void doAnalysis(IEvaluator firstView, IEvaluator secondView, Data_Objects.LineData data)
         {
             Data_Objects.LineData problemData = data as Data_Objects.LineData;
 
@@ -634,7 +634,7 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
             int scaleFactor = 0;
             for (int i = 0; i < data.additionalImages.Count; i++)
             {
-                tmp.Add(Calculator.ImageOperations.createGeneralBitmap(Calculator.ImageOperations.optimalDownSampling(data.additionalImages[i].data[0].data, 0.9, ref scaleFactor), data.scaleFactor));
+                tmp.Add(Calculator.ImageOperations.createGeneralBitmap(Calculator.ImageOperations.optimalDownSampling(data.additionalImages[i].data[0].data, 0.9, out scaleFactor, 1), data.scaleFactor));
                 tmp[tmp.Count - 1].MakeTransparent(Color.Red);
             }
             data.additionalImages_bitmap = null;
@@ -1478,7 +1478,7 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
         /// <param name="firstView">Evaluator for the first view</param>
         /// <param name="secondView">Evaluator for the second view</param>
         /// <param name="data">Essential parameter collection</param>
-        public static void doAnalysis_hex(Calculator.IEvaluator firstView, Calculator.IEvaluator secondView, Data_Objects.PatterningData data)
+        public static void doAnalysis_hex(IEvaluator firstView, IEvaluator secondView, Data_Objects.PatterningData data)
         {
             Data_Objects.HexData problemData = data as Data_Objects.HexData;
 

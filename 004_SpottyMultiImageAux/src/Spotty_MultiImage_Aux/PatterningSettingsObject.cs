@@ -12,7 +12,7 @@ namespace Spotty_MultiImage_Aux
     /// Every property setter stores its value and then raises MyUpdateEvent with this instance.
     /// processXML writes the fields directly and raises nothing.
     /// </summary>
-    public class PatterningSettings
+    public class PatterningSettingsObject
     {
         // plot settings
         private double xmin;
@@ -27,7 +27,7 @@ namespace Spotty_MultiImage_Aux
         private LineWidth linewidth;
         private bool includeNegativeResults;
 
-        public delegate void MyDelegate(PatterningSettings settings);
+        public delegate void MyDelegate(PatterningSettingsObject settings);
         private MyDelegate myHandler;
         /// <summary>
         /// Explicit add/remove keeps the delegate private. Subscribers always get the whole
@@ -42,7 +42,7 @@ namespace Spotty_MultiImage_Aux
         /// <summary>
         /// Defaults give a plot range of x from -0.2 to 1 and y from 0 to 6.
         /// </summary>
-        public PatterningSettings()
+        public PatterningSettingsObject()
         {
             this.includeNegativeResults = false;
             this.doSecondViewRefinement = true;
