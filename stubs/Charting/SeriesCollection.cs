@@ -20,20 +20,21 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         protected override void InsertItem(int index, Series item)
         {
-            if (item != null && string.IsNullOrEmpty(item.Name))
-            {
-                item.Name = FreeName();
-            }
-            base.InsertItem(index, item);
+            base.InsertItem(index, Named(item));
         }
 
         protected override void SetItem(int index, Series item)
+        {
+            base.SetItem(index, Named(item));
+        }
+
+        private Series Named(Series item)
         {
             if (item != null && string.IsNullOrEmpty(item.Name))
             {
                 item.Name = FreeName();
             }
-            base.SetItem(index, item);
+            return item;
         }
 
         private string FreeName()
