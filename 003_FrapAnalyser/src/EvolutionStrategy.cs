@@ -283,6 +283,8 @@ namespace FrapAnalyser
             // plateau and percentage are not constrained, so percentage may leave the 0..1 range.
             candidate.plateau = mutateParameter( parent.plateau, parent.sigma_plateau, random );
             candidate.percentage = mutateParameter( parent.percentage, parent.sigma_percentage, random );
+            // y0 is the measured start value and is not mutated, so the child keeps the parent's.
+            candidate.y0 = parent.y0;
 
             // Evaluated right away so the child can be compared and sorted.
             candidate.evaluate( points );
