@@ -7,6 +7,8 @@ using Spotty_MultiImageVersion;
 using Image_Importer;
 using FrapAnalyser;
 using GridCreator;
+using Spotty_MultiImage_Aux.Data_Objects;
+using System.Windows.Forms.DataVisualization.Charting;
 
 namespace Spotty_MultiImage_Aux
 {
@@ -49,6 +51,8 @@ namespace Spotty_MultiImage_Aux
                    // Numbers are 1-based and unique across images; with 5 regions, region index 1
                    // in image 2 gets 1 + 1 + 2 * 5 = 12.
                    copyRoi.number = currentRegion + 1 + currentImage * regions.Count;
+                   copyRoi.selectedROIOriginalMatrix = extractPixels(data, currentImage, roi.boundingBox);
+                   currentKeys[currentImage].rois.Add(copyRoi);
                }
            }
 
@@ -94,6 +98,83 @@ namespace Spotty_MultiImage_Aux
 
                 List<ImageToROI> rois = data.firstView.param.rois;
 
+                data.firstView.resetResults();
+                // rois[0] holds the regions of the original (pre-bleach) image, rois[i + 1] the
+                // same regions of post-bleach image i.
+                for (int region = 0; region < rois[0].rois.Count; region++)
+                {
+                    FrapExperiment experiment = new FrapExperiment();
+                    // As in Frap_UserControl, row 0 is the pre-bleach reference with NaN time
+                    // and norm, and the post-bleach images follow at t = 0, 1, 2, ...
+                    double preBleach = meanIntensity(rois[0].rois[region]);
+                    experiment.deltaValues.Add(preBleach);
+                    experiment.timeValues.Add(double.NaN);
+                    experiment.normValues.Add(double.NaN);
+                    for (int image = 1; image < rois.Count; image++)
+                    {
+                        double delta = meanIntensity(rois[image].rois[region]);
+                        experiment.deltaValues.Add(delta);
+                        experiment.timeValues.Add(image - 1);
+                        // The first post-bleach value maps to 0 and the pre-bleach value to 1.
+                        experiment.normValues.Add((delta - experiment.deltaValues[1]) / (preBleach - experiment.deltaValues[1]));
+                    }
+                    fitRecoveryCurve(experiment);
+                    data.firstView.experiments.Add(experiment);
+                }
+            }
+
+            /// <summary>
+            /// Fits the post-bleach values the way Frap_UserControl does: the best of four runs of
+            /// the evolution strategy, lower quality being better.
+            /// </summary>
+            private static void fitRecoveryCurve(FrapExperiment experiment)
+            {
+                List<DataPoint> dataPoints = new List<DataPoint>();
+                for (int i = 1; i < experiment.deltaValues.Count; i++)
+                {
+                    dataPoints.Add(new DataPoint(experiment.timeValues[i], experiment.deltaValues[i]));
+                }
+
+                EvolutionStrategy evolutionStrategy = new EvolutionStrategy(dataPoints);
+                experiment.bestSolution = evolutionStrategy.doOptimization();
+                for (int i = 0; i < 3; i++)
+                {
+                    FrapAnalyser.SolutionCandidate curSol = evolutionStrategy.doOptimization();
+                    if (curSol.quality < experiment.bestSolution.quality)
+                    {
+                        experiment.bestSolution = curSol;
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Mean of the pixels inside the region's mask, summed as Intensity_Evaluator does.
+            /// </summary>
+            private static double meanIntensity(RegionOfInterest roi)
+            {
+                double cumulated = 0, count = 0;
+                for (int m = 0; m < roi.selectedROIBoundary.Count; m++)
+                {
+                    for (int n = 0; n < roi.selectedROIBoundary[0].Length; n++)
+                    {
+                        if (roi.selectedROIBoundary[m][n])
+                        {
+                            count++;
+                            cumulated += roi.selectedROIOriginalMatrix[m][n];
+                        }
+                    }
+                }
+                return cumulated / count;
+            }
+
+            /// <summary>
+            /// Cuts the pixels of the bounding box out of image 0 (the original) or of additional
+            /// image imageIndex - 1.
+            /// </summary>
+            private static List<float[]> extractPixels(Data data, int imageIndex, System.Drawing.Point[] boundingBox)
+            {
+                ImageData image = imageIndex == 0 ? data.image_original : data.additionalImages[imageIndex - 1];
+                return ImageOperations.extractBoundingBox(image.data[0].data, boundingBox);
             }
 
             public void configureROIManual(System.Drawing.Bitmap paintBitmap, System.Drawing.Point[] boundingBox,
@@ -140,6 +221,8 @@ namespace Spotty_MultiImage_Aux
                     {
                         RegionOfInterest copyRoi = new RegionOfInterest(roi);
                         copyRoi.number = number;
+                        copyRoi.selectedROIOriginalMatrix = extractPixels(data, currentImage, boundingBox);
+                        currentKeys[currentImage].rois.Add(copyRoi);
                     }
 
 

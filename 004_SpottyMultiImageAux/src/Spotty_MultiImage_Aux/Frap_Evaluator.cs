@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using CellDetection;
+using Spotty_MultiImage_Aux.Data_Objects;
 
 namespace Spotty_MultiImage_Aux
 {
@@ -8,20 +10,24 @@ namespace Spotty_MultiImage_Aux
 	public class Frap_Evaluator : IEvaluator
 	{
 		public AutomaticSegmentation segmentator;
+		/// <summary>
+		/// One recovery curve with its fit per region, in region order.
+		/// </summary>
+		public List<FrapExperiment> experiments;
 
 		public Frap_Evaluator()
 		{
 			segmentator = new AutomaticSegmentation();
 			param = new FRAP_EvaluationParameter();
+			experiments = new List<FrapExperiment>();
 		}
 
 		/// <summary>
-		/// This private method does not override the virtual resetResults. A call through
-		/// IEvaluator runs the empty base version.
+		/// Replaces the result list, so each analysis starts from empty results.
 		/// </summary>
-		private void resetResults()
+		public override void resetResults()
 		{
-
+			experiments = new List<FrapExperiment>();
 		}
 	}
 }
