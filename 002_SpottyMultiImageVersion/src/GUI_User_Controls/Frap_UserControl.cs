@@ -82,6 +82,21 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="Frap_UserControl"/> class that shows an
+        /// experiment already fitted, e.g. one region of a FRAP analysis, in Delta mode.
+        /// </summary>
+        public Frap_UserControl(FrapExperiment frapExperiment)
+        {
+            InitializeComponent();
+
+            this.frapExperiment = frapExperiment;
+            delta_combobox.SelectedIndex = 0;
+            FrapStatus_label.Visible = false;
+            fillTable();
+            showFrapAnalysis(false);
+        }
+
+        /// <summary>
         /// Updates the frap curve.
         /// </summary>
         /// <param name="data">The µ patterning results.</param>
@@ -227,6 +242,14 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
 
             this.Cursor = Cursors.Default;
 
+            showFrapAnalysis(useNormalizedValues);
+        }
+
+        /// <summary>
+        /// Shows the fitted line, the data points and the values of the best solution.
+        /// </summary>
+        private void showFrapAnalysis(bool useNormalizedValues)
+        {
             addLineChart(frapExperiment.bestSolution);
 
             updateChart(useNormalizedValues);
