@@ -121,7 +121,7 @@ namespace Spotty_MultiImageVersion
 
         /// <summary>
         /// Returns the list position of the experiment with the given identification, or -1 if none
-        /// matches; a Tag that is not a PatterningUserControl makes the cast throw.
+        /// matches; a Tag that is not a FRAP_Analysis_UserControl makes the cast throw.
         /// </summary>
         private int getNodeNumber(int identification)
         {
@@ -130,7 +130,7 @@ namespace Spotty_MultiImageVersion
             {
 
                 MyListViewItem item = (MyListViewItem)experiment_CheckedListbox.Items[i];
-                PatterningUserControl control = (PatterningUserControl)item.Tag;
+                FRAP_Analysis_UserControl control = (FRAP_Analysis_UserControl)item.Tag;
 
                 if (control.identification == identification)
                 {
@@ -187,11 +187,24 @@ namespace Spotty_MultiImageVersion
                             parent.batch_treeView.Nodes[0].Nodes[index].SelectedImageIndex = _index = _index;
 
 
+                        Task task = Task.Factory.StartNew(() =>
+                        {
+                            problems[index].doAnalysis(uiScheduler, cancelToken);
+                        }, cancelToken);
+                        tasks.Add(task);
+                        task.ContinueWith(_ => actualizeTreeView_Done(index, uiScheduler, problems[index].identification, index), cancelToken, TaskContinuationOptions.None, uiScheduler);
+
                         // Once queued, the experiment stays marked done, so addProblemstoList
                         // leaves it unchecked if the list is rebuilt.
                         doneAnalysis[index] = true;
                 }
 
+            }
+
+            // Play comes back once every started set has ended, also after a stop.
+            if (tasks.Count > 0)
+            {
+                Task.Factory.ContinueWhenAll(tasks.ToArray(), _ => play_button.Enabled = true, CancellationToken.None, TaskContinuationOptions.None, uiScheduler);
             }
 
         }
@@ -231,14 +244,14 @@ namespace Spotty_MultiImageVersion
             return (CellDetectionParam)parameter_propertygrid.SelectedObject;
         }
 
-        public void removeItemFromExperiments(PatterningUserControl control)
+        public void removeItemFromExperiments(FRAP_Analysis_UserControl control)
         {
 
             for (int i = 0; i < experiment_CheckedListbox.Items.Count; i++)
             {
 
                 MyListViewItem item = (MyListViewItem)experiment_CheckedListbox.Items[i];
-                PatterningUserControl control_ = (PatterningUserControl)item.Tag;
+                FRAP_Analysis_UserControl control_ = (FRAP_Analysis_UserControl)item.Tag;
 
                 if (control_.identification == control.identification)
                 {
@@ -249,7 +262,7 @@ namespace Spotty_MultiImageVersion
             experiment_CheckedListbox.Invalidate();
         }
 
-        public void updateCheckedListbox_Add(List<PatterningUserControl> controls)
+        public void updateCheckedListbox_Add(List<FRAP_Analysis_UserControl> controls)
         {
 
             for (int i = 0; i < controls.Count; i++)

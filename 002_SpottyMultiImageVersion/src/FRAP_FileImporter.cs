@@ -17,6 +17,10 @@ namespace Spotty_MultiImageVersion
             /// Index of the list entry marked as the original image, -1 while none is marked.
             /// </summary>
             int originalImg = -1;
+            /// <summary>
+            /// Path of the marked original, so the mark follows it when the list is reordered.
+            /// </summary>
+            string originalFile;
         public FRAP_FileImporter()
         {
             // Handlers are wired only at run time, keeping the designer from running the image
@@ -27,6 +31,10 @@ namespace Spotty_MultiImageVersion
                 this.selectFolder_button.Click += new System.EventHandler(this.selectFolder_button_Click);
                 this.analysis_button.Click += new System.EventHandler(this.analysis_button_Click);
                 this.files_listbox.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.files_listbox_DrawItem);
+                // Added after the base window's handlers, so they run once the list has changed.
+                this.up_button.Click += new System.EventHandler(this.followOriginal);
+                this.down_button.Click += new System.EventHandler(this.followOriginal);
+                this.delete_button.Click += new System.EventHandler(this.followOriginal);
             }
         }
 
@@ -82,6 +90,40 @@ namespace Spotty_MultiImageVersion
             MultiImageProblem mp = new MultiImageProblem();
             FRAP_Analysis_UserControl ic = new FRAP_Analysis_UserControl(paths, names, 1, originalImg);
             loadedAnalysis.Add(ic);
+
+            // As in the other analyses: a group node with the experiment control, under it a node
+            // per image set with its pictures.
+            TreeNode rootNode = new TreeNode("Group 1");
+            rootNode.ImageIndex = 3;
+            rootNode.Tag = new FRAPExperimentUserControl(loadedAnalysis, mp);
+            for (int i = 0; i < loadedAnalysis.Count; i++)
+            {
+                TreeNode titleNode = new TreeNode("Image Set " + loadedAnalysis[i].identification);
+                titleNode.Tag = loadedAnalysis[i];
+                titleNode.ImageIndex = 0;
+                rootNode.Nodes.Add(titleNode);
+            }
+            mp.batch_treeView.Nodes.Add(rootNode);
+            for (int i = 0; i < loadedAnalysis.Count; i++)
+            {
+                FrapData data = loadedAnalysis[i].data;
+                mp.actualizeTree(loadedAnalysis[i].identification, data.image_original_bitmap, data.patternNames[0], -1);
+                for (int j = 0; j < data.additionalImages_bitmap.Count; j++)
+                {
+                    mp.actualizeTree(loadedAnalysis[i].identification, data.additionalImages_bitmap[j], data.patternNames[j + 1], -1);
+                }
+            }
+            mp.batch_treeView.ExpandAll();
+
+            // The selected node's control fills the right panel of the split container.
+            SplitContainer split = (SplitContainer)mp.Controls["multiImage_splitcontainer"];
+            mp.batch_treeView.AfterSelect += (sender, e) =>
+            {
+                split.Panel2.Controls.Clear();
+                split.Panel2.Controls.Add((Control)e.Node.Tag);
+                split.Panel2.Controls[0].Dock = DockStyle.Fill;
+                e.Node.SelectedImageIndex = e.Node.ImageIndex;
+            };
 
             this.Cursor = Cursors.Default;
 
@@ -150,8 +192,19 @@ namespace Spotty_MultiImageVersion
             // SelectedIndex is -1 when nothing is selected, so clicking without a selection clears
             // the mark.
             originalImg = files_listbox.SelectedIndex;
+            originalFile = originalImg == -1 ? null : files[originalImg];
                     // Repaint so the green highlight moves to the newly marked entry.
                     files_listbox.Invalidate();
+        }
+
+        /// <summary>
+        /// Moves the mark to the new position of the original after up, down or delete; a deleted
+        /// original leaves no mark.
+        /// </summary>
+        private void followOriginal(object sender, EventArgs e)
+        {
+            originalImg = Array.IndexOf(files, originalFile);
+            files_listbox.Invalidate();
         }
 
         private void files_listbox_DrawItem(object sender, DrawItemEventArgs e)
@@ -160,7 +213,8 @@ namespace Spotty_MultiImageVersion
             {
 
                 e.DrawBackground();
-                using (System.Drawing.Graphics g = e.Graphics)
+                // Not disposed: the list may paint all its items with the same Graphics.
+                System.Drawing.Graphics g = e.Graphics;
                 {
 
                     if (e.Index != -1)
@@ -172,7 +226,8 @@ namespace Spotty_MultiImageVersion
                         }
                         else
                         {
-                            using (SolidBrush br = new SolidBrush(listBoxColors[e.Index]))
+                            // An item can be painted while it is being added, before its colour is set.
+                            using (SolidBrush br = new SolidBrush(listBoxColors.ContainsKey(e.Index) ? listBoxColors[e.Index] : one))
                             {
                                 g.FillRectangle(br, e.Bounds);
                             }
@@ -222,14 +277,14 @@ namespace Spotty_MultiImageVersion
             // 
             this.analysis_button.Image = ((System.Drawing.Image)(resources.GetObject("analysis_button.Image")));
             this.analysis_button.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.analysis_button.Location = new System.Drawing.Point(245, 365);
+            this.analysis_button.Location = new System.Drawing.Point(341, 428);
             this.analysis_button.Size = new System.Drawing.Size(99, 40);
             this.analysis_button.Text = "Start Import";
             this.analysis_button.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             //
             // markOriginal_button
             // 
-            this.markOriginal_button.Location = new System.Drawing.Point(243, 245);
+            this.markOriginal_button.Location = new System.Drawing.Point(120, 434);
             this.markOriginal_button.Name = "markOriginal_button";
             this.markOriginal_button.Size = new System.Drawing.Size(53, 28);
             this.markOriginal_button.TabIndex = 17;
@@ -240,7 +295,7 @@ namespace Spotty_MultiImageVersion
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(240, 229);
+            this.label1.Location = new System.Drawing.Point(9, 441);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(104, 13);
             this.label1.TabIndex = 18;
@@ -250,13 +305,13 @@ namespace Spotty_MultiImageVersion
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(352, 410);
+            this.ClientSize = new System.Drawing.Size(446, 474);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.markOriginal_button);
             this.Name = "FRAP_FileImporter";
             this.Text = "Intensity_FileImporter";
             this.Controls.SetChildIndex(this.delete_button, 0);
-            this.Controls.SetChildIndex(this.files_listbox, 0);
+            this.Controls.SetChildIndex(this.importedImages_groupbox, 0);
             this.Controls.SetChildIndex(this.selectFolder_button, 0);
             this.Controls.SetChildIndex(this.folder_Textbox, 0);
             this.Controls.SetChildIndex(this.folder_label, 0);
