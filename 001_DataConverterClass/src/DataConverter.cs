@@ -114,11 +114,11 @@ namespace DataConverter_Class
             for (var i = 0; i < optimizeResults.Count; i++)
             {
                 strB.Append(optimizeResults[i]);
-                // The separator goes only between items, so an empty list gives "" and items that
-                // contain "_" split apart when read back by StringToList.
+                // The separator goes only between items, so an empty list gives "". It is "|",
+                // which no file name holds, so names such as "cells_001.tif" stay whole.
                 if (i != optimizeResults.Count - 1)
                 {
-                    strB.Append(dataDelimiter);
+                    strB.Append('|');
                 }
             }
             var stringResult = strB.ToString();
@@ -156,16 +156,16 @@ namespace DataConverter_Class
             // Any ";" is dropped before splitting, so an item that itself contains ";" loses it,
             // and a trailing ";" does not add an empty item.
             text = text.Replace(lineDelimiter.ToString(), "");
-            var rowListArray = text.Split(dataDel);
+            var rowListArray = text.Split('|');
             return rowListArray.ToList();
         }
         public static List<double> StringToListDouble(String text)
         {
-            var rowListArray = text.Split(lineDel);
+            // Reads both the ";"-terminated lists of ContrastCalculator and the "_"-separated ones
+            // of ListToString, so "1;2;" and "1_2" both yield 1, 2.
+            var rowListArray = text.Split(new[] { lineDel[0], dataDel[0] }, StringSplitOptions.RemoveEmptyEntries);
             var returnList = new double[rowListArray.Length];
-            // The last element after the split is skipped, which fits text ending in ";". Its slot
-            // stays 0.0 and is still returned, so "1;2;" yields three values: 1, 2, 0.
-            for (var i = 0; i < (rowListArray.Length - 1); i++)
+            for (var i = 0; i < rowListArray.Length; i++)
             {
                 returnList[i] = double.Parse(rowListArray[i]);
             }
@@ -339,8 +339,8 @@ namespace DataConverter_Class
             var strB = new StringBuilder();
             for (var i = 0; i < list.Count; i++)
             {
-                // Doubles are appended in current-culture format with no trailing ";", so
-                // StringToListDouble, which splits on ";", does not read this format.
+                // Doubles are appended in current-culture format, separated by "_", which
+                // StringToListDouble reads back.
                 strB.Append(list[i]);
                 if (i != list.Count - 1)
                 {

@@ -329,8 +329,13 @@ namespace Spotty_MultiImageVersion
             firstChannel.Dock = DockStyle.Fill;
             
             // Restored regions are added as selected, which mirrors what doAnalysis does after a
-            // fresh detection.
-            firstChannel.addItems(this.data.firstView.param.rois, true);
+            // fresh detection, and their saved results are shown. A set saved before any
+            // analysis has no regions.
+            if (this.data.firstView.param.rois != null)
+            {
+                firstChannel.addItems(this.data.firstView.param.rois, true);
+                updateIntensityUserControl_first(firstChannel.getSelectedIdx());
+            }
 
             pattern_picturebox.Image = (Bitmap)this.data.image_original_bitmap.Clone();
             if (this.data.additionalImages.Count > 0)

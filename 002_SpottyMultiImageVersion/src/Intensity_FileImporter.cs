@@ -39,7 +39,6 @@ namespace Spotty_MultiImageVersion
                 selectFolder_button.Click += new EventHandler(selectFolder_button_Click);
                 files_listbox.DrawItem += new DrawItemEventHandler(files_listbox_DrawItem);
                 analysis_button.Click += new EventHandler(analysis_button_Click);
-                delete_button.Click += new EventHandler(delete_button_Click);
             }
         }
 
@@ -59,7 +58,6 @@ namespace Spotty_MultiImageVersion
             selectFolder_button.Click += new EventHandler(selectFolder_button_Click);
             files_listbox.DrawItem += new DrawItemEventHandler(files_listbox_DrawItem);
             analysis_button.Click += new EventHandler(analysis_button_Click);
-            delete_button.Click += new EventHandler(delete_button_Click);
 
             this.ShowDialog();
             
@@ -116,14 +114,14 @@ namespace Spotty_MultiImageVersion
                 {
                     string[] tmpNames = new string[dividor - 1];
                     Array.Copy(names, index + 1, tmpNames, 0, dividor - 1);
-                    task = Task.Factory.StartNew(() => {
-                        return imageProblem = new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactors[scaleFactorDropDown.SelectedIndex], 0,path,tmpNames); });
+                    task = Task.FromResult(
+                        imageProblem = new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactors[scaleFactorDropDown.SelectedIndex], 0,path,tmpNames));
                     tasks.Add(task);
                 }
                 else
                 {
-                    task = Task.Factory.StartNew(() => {
-                    return imageProblem=new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactors[scaleFactorDropDown.SelectedIndex], 0, null, null); });
+                    task = Task.FromResult(
+                    imageProblem=new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactors[scaleFactorDropDown.SelectedIndex], 0, null, null));
                     tasks.Add(task);
                 }
                 task.Wait();
@@ -173,14 +171,14 @@ namespace Spotty_MultiImageVersion
                 {
                     string[] tmpNames = new string[dividor - 1];
                     Array.Copy(names, index + 1, tmpNames, 0, dividor - 1);
-                    task = Task.Factory.StartNew(() => {
-                        return imageProblem = new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactor, 0,path,tmpNames); });
+                    task = Task.FromResult(
+                        imageProblem = new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactor, 0,path,tmpNames));
                     tasks.Add(task);
                 }
                 else
                 {
-                    task = Task.Factory.StartNew(() => {
-                    return imageProblem=new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactor, 0, null, null); });
+                    task = Task.FromResult(
+                    imageProblem=new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactor, 0, null, null));
                     tasks.Add(task);
                 }
 
@@ -214,9 +212,11 @@ namespace Spotty_MultiImageVersion
             if (!DesignMode)
             {
                 e.DrawBackground();
-                using (Graphics g = e.Graphics)
+                // Not disposed: under Mono all items of one paint share this Graphics.
+                Graphics g = e.Graphics;
                 {
-                    if (e.Index != -1)
+                    // Under Mono the list may paint an item before initialiseListbox has given it its colour.
+                    if (e.Index != -1 && listBoxColors.ContainsKey(e.Index))
                     {
                         using (SolidBrush brush = new SolidBrush(listBoxColors[e.Index]))
                         {
@@ -429,7 +429,7 @@ namespace Spotty_MultiImageVersion
             actualizeListbox();
         }
 
-        private void delete_button_Click(object sender, EventArgs e)
+        protected override void delete_button_Click(object sender, EventArgs e)
         {
             ListBox.SelectedIndexCollection indizes = files_listbox.SelectedIndices;
 

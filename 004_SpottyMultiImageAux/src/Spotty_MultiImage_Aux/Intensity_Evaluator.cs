@@ -26,6 +26,7 @@ namespace Spotty_MultiImage_Aux
 		{
 			cumulatedIntensities = new List<List<double>>();
 			averageIntensities = new List<List<double>>();
+			cumulated = new List<double>();
 			segmentator = new AutomaticSegmentation();
 			percentages = new List<List<double>>();
 			param = new IntensityEvaluationParameter();
@@ -280,15 +281,18 @@ namespace Spotty_MultiImage_Aux
 		/// </summary>
 		public void processXML(XmlReader reader)
 		{
+			// The lists are empty elements for a view without results (no additional images), so
+			// the items are only looked for inside their list.
 			reader.ReadToFollowing("CumulatedIntensities");
-			reader.ReadToFollowing("CumulatedIntensity");
+			reader.ReadToDescendant("CumulatedIntensity");
 			while(reader.NodeType != XmlNodeType.None
 				&& reader.Name == "CumulatedIntensity")
 			{
 				cumulatedIntensities.Add(DataConverter.StringToListDouble(reader.ReadElementContentAsString()));
 			}
 
-			reader.ReadToFollowing("AverageIntensity");
+			reader.ReadToFollowing("AverageIntensities");
+			reader.ReadToDescendant("AverageIntensity");
 			while (reader.NodeType != XmlNodeType.None
 				&& reader.Name == "AverageIntensity")
 			{

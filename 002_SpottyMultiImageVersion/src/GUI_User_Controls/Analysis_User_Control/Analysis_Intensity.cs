@@ -31,6 +31,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Analysis_User_Control
 
         public Analysis_Intensity()
         {
+            InitializeComponent();
             add_ImageSet_button.Click += new EventHandler(add_ImageSet_button_Click);
             delete_ImageSet_button.Click += new EventHandler(delete_ImageSet_button_Click);
             batch_treeView.AfterSelect += new TreeViewEventHandler(batch_treeView_AfterSelect);
@@ -52,14 +53,10 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Analysis_User_Control
             }
         }
 
-        public Analysis_Intensity(List<IntensityAnalysis_UserControl> problems)
+        public Analysis_Intensity(List<IntensityAnalysis_UserControl> problems) : this()
         {
             this.problems = problems;
-            add_ImageSet_button.Click += new EventHandler(add_ImageSet_button_Click);
-            delete_ImageSet_button.Click += new EventHandler(delete_ImageSet_button_Click);
-            batch_treeView.AfterSelect += new TreeViewEventHandler(batch_treeView_AfterSelect);
             addProblemstoList(problems);
-            settingsObject = new IntensitySettings();
         }
 
         /// <summary>
@@ -116,6 +113,8 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Analysis_User_Control
             while (reader.ReadToFollowing("Problem"))
             {
                 IntensityAnalysis_UserControl cell = new IntensityAnalysis_UserControl();
+                // processXML reads the settings of this window three parents up.
+                multiImage_splitcontainer.Panel2.Controls.Add(cell);
                 cell.processXML(reader.ReadSubtree());
                 this.problems.Add(cell);
                 helpproblems.Add(cell);
@@ -304,8 +303,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Analysis_User_Control
 
                         multiImage_splitcontainer.Panel2.Invalidate();
 
-                        // SelectedNode must not be null here.
-                        batch_treeView.SelectedNode.SelectedImageIndex = batch_treeView.SelectedNode.ImageIndex;
+                        node.SelectedImageIndex = node.ImageIndex;
 
                         exp_control.Invalidate();
                         Cursor = Cursors.Default;
@@ -347,9 +345,9 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Analysis_User_Control
             if (batch_treeView.SelectedNode != null && batch_treeView.SelectedNode.Tag is IntensityAnalysis_UserControl)
             {
                 IntensityAnalysis_UserControl analysisControl = (IntensityAnalysis_UserControl)batch_treeView.SelectedNode.Tag;
-                // Remove detaches the node from whatever parent holds it, so it works even though
-                // the node sits under the group.
-                this.batch_treeView.Nodes.Remove(this.batch_treeView.SelectedNode);
+                // The node sits under the group; TreeNode.Remove detaches it from there (under Mono
+                // the root collection's Remove only finds root nodes).
+                this.batch_treeView.SelectedNode.Remove();
                 // The set is removed from this list, the experiment list and the experiment
                 // entries before it is disposed, so nothing still holds a disposed control.
                 this.problems.Remove(analysisControl);
@@ -433,6 +431,14 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Analysis_User_Control
             // delete_ImageSet_button
             // 
             this.delete_ImageSet_button.Location = new System.Drawing.Point(20, 60);
+            // 
+            // rectangle_selection
+            // 
+            this.rectangle_selection.Visible = true;
+            // 
+            // experiment_splitContainer
+            // 
+            this.experiment_splitContainer.SplitterDistance = 84;
             // 
             // groupBox2
             // 

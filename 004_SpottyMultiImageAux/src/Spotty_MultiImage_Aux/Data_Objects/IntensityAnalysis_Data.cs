@@ -134,9 +134,10 @@ namespace Spotty_MultiImage_Aux.Data_Objects
             image_original.metainformation = metaInformation;
 
 
-            reader.ReadToFollowing("additionalMeta");
-            // Stops as soon as the current node is no longer an additionalMeta element, so an
-            // empty list produces no images.
+            // Looks only inside additionalImages, which is an empty element when no additional
+            // view was written. The loop stops as soon as the current node is no longer an
+            // additionalMeta element, so an empty list produces no images.
+            reader.ReadToDescendant("additionalMeta");
             while (reader.NodeType != XmlNodeType.None && reader.Name == "additionalMeta")
             {
                 Metainformation metaInformation_add = new Metainformation();
@@ -145,11 +146,12 @@ namespace Spotty_MultiImage_Aux.Data_Objects
                 additionalImages.Add(DataConverter.stringToImageData(reader.ReadElementContentAsString()));
                 additionalImages[additionalImages.Count - 1].metainformation = metaInformation_add;
             }
-            reader.ReadEndElement();
+            // Steps past the end of additionalImages, or past the empty element.
+            reader.Read();
 
             // Loaded bitmaps are appended to the list from the constructor, so loading into a used
             // object adds to old entries.
-            reader.ReadToFollowing("additionalimageBitmap");
+            reader.ReadToDescendant("additionalimageBitmap");
             while (reader.NodeType != XmlNodeType.None && reader.Name == "additionalimageBitmap")
             {
                 additionalImages_bitmap.Add(DataConverter.stringToBitmap(reader.ReadElementContentAsString()));
@@ -176,10 +178,8 @@ namespace Spotty_MultiImage_Aux.Data_Objects
 
             
 
-            // Three end-element reads climb back up to the level where scalefactor follows.
-            reader.ReadEndElement();
-            reader.ReadEndElement();
-            reader.ReadEndElement();
+            // The second view's reader stops inside its rois, or at its end when it has none.
+            reader.ReadToFollowing("scalefactor");
 
             maximumScaleFactor = reader.ReadElementContentAsInt();
         }
