@@ -123,11 +123,11 @@ namespace Spotty_MultiImage_Aux
 
         private static void generateNewRegion(List<KeyValuePair<System.Drawing.Bitmap, Point[]>> regions, IntensityAnalysis_Data intensityData, ImageToROI[] selectedROIsFirstView, ImageToROI[] selectedROIsSecondView, int regionIdx, RegionOfInterest newROI)
         {
-            // The region bitmap is turned into intensities, edge-detected, binarised, dilated with
-            // a mask of 3 and converted back to booleans, so the stored relief is the widened edge
-            // of the region (an erosion would wipe out the two pixel wide edge).
+            // The region bitmap is turned into intensities, edge-detected, binarised and converted
+            // back to booleans, so the stored relief is the two pixel wide edge of the region (an
+            // erosion with a mask of 3 would wipe it out); the line width widens it when drawn.
             newROI.regionRelief = Calculator.Operations_2D.edgeDetection(Calculator.ImageOperations.convertToIntensity(regions[regionIdx].Key, null)); //Performs an edge detection, last operation get the biggest extrema
-            System.Drawing.Bitmap bitMap = Calculator.ImageOperations.dilate(Calculator.ImageOperations.createGeneralBitmap_binaryBool(newROI.regionRelief),3);
+            System.Drawing.Bitmap bitMap = Calculator.ImageOperations.createGeneralBitmap_binaryBool(newROI.regionRelief);
             newROI.regionRelief = Calculator.Operations_2D.convertToBool(Calculator.ImageOperations.convertToIntensity(bitMap,null));
             newROI.selectedROIBoundary =
                 Calculator.Operations_2D.convertToBool(
