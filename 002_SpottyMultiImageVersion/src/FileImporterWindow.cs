@@ -228,7 +228,7 @@ namespace Spotty_MultiImageVersion
 			}
 		}
 
-		protected virtual void delete_button_Click(object sender, EventArgs e)
+		private void delete_button_Click(object sender, EventArgs e)
 		{
 			ListBox.SelectedIndexCollection collection = files_listbox.SelectedIndices;
 			if (collection.Count > 0)

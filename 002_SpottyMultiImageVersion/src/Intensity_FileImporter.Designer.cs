@@ -67,6 +67,7 @@ namespace Spotty_MultiImageVersion
             // delete_button
             // 
             this.delete_button.Location = new System.Drawing.Point(341, 149);
+            this.delete_button.Click += new System.EventHandler(this.delete_button_Click);
             // 
             // analysis_button
             // 

@@ -39,6 +39,7 @@ namespace Spotty_MultiImageVersion
                 selectFolder_button.Click += new EventHandler(selectFolder_button_Click);
                 files_listbox.DrawItem += new DrawItemEventHandler(files_listbox_DrawItem);
                 analysis_button.Click += new EventHandler(analysis_button_Click);
+                delete_button.Click += new EventHandler(delete_button_Click);
             }
         }
 
@@ -58,6 +59,7 @@ namespace Spotty_MultiImageVersion
             selectFolder_button.Click += new EventHandler(selectFolder_button_Click);
             files_listbox.DrawItem += new DrawItemEventHandler(files_listbox_DrawItem);
             analysis_button.Click += new EventHandler(analysis_button_Click);
+            delete_button.Click += new EventHandler(delete_button_Click);
 
             this.ShowDialog();
             
@@ -114,14 +116,14 @@ namespace Spotty_MultiImageVersion
                 {
                     string[] tmpNames = new string[dividor - 1];
                     Array.Copy(names, index + 1, tmpNames, 0, dividor - 1);
-                    task = Task.FromResult(
-                        imageProblem = new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactors[scaleFactorDropDown.SelectedIndex], 0,path,tmpNames));
+                    task = Task.Factory.StartNew(() => {
+                        return imageProblem = new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactors[scaleFactorDropDown.SelectedIndex], 0,path,tmpNames); });
                     tasks.Add(task);
                 }
                 else
                 {
-                    task = Task.FromResult(
-                    imageProblem=new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactors[scaleFactorDropDown.SelectedIndex], 0, null, null));
+                    task = Task.Factory.StartNew(() => {
+                    return imageProblem=new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactors[scaleFactorDropDown.SelectedIndex], 0, null, null); });
                     tasks.Add(task);
                 }
                 task.Wait();
@@ -171,14 +173,14 @@ namespace Spotty_MultiImageVersion
                 {
                     string[] tmpNames = new string[dividor - 1];
                     Array.Copy(names, index + 1, tmpNames, 0, dividor - 1);
-                    task = Task.FromResult(
-                        imageProblem = new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactor, 0,path,tmpNames));
+                    task = Task.Factory.StartNew(() => {
+                        return imageProblem = new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactor, 0,path,tmpNames); });
                     tasks.Add(task);
                 }
                 else
                 {
-                    task = Task.FromResult(
-                    imageProblem=new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactor, 0, null, null));
+                    task = Task.Factory.StartNew(() => {
+                    return imageProblem=new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactor, 0, null, null); });
                     tasks.Add(task);
                 }
 
@@ -429,7 +431,7 @@ namespace Spotty_MultiImageVersion
             actualizeListbox();
         }
 
-        protected override void delete_button_Click(object sender, EventArgs e)
+        private void delete_button_Click(object sender, EventArgs e)
         {
             ListBox.SelectedIndexCollection indizes = files_listbox.SelectedIndices;
 
