@@ -214,9 +214,11 @@ namespace Spotty_MultiImageVersion
             if (!DesignMode)
             {
                 e.DrawBackground();
-                using (Graphics g = e.Graphics)
+                // Not disposed: under Mono all items of one paint share this Graphics.
+                Graphics g = e.Graphics;
                 {
-                    if (e.Index != -1)
+                    // Under Mono the list may paint an item before initialiseListbox has given it its colour.
+                    if (e.Index != -1 && listBoxColors.ContainsKey(e.Index))
                     {
                         using (SolidBrush brush = new SolidBrush(listBoxColors[e.Index]))
                         {
