@@ -17,8 +17,7 @@ namespace GridCreator
     {
         private static int maxIterations = 40;
         /// <summary>
-        /// The global step size is static and is changed during optimization, so it carries over
-        /// into later runs in the same process.
+        /// Global step size each run starts with; a run adapts its own copy.
         /// </summary>
         private static double sigma = 0.15;
         private static double sigma_position = 2;
@@ -198,6 +197,7 @@ namespace GridCreator
         private static HexagonGrid doOptimization(HexagonGridSolutionCandidate startCandidate, List<float[]> originalImage)
         {
             Random random = new Random();
+            double sigma = HexagonGridding.sigma;
             List<double> qualities = new List<double>();
            
 
@@ -222,11 +222,13 @@ namespace GridCreator
                 bestCandidate.structure.length1 = 17.5;
                 bestCandidate.structure.length2 = 14;
                 bestCandidate.structure.alpha = 110;
+                bestCandidate.gridwidth = 1;
 
                 bestCandidate.x = 1;
                 bestCandidate.y = 1;
             }
 
+            bestCandidate.structure.configure();
             bestCandidate.startPosition = new Point((int)bestCandidate.x, (int)bestCandidate.y);
 
             List<HexagonGridSolutionCandidate> parentPopulation = new List<HexagonGridSolutionCandidate>();
