@@ -170,9 +170,7 @@ namespace Spotty_MultiImageVersion
                 }
                 this.max_label.Text = (index + 1).ToString() + "/" + cells.Count;
                 this.pattern_picturebox.Visible = true;
-                // The background is always built from the first grid cell, not the scroller's
-                // current index; only the scroll handler switches to the selected cell.
-                this.pattern_picturebox.BackgroundImage = ImageOperations.createGeneralBitmap(cells[0],data.scaleFactor);               
+                this.pattern_picturebox.BackgroundImage = ImageOperations.createGeneralBitmap(cells[index],data.scaleFactor);               
                 // The overlay is sized from the background bitmap just created, so it must come
                 // after that assignment; deflection here is always that of the first grid.
                 Bitmap spotRadiusImage = ImageOperations.generateSpotRadiusRelief(((this.evaluator.evaluationParameter[selectedView]) as PatterningEvaluationParameter).spotRadiusIndex + 1, this.pattern_picturebox.BackgroundImage.Width, this.pattern_picturebox.BackgroundImage.Height, this.getDeflection(-1));

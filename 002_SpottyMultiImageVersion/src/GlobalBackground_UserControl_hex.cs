@@ -318,7 +318,7 @@ namespace Spotty_MultiImageVersion {
                 }
 
             }
-
+            if (BackgroundEvent != null) BackgroundEvent();
         }
 
         /* --- Mouse UP (second View) -- */
@@ -384,6 +384,7 @@ namespace Spotty_MultiImageVersion {
                 Cursor = Cursors.Default;
 
             }
+            if (BackgroundEvent != null) BackgroundEvent();
         }
 
         private void image_Scroller_Scroll(object sender, ScrollEventArgs e) {
@@ -441,18 +442,19 @@ namespace Spotty_MultiImageVersion {
         }
 
         private void background_textbox_KeyDown(object sender, KeyEventArgs e) {
-            LinePatterningEvaluator first = (LinePatterningEvaluator)data.firstView;
+            HexPatterningEvaluator first = (HexPatterningEvaluator)data.firstView;
 
             if (e.KeyData == Keys.Return) {
                 background_textbox.Focus();
                 //write Intensity to evaluation Parameters
                 ((Spotty_MultiImage_Aux.EvaluationParameter.PatterningEvaluationParameter)first.evaluationParameter[0]).globalBackground = double.Parse(background_textbox.Text);
+                if (BackgroundEvent != null) BackgroundEvent();
             }
         }
 
         private void additional_Textbox_KeyDown(object sender, KeyEventArgs e) {
-            LinePatterningEvaluator first = (LinePatterningEvaluator)data.firstView;
-            LinePatterningEvaluator second = (LinePatterningEvaluator)data.secondView;
+            HexPatterningEvaluator first = (HexPatterningEvaluator)data.firstView;
+            HexPatterningEvaluator second = (HexPatterningEvaluator)data.secondView;
 
             if (e.KeyData == Keys.Return) {
                 background_textbox.Focus();
@@ -466,7 +468,7 @@ namespace Spotty_MultiImageVersion {
                 } else {
                     ((Spotty_MultiImage_Aux.EvaluationParameter.PatterningEvaluationParameter)second.evaluationParameter[image_Scroller.Value]).globalBackground = double.Parse(additional_Textbox.Text);
                 }
-
+                if (BackgroundEvent != null) BackgroundEvent();
             }
         }
         private void additional_Textbox_Leave(object sender, EventArgs e) {

@@ -300,8 +300,9 @@ namespace Spotty_MultiImageVersion
                 this.batch_treeView.Invalidate();
                 if (temp.Count > 0)
                 {
-                    // The new sets join this.problems only after their nodes are built. They are
-                    // not added to the experiment control's own list.
+                    // The new sets join this.problems only after their nodes are built, and the
+                    // experiment control's checklist gets one entry for each.
+                    ((HexPatternExperimentControl)batch_treeView.Nodes[0].Tag).updateCheckedListbox_Add(temp);
                     this.problems.AddRange(temp);
                 }
 

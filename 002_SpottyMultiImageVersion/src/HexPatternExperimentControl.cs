@@ -24,7 +24,7 @@ namespace Spotty_MultiImageVersion
 
         public HexPatternExperimentControl()
         {
-
+            InitializeComponent();
 
         }
 
@@ -35,11 +35,11 @@ namespace Spotty_MultiImageVersion
         public void actualizeMergeResults() {
 
             actualizeFirstViewResults();
-
+            actualizeSecondViewResults();
         }
         public HexPatternExperimentControl(List<HexPatternProblemControl> problems, MultiImageProblem parent)
         {
-
+            InitializeComponent();
             this.parent = parent;
             doneAnalysis = new List<bool>();
             tasks = new List<Task>();
@@ -59,11 +59,6 @@ namespace Spotty_MultiImageVersion
                 parameter_propertygrid.SelectedObject = new PropertyGridParameter((HexData)problems[0].data);
             else
                 parameter_propertygrid.SelectedObject = new PropertyGridParameter(new LineData());
-
-
-
-            play_button.Click += play_button_Click;
-
         }
 
         private void actualizeCheckBoxList(CancellationToken token) {
@@ -105,7 +100,7 @@ namespace Spotty_MultiImageVersion
                 if (mergeListbox.GetItemChecked(i))
                 {
                     //contrast
-                    ContrastCalculator calculator = ((LinePatterningEvaluator)control.data.firstView).contrastResults[0];
+                    ContrastCalculator calculator = ((HexPatterningEvaluator)control.data.firstView).contrastResults[0];
                     viewCalculator[0].backgroundIntensities.AddRange(calculator.backgroundIntensities);
                     viewCalculator[0].spotIntensities.AddRange(calculator.spotIntensities);
                     viewCalculator[0].contrasts.AddRange(calculator.contrasts);
@@ -177,8 +172,66 @@ namespace Spotty_MultiImageVersion
 
 
 
+        /// <summary>
+        /// Same pooling as the first view, over the results of all additional views of every
+        /// checked merge entry, into viewCalculator[1].
+        /// </summary>
         private void actualizeSecondViewResults()
         {
+            if (viewCalculator.Count < 2)
+                viewCalculator.Add(new ContrastCalculator());
+            ContrastCalculator pooled = viewCalculator[1];
+            pooled.spotIntensities.Clear();
+            pooled.backgroundIntensities.Clear();
+            pooled.contrasts.Clear();
+            int gridCount = 0;
+
+            for (int i = 0; i < mergeListbox.Items.Count; i++)
+            {
+                PatterningUserControl control = (PatterningUserControl)((MyListViewItem)mergeListbox.Items[i]).Tag;
+                if (mergeListbox.GetItemChecked(i) && control.data.additionalImages.Count > 0)
+                {
+                    foreach (ContrastCalculator calculator in ((HexPatterningEvaluator)control.data.secondView).contrastResults)
+                    {
+                        pooled.backgroundIntensities.AddRange(calculator.backgroundIntensities);
+                        pooled.spotIntensities.AddRange(calculator.spotIntensities);
+                        pooled.contrasts.AddRange(calculator.contrasts);
+                    }
+                    pooled.meanBackgroundIntensity = Calculator.Operations_1D.average(pooled.backgroundIntensities.ToArray(), control.settings.IncludeNegativeResults, out gridCount);
+                    pooled.spotIntensity = Calculator.Operations_1D.average(pooled.spotIntensities.ToArray(), control.settings.IncludeNegativeResults, out gridCount);
+                    pooled.contrastValue = Calculator.Operations_1D.average(pooled.contrasts.ToArray(), control.settings.IncludeNegativeResults, out gridCount);
+                }
+            }
+
+            heatmap2ndView_panel.Controls.Clear();
+            bubbles2ndView_panel.Controls.Clear();
+            if (pooled.spotIntensities.Count > 0)
+            {
+                PatterningUserControl controlObject = problems[0];
+
+                gridcellCount_SecondView.Text = gridCount.ToString();
+                brightness_secondView.Text = Math.Round(pooled.spotIntensity, 3).ToString();
+                background_secondView.Text = Math.Round(pooled.meanBackgroundIntensity, 3).ToString();
+                contrast_SecondView.Text = Math.Round(pooled.contrastValue, 3).ToString();
+
+                heatmap2ndView_panel.Controls.Add(new Histogram3DUserControl(pooled.spotIntensities, pooled.contrasts, pooled.contrastValue,
+                    contrast_checkbox.Checked, grayscale_Checkbox.Checked,
+                    controlObject.settings.Xmax, controlObject.settings.Xmin, controlObject.settings.Ymax, controlObject.settings.Ymin));
+                heatmap2ndView_panel.Controls[0].Dock = DockStyle.Fill;
+                bubbles2ndView_panel.Controls.Add(new BubbleChart_UserControl(grayscale_Checkbox.Checked, contrast_checkbox.Checked,
+                    pooled.spotIntensities, pooled.contrasts, pooled.contrastValue,
+                    controlObject.settings.Xmin, controlObject.settings.Xmax, controlObject.settings.Ymin, controlObject.settings.Ymax));
+                bubbles2ndView_panel.Controls[0].Dock = DockStyle.Fill;
+            }
+            else
+            {
+                gridcellCount_SecondView.Text = "";
+                brightness_secondView.Text = "";
+                background_secondView.Text = "";
+                contrast_SecondView.Text = "";
+            }
+            heatmap2ndView_panel.Invalidate();
+            bubbles2ndView_panel.Invalidate();
         }
 
         /// <summary>
@@ -713,8 +766,7 @@ namespace Spotty_MultiImageVersion
         }
 
         /// <summary>
-        /// Removes every checklist entry whose identification matches. doneAnalysis is not changed
-        /// here.
+        /// Removes every checklist entry whose identification matches, with its doneAnalysis slot.
         /// </summary>
         public void removeItemFromExperiments(HexPatternProblemControl control)
         {
@@ -727,6 +779,7 @@ namespace Spotty_MultiImageVersion
                 if (control_item.identification == control.identification)
                 {
                     experiment_CheckedListbox.Items.RemoveAt(i);
+                    doneAnalysis.RemoveAt(i);
 
                 }
             }

@@ -913,20 +913,7 @@ namespace Spotty_MultiImageVersion
             GC.Collect();
 
             //Find MultiImageProblem Container to signalize finished analysis
-            MultiImageProblem parent = null;
-            // The owning MultiImageProblem is either the direct parent or three levels up. Without
-            // a parent, no problem is marked as solved.
-            if (this.Parent is MultiImageProblem)
-            {
-                parent = (MultiImageProblem)this.Parent;
-                parent.markSolvedProblems(this.identification);
-            }
-            else if (this.Parent == null)
-                return;
-            else {
-                parent = (MultiImageProblem)this.Parent.Parent.Parent;
-                parent.markSolvedProblems(this.identification);
-            }
+            this.markSolvedProblem();
         }
 
         /// <summary>
@@ -984,83 +971,18 @@ namespace Spotty_MultiImageVersion
             this.generateNewHeatmaps();
         }
 
-        /// <summary>
-        /// The heatmap scrollbar range follows the second view's result count; for example, 3
-        /// results give positions 0 to 2. The second heatmap is shown only once the second view has
-        /// ROIs.
-        /// </summary>
         protected override void generateNewHeatmaps()
         {
             LinePatterningEvaluator ev1 = (LinePatterningEvaluator)data.firstView;
             LinePatterningEvaluator ev2 = (LinePatterningEvaluator)data.secondView;
-            if (ev1.contrastResults.Count > 0)
-            {
-                heatmaps_scrollbar.Minimum = 0;
-                heatmaps_scrollbar.Maximum = ev2.contrastResults.Count - 1;
-                histogram1st_panel.Controls.Clear();
-
-                if (ev1.contrastResults[0] != null && ev1.contrastResults[0].spotIntensities.Count > 0)
-                {
-                    Histogram3DUserControl boxplot = new Histogram3DUserControl(ev1.contrastResults[0].spotIntensities, ev1.contrastResults[0].contrasts, ev1.contrastResults[0].contrastValue, false, false, settings.Xmax, settings.Xmin, settings.Ymax, settings.Ymin);
-                    histogram1st_panel.Controls.Add(boxplot);
-                    histogram1st_panel.Controls[0].Dock = DockStyle.Fill;
-                }
-                histogram1st_panel.Invalidate();
-
-                if (ev2.param.rois != null)
-                {
-                    heatmap2ndView_panel.Controls.Clear();
-                    // The scrollbar value is used as an index into the second view's results, so
-                    // it must stay below the result count.
-                    if (ev2.contrastResults[heatmaps_scrollbar.Value].spotIntensities.Count > 0)
-                    {
-                        Histogram3DUserControl boxplot1 = new Histogram3DUserControl(ev2.contrastResults[heatmaps_scrollbar.Value].spotIntensities, ev2.contrastResults[heatmaps_scrollbar.Value].contrasts, ev2.contrastResults[heatmaps_scrollbar.Value].contrastValue, false, false, settings.Xmax, settings.Xmin, settings.Ymax, settings.Ymin);
-                        heatmap2ndView_panel.Controls.Add(boxplot1);
-                        heatmap2ndView_panel.Controls[0].Dock = DockStyle.Fill;
-                        heatmap2ndView_panel.Invalidate();
-                    }
-                }
-                else
-                {
-                    heatmap2ndView_panel.Controls.Clear();
-                }
-
-            }
+            this.showHeatmaps(ev1.contrastResults, ev2.contrastResults, ev2.param.rois != null);
         }
 
-        /// <summary>
-        /// Like the heatmaps, the bubble scrollbar indexes the second view's results, and the
-        /// second chart needs ROIs in the second view.
-        /// </summary>
         protected override void generateNewBubbleCharts()
         {
             LinePatterningEvaluator ev1 = (LinePatterningEvaluator)data.firstView;
             LinePatterningEvaluator ev2 = (LinePatterningEvaluator)data.secondView;
-
-            this.bubbles_scrollbar.Minimum = 0;
-            this.bubbles_scrollbar.Maximum = ev2.contrastResults.Count - 1;
-
-            if (ev1.contrastResults != null && ev1.contrastResults.Count > 0)
-            {
-                BubbleChart_UserControl bubbles1st = new BubbleChart_UserControl(false, false, ev1.contrastResults[0].spotIntensities, ev1.contrastResults[0].contrasts, ev1.contrastResults[0].contrastValue,
-                    settings.Xmin, settings.Xmax, settings.Ymin, settings.Ymax);
-                this.bubbles1stView_panel.Controls.Clear();
-                this.bubbles1stView_panel.Controls.Add(bubbles1st);
-                this.bubbles1stView_panel.Controls[0].Dock = DockStyle.Fill;
-
-                if (ev2.param.rois != null)
-                {
-                    int idx = bubbles_scrollbar.Value;
-                    BubbleChart_UserControl bubbles = new BubbleChart_UserControl(false, false, ev2.contrastResults[idx].spotIntensities, ev2.contrastResults[idx].contrasts, ev2.contrastResults[idx].contrastValue,
-                        settings.Xmin, settings.Xmax, settings.Ymin, settings.Ymax);
-                    this.additionalBubbles_panel.Controls.Clear();
-                    this.additionalBubbles_panel.Controls.Add(bubbles);
-                    this.additionalBubbles_panel.Controls[0].Dock = DockStyle.Fill;
-                }
-                else
-                    this.additionalBubbles_panel.Controls.Clear();
-
-            }
+            this.showBubbleCharts(ev1.contrastResults, ev2.contrastResults, ev2.param.rois != null);
         }
         #endregion
 

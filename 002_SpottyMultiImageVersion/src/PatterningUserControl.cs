@@ -156,7 +156,7 @@ namespace Spotty_MultiImageVersion
         /// </summary>
         /// <param name="tmpPaths"></param>
         /// <param name="tmpNames"></param>
-        private void updateAfterImport(string[] tmpPaths, string[] tmpNames, Boolean grid)
+        protected void updateAfterImport(string[] tmpPaths, string[] tmpNames, Boolean grid)
         {
 
             this.pattern_picturebox.Image = this.data.image_original_bitmap;
@@ -442,6 +442,93 @@ namespace Spotty_MultiImageVersion
         }
 
         /// <summary>
+        /// Heatmaps of the first view and of the additional view the heatmap scrollbar points at,
+        /// from the contrast results of the two evaluators. The scrollbar range follows the second
+        /// view's result count; for example, 3 results give positions 0 to 2. The second heatmap is
+        /// shown only once the second view has ROIs.
+        /// </summary>
+        protected void showHeatmaps(List<ContrastCalculator> firstView, List<ContrastCalculator> secondView, bool secondViewRois)
+        {
+            if (firstView.Count > 0)
+            {
+                heatmaps_scrollbar.Minimum = 0;
+                heatmaps_scrollbar.Maximum = secondView.Count - 1;
+                histogram1st_panel.Controls.Clear();
+
+                if (firstView[0] != null && firstView[0].spotIntensities.Count > 0)
+                {
+                    Histogram3DUserControl boxplot = new Histogram3DUserControl(firstView[0].spotIntensities, firstView[0].contrasts, firstView[0].contrastValue, false, false, settings.Xmax, settings.Xmin, settings.Ymax, settings.Ymin);
+                    histogram1st_panel.Controls.Add(boxplot);
+                    histogram1st_panel.Controls[0].Dock = DockStyle.Fill;
+                }
+                histogram1st_panel.Invalidate();
+
+                if (secondViewRois)
+                {
+                    heatmap2ndView_panel.Controls.Clear();
+                    // The scrollbar value is used as an index into the second view's results, so
+                    // it must stay below the result count.
+                    if (secondView[heatmaps_scrollbar.Value].spotIntensities.Count > 0)
+                    {
+                        Histogram3DUserControl boxplot1 = new Histogram3DUserControl(secondView[heatmaps_scrollbar.Value].spotIntensities, secondView[heatmaps_scrollbar.Value].contrasts, secondView[heatmaps_scrollbar.Value].contrastValue, false, false, settings.Xmax, settings.Xmin, settings.Ymax, settings.Ymin);
+                        heatmap2ndView_panel.Controls.Add(boxplot1);
+                        heatmap2ndView_panel.Controls[0].Dock = DockStyle.Fill;
+                        heatmap2ndView_panel.Invalidate();
+                    }
+                }
+                else
+                {
+                    heatmap2ndView_panel.Controls.Clear();
+                }
+
+            }
+        }
+
+        /// <summary>
+        /// Like the heatmaps, the bubble scrollbar indexes the second view's results, and the
+        /// second chart needs ROIs in the second view.
+        /// </summary>
+        protected void showBubbleCharts(List<ContrastCalculator> firstView, List<ContrastCalculator> secondView, bool secondViewRois)
+        {
+            this.bubbles_scrollbar.Minimum = 0;
+            this.bubbles_scrollbar.Maximum = secondView.Count - 1;
+
+            if (firstView != null && firstView.Count > 0)
+            {
+                BubbleChart_UserControl bubbles1st = new BubbleChart_UserControl(false, false, firstView[0].spotIntensities, firstView[0].contrasts, firstView[0].contrastValue,
+                    settings.Xmin, settings.Xmax, settings.Ymin, settings.Ymax);
+                this.bubbles1stView_panel.Controls.Clear();
+                this.bubbles1stView_panel.Controls.Add(bubbles1st);
+                this.bubbles1stView_panel.Controls[0].Dock = DockStyle.Fill;
+
+                if (secondViewRois)
+                {
+                    int idx = bubbles_scrollbar.Value;
+                    BubbleChart_UserControl bubbles = new BubbleChart_UserControl(false, false, secondView[idx].spotIntensities, secondView[idx].contrasts, secondView[idx].contrastValue,
+                        settings.Xmin, settings.Xmax, settings.Ymin, settings.Ymax);
+                    this.additionalBubbles_panel.Controls.Clear();
+                    this.additionalBubbles_panel.Controls.Add(bubbles);
+                    this.additionalBubbles_panel.Controls[0].Dock = DockStyle.Fill;
+                }
+                else
+                    this.additionalBubbles_panel.Controls.Clear();
+
+            }
+        }
+
+        /// <summary>
+        /// Marks this image set as solved in the tree of its MultiImageProblem, which is either the
+        /// direct parent or three levels up. Without a parent, no problem is marked as solved.
+        /// </summary>
+        protected void markSolvedProblem()
+        {
+            if (this.Parent is MultiImageProblem)
+                ((MultiImageProblem)this.Parent).markSolvedProblems(this.identification);
+            else if (this.Parent != null)
+                ((MultiImageProblem)this.Parent.Parent.Parent).markSolvedProblems(this.identification);
+        }
+
+        /// <summary>
         /// Abstract method for parameterserialisation.
         /// </summary>
         /// <param name="writer"></param>
@@ -506,7 +593,7 @@ namespace Spotty_MultiImageVersion
         /// <summary>
         /// Method to update the DataTab-User Controls if new data are loaded.
         /// </summary>
-        private void updateDataTab()
+        protected void updateDataTab()
         {
             /* Update select Controls*/
             this.pattern_picturebox.Image = this.data.image_original_bitmap;

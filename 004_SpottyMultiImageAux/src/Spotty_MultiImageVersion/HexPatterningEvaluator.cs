@@ -120,7 +120,9 @@ namespace Spotty_MultiImageVersion
 						// ROI sets, but each index g still needs a matching ROI set.
 						for(int i = 0; data.secondView.param.rois.Count > 0 && i < data.secondView.param.rois[g].rois.Count;i++)
 						{
-							cellDetector[g].findRelevantGridCells(data.secondView.param.rois[g].rois[i],data.hexGrids[g+1], data.hexGrids[g+1].deflection, data.rotatedImages[g+1]);
+							// The cells are cut from the unrotated additional image, in the frame of
+							// the hex grid, as the first view cuts them from the original image.
+							cellDetector[g].findRelevantGridCells(data.secondView.param.rois[g].rois[i],data.hexGrids[g+1], data.hexGrids[g+1].deflection, data.additionalImages[g].data[0].data);
 							
 							if( cellDetector[g].gridcells.Count > 0)
 							{
@@ -130,9 +132,8 @@ namespace Spotty_MultiImageVersion
 								
 							}
 							contrastResults[g].globalBackgroundIntensity = evaluationParameter[g].globalBackground;
-							// This passes Allgridcells, whereas evaluate2 passes gridcells, so the
-							// two paths can score different cell sets.
-							contrastResults[g].evaluateCells(cellDetector[g].Allgridcells,g,includeNegativePatterns,this.evaluationParameter);
+							// Only the cells of this ROI are added, so each cell is scored once.
+							contrastResults[g].evaluateCells(cellDetector[g].gridcells,g,includeNegativePatterns,this.evaluationParameter);
 						}
 					}
 				}
@@ -360,6 +361,7 @@ namespace Spotty_MultiImageVersion
 				{
 					CellDetector_hex c = new CellDetector_hex();	
 					c.processXML(reader);
+					this.gridExpectator.Add(new GridIdentifier());
 					
 					// Two end tags are consumed for each Detector, which assumes
 					// CellDetector_hex.processXML stops one level inside its element.

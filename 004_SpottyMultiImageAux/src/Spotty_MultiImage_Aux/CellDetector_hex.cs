@@ -20,8 +20,8 @@ namespace Spotty_MultiImage_Aux
         //To get the Grid Cells in Intensity Matrix
         public List<float[][]> gridcells { get; set; }
         /// <summary>
-        /// Grows across calls to findRelevantGridCells, while gridcells keeps only what this
-        /// instance has added.
+        /// Grows across calls to findRelevantGridCells, while gridcells keeps the cells of the
+        /// last call.
         /// </summary>
         public List<float[][]> Allgridcells { get; set; } 
 
@@ -41,6 +41,7 @@ namespace Spotty_MultiImage_Aux
         //Method to get Grid Cells
         public void findRelevantGridCells(RegionOfInterest roi, HexagonGrid normalizedGrid, double deflection, List<float[]> rotatedOriginal)
         {
+            gridcells = new List<float[][]>();
             //Bitmap to draw Hexagons
             Bitmap mask = new Bitmap(rotatedOriginal[0].Length, rotatedOriginal.Count);
             //Bitmap to draw Hexagon grid
@@ -69,16 +70,13 @@ namespace Spotty_MultiImage_Aux
                         //Calculate the area to be extracted
                         Point[] bounding = ImageOperations.searchBoundingBox(painted[i].points);
 
-                        // Appends without clearing, so calling this twice on one instance adds the
-                        // same cells again.
                         gridcells.Add(extractIntensityArea(painted[i], mask, bounding, rotatedOriginal).ToArray());
                     }
                 }
             }
 
 
-            // Adds every cell collected so far in gridcells, so repeated calls put earlier cells
-            // into Allgridcells more than once.
+            // gridcells holds the cells of this ROI only, so each cell goes into Allgridcells once.
             Allgridcells.AddRange(gridcells);
         }
 

@@ -43,14 +43,14 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
         {
             HexData dat = ((HexData)data);
 
-            repaintROI(ImageOperations.convertToRotatedBitmap(((Data)data).image_original_bitmap, -dat.hexGrids[0].deflection, Color.Yellow));
+            repaintROI(ImageOperations.convertToRotatedBitmap(((Data)data).image_original_bitmap, 0, Color.Yellow));
             // With no additional images only the reference view is repainted, because the scroller
             // value would have no image to index.
             if (((Data)data).additionalImages != null && ((Data)data).additionalImages.Count > 0)
             {
                 // The scroller value is an index into the additional images, and its grid sits one
                 // place further on, after the reference grid.
-                repaintROI_add(image_scroller.Value, ImageOperations.convertToRotatedBitmap(ImageOperations.createGeneralBitmap(((Data)data).additionalImages[image_scroller.Value].data[0].data, dat.scaleFactor), -dat.hexGrids[image_scroller.Value + 1].deflection, Color.Yellow));
+                repaintROI_add(image_scroller.Value, ImageOperations.convertToRotatedBitmap(ImageOperations.createGeneralBitmap(((Data)data).additionalImages[image_scroller.Value].data[0].data, dat.scaleFactor), 0, Color.Yellow));
             }
         }
 
@@ -60,16 +60,16 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
         {
             HexData dat = ((HexData)data);
 
-            // The bounds come from the image rotated by the negative grid deflection, the same
-            // view the box was drawn on, so its size can differ from the unrotated image.
+            // The hex regions and grids stay in the frame of the unrotated image (the grid itself
+            // is drawn rotated), so the pictures here are shown unrotated as well.
             Bitmap bitmap = null;
             if (first)
-                bitmap = ImageOperations.convertToRotatedBitmap(((Data)data).image_original.data[0].data, -dat.hexGrids[0].deflection);
+                bitmap = ImageOperations.convertToRotatedBitmap(((Data)data).image_original.data[0].data, 0);
             else
-                bitmap = ImageOperations.convertToRotatedBitmap(((Data)data).additionalImages[image_scroller.Value].data[0].data, -dat.hexGrids[image_scroller.Value + 1].deflection);
+                bitmap = ImageOperations.convertToRotatedBitmap(((Data)data).additionalImages[image_scroller.Value].data[0].data, 0);
 
             // The proposed shift is checked on all four corners before any corner is written, so a
-            // move that would push even one corner outside the rotated image leaves the whole box
+            // move that would push even one corner outside the image leaves the whole box
             // untouched. A corner exactly on Width or Height still counts as inside.
             if (boundingbox[0].X - left + right < 0 || boundingbox[0].Y - up + down < 0
                 || boundingbox[1].X - left + right < 0 || boundingbox[1].Y - up + down < 0
@@ -102,24 +102,24 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
         protected void image_scroller_Scroll(object sender, ScrollEventArgs e)
         {
             HexData dat = ((HexData)data);
-            repaintROI(ImageOperations.convertToRotatedBitmap(((Data)data).image_original_bitmap, -dat.hexGrids[0].deflection,
+            repaintROI(ImageOperations.convertToRotatedBitmap(((Data)data).image_original_bitmap, 0,
                         Color.Yellow));
 
             repaintROI_add(image_scroller.Value, ImageOperations
                     .convertToRotatedBitmap(ImageOperations.createGeneralBitmap(((Data)data)
-                    .additionalImages[image_scroller.Value].data[0].data, dat.scaleFactor), -dat.hexGrids[image_scroller.Value + 1].deflection,
+                    .additionalImages[image_scroller.Value].data[0].data, dat.scaleFactor), 0,
                     Color.Yellow));
         }
 
         public override void undoOperation()
         {
             HexData dat = ((HexData)data);
-            repaintROI(ImageOperations.convertToRotatedBitmap(((Data)data).image_original_bitmap, -dat.hexGrids[0].deflection,
+            repaintROI(ImageOperations.convertToRotatedBitmap(((Data)data).image_original_bitmap, 0,
                         Color.Yellow));
 
             repaintROI_add(image_scroller.Value, ImageOperations
                     .convertToRotatedBitmap(ImageOperations.createGeneralBitmap(((Data)data)
-                    .additionalImages[image_scroller.Value].data[0].data, dat.scaleFactor), -dat.hexGrids[image_scroller.Value + 1].deflection,
+                    .additionalImages[image_scroller.Value].data[0].data, dat.scaleFactor), 0,
                     Color.Yellow));
             this.Invalidate();
         }
@@ -135,15 +135,12 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
             {
                 image_scroller.Visible = false;
             }
-            // This reads the grid for the current image before checking that any additional images
-            // exist, so the grid list must always hold at least two entries.
-            HexagonGrid secondgrid = ((HexData)this.data).hexGrids[image_scroller.Value + 1];
             if (((Data)(this.data)).additionalImages_bitmap.Count > 0)
             {
                 additionalPictureBox.Image =
                     ImageOperations.convertToRotatedBitmap(ImageOperations
                     .createGeneralBitmap(((Data)data)
-                    .additionalImages[image_scroller.Value].data[0].data, ((PatterningData)(HexData)this.data).scaleFactor), -secondgrid.deflection, Color.Yellow);
+                    .additionalImages[image_scroller.Value].data[0].data, ((PatterningData)(HexData)this.data).scaleFactor), 0, Color.Yellow);
                 // Without regions on the reference image the adjustment controls are disabled,
                 // since there is nothing to move.
                 if (data.firstView.param.rois == null)
@@ -161,9 +158,8 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
                 add_up.Enabled = false;
                 add_down.Enabled = false;
             }
-            HexagonGrid firstgrid = ((HexData)this.data).hexGrids[0];
             automatic_picturebox.Image =
-                ImageOperations.convertToRotatedBitmap(((Data)(this.data)).image_original_bitmap, -firstgrid.deflection, Color.Yellow);
+                ImageOperations.convertToRotatedBitmap(((Data)(this.data)).image_original_bitmap, 0, Color.Yellow);
             if (data.firstView.param.rois != null && data.firstView.param.rois.Count > 0)
             {
                 for (int i = 0; i < data.firstView.param.rois[0].rois.Count; i++)
@@ -254,12 +250,12 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
                 data.firstView.param.rois[0].rois[idx] = newROI;
             else
                 data.secondView.param.rois[Imageidx].rois[idx] = newROI;
-            repaintROI(ImageOperations.convertToRotatedBitmap(((Data)data).image_original_bitmap, -dat.hexGrids[0].deflection,
+            repaintROI(ImageOperations.convertToRotatedBitmap(((Data)data).image_original_bitmap, 0,
                         Color.Yellow));
             if (((Data)data).additionalImages != null && ((Data)data).additionalImages.Count > 0)
                 repaintROI_add(image_scroller.Value, ImageOperations
                                 .convertToRotatedBitmap(ImageOperations.createGeneralBitmap(((Data)data)
-                                .additionalImages[image_scroller.Value].data[0].data, dat.scaleFactor), -dat.hexGrids[image_scroller.Value + 1].deflection,
+                                .additionalImages[image_scroller.Value].data[0].data, dat.scaleFactor), 0,
                                 Color.Yellow));
             this.Invalidate();
             Cursor =								Cursors.Default;

@@ -233,7 +233,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Gridding_User_Control
 
         private void gridwidth_numericUpDown_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (this.length1_numericUpDown.Value < 1)
+            if (this.gridwidth_numericUpDown.Value < 1)
             {
                 e.Cancel = true;
             }

@@ -492,13 +492,13 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
                 addROI.descriminator = " [M] ";
                 if (j == 0)
                 {
-                    // The hex variant cuts from rotatedImages. rotatedImages[0] is the master
-                    // image, so j - 1 for j ≥ 1 maps additional image 1 back to the master image.
+                    // The hex variant cuts from rotatedImages; rotatedImages[0] is the master
+                    // image and rotatedImages[j] additional image j - 1.
                     addROI.selectedROIOriginalMatrix = Calculator.ImageOperations.extractBoundingBox(problemData.rotatedImages[0], masterROI.boundingBox);
                 }
                 else
                 {
-                    addROI.selectedROIOriginalMatrix = Calculator.ImageOperations.extractBoundingBox(problemData.rotatedImages[j - 1], masterROI.boundingBox);
+                    addROI.selectedROIOriginalMatrix = Calculator.ImageOperations.extractBoundingBox(problemData.rotatedImages[j], masterROI.boundingBox);
                 }
 
                 if (addROI.selectedROIOriginalMatrix != null)
@@ -1493,12 +1493,12 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
             doCellDetection_hex(problemData);
 
             // analysis for first area
-            (firstView as Spotty_MultiImageVersion.HexPatterningEvaluator).evaluate(null, false, problemData, true);
+            (problemData.firstView as Spotty_MultiImageVersion.HexPatterningEvaluator).evaluate(null, false, problemData, true);
             // if second view exist
             if (problemData.additionalImages_bitmap.Count > 0)
             {
                 // analysis for second area
-                (secondView as Spotty_MultiImageVersion.HexPatterningEvaluator).evaluate(null, false, problemData, false);
+                (problemData.secondView as Spotty_MultiImageVersion.HexPatterningEvaluator).evaluate(null, false, problemData, false);
             }
         }
 
@@ -1506,14 +1506,14 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
         /// Method to analyse the grid
         /// </summary>
         /// <param name="data">essential data-space</param>
-        private static void doGriddingAnalysis(Data_Objects.HexData data)
+        public static void doGriddingAnalysis(Data_Objects.HexData data)
         {
             data.griddingState = true;
+            data.hexGrids.Clear();
+            data.rotatedImages.Clear();
             // The hex grid is a first guess from the raw master image, and no iterative refinement
             // runs here.
             HexagonGrid grid = HexagonGridding.getFirstGuessGrid(data.image_original.data[0].data);
-            // hexGrids is not cleared first, so repeated calls append and only index 0 is used for
-            // the first view.
             data.hexGrids.Add(grid);
 
             actualizeAfterGridding_hex(data);
