@@ -258,8 +258,8 @@ namespace Spotty_MultiImageVersion
 		}
 		
 		/// <summary>
-		/// The Calculators and Parameters loops are bounded by cellDetector.Count, so
-		/// contrastResults and evaluationParameter need at least that many entries.
+		/// All calculators and parameters are written, so a loaded evaluator has as many entries
+		/// as the one that was saved.
 		/// </summary>
 		public void doSerialize(XmlWriter writer)
 		{
@@ -293,7 +293,7 @@ namespace Spotty_MultiImageVersion
 			
 			//Calculators
 			writer.WriteStartElement("Calculators");
-			for(int i = 0; i < this.cellDetector.Count; i++)
+			for(int i = 0; i < this.contrastResults.Count; i++)
 			{
 				writer.WriteStartElement("Calculator");
 				this.contrastResults[i].doSerialize(writer);
@@ -303,7 +303,7 @@ namespace Spotty_MultiImageVersion
 			
 			//Paramter
 			writer.WriteStartElement("Parameters");
-			for(int i = 0; i < this.cellDetector.Count; i++)
+			for(int i = 0; i < this.evaluationParameter.Count; i++)
 			{
 				writer.WriteStartElement("Parameter");
 				this.evaluationParameter[i].doSerialize(writer);

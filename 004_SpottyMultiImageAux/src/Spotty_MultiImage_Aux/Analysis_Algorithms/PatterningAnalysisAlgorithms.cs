@@ -977,7 +977,9 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
                     // each cell.
                     if (cellEvaluator_second.cellDetector.Count > 0)
                     {
-                        for (int i = 0; i < cellEvaluator_second.contrastResults.Count; i++)
+                        // One result per evaluated additional image; a result without detector
+                        // holds no cells.
+                        for (int i = 0; i < cellEvaluator_second.cellDetector.Count; i++)
                         {
                             spotValue = cellEvaluator_second.contrastResults[i].spotIntensities[j];
                             backgroundValue = cellEvaluator_second.contrastResults[i].backgroundIntensities[j];
