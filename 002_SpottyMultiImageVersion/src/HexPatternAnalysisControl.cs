@@ -326,9 +326,8 @@ namespace Spotty_MultiImageVersion
             if (this.batch_treeView.SelectedNode != null && this.batch_treeView.SelectedNode.Tag is HexPatternProblemControl)
             {
                 HexPatternProblemControl toDelete = (HexPatternProblemControl)this.batch_treeView.SelectedNode.Tag;
-                // Nodes.Remove on the root collection is given a child node. The node leaves the
-                // tree only if that call removes it from its parent.
-                this.batch_treeView.Nodes.Remove(this.batch_treeView.SelectedNode);
+                // The set's node is removed from its parent, the group node.
+                this.batch_treeView.SelectedNode.Remove();
                 this.problems.Remove(toDelete);
                 // The set must leave the experiment's list, experiments and merge list before the
                 // merge results are rebuilt.
