@@ -123,6 +123,10 @@ namespace Spotty_MultiImageVersion
             refinement.alphaChanged += (s, e) => gridChanged(() => algorithms.updateGridAlpha(firstView, getData().hexGrids, (int)refinement.getAlpha(), refinement.getApplyToAllViews()));
             refinement.deflectionChanged += (s, e) => gridChanged(() => algorithms.updateGridDeflection(firstView, getData().hexGrids, (double)refinement.getDeflection(), refinement.getApplyToAllViews()));
             refinement.gridWidthChanged += (s, e) => gridChanged(() => algorithms.updateGridGridWidth(firstView, getData().hexGrids, refinement.getGridWidth(), refinement.getApplyToAllViews()));
+            // The panel is wider than the space the layout leaves for it; scrolling keeps all of
+            // its values reachable.
+            refinement.AutoScroll = true;
+            refinement.AutoScrollMinSize = refinement.Size;
             refinement.Dock = DockStyle.Fill;
             return refinement;
         }
