@@ -10,7 +10,6 @@ using Spotty_MultiImage_Aux;
 using Spotty_MultiImage_Aux.Analysis_Algorithms;
 using Spotty_MultiImage_Aux.Data_Objects;
 using Spotty_MultiImage_Aux.Datastructures;
-using Spotty_MultiImage_Aux.EvaluationParameter;
 using Spotty_MultiImageVersion.GUI_User_Controls;
 using Spotty_MultiImageVersion.GUI_User_Controls.CellDetection;
 using Spotty_MultiImageVersion.GUI_User_Controls.Gridding_User_Control;
