@@ -300,8 +300,9 @@ namespace Spotty_MultiImageVersion
                 this.batch_treeView.Invalidate();
                 if (temp.Count > 0)
                 {
-                    // The new sets join this.problems only after their nodes are built. They are
-                    // not added to the experiment control's own list.
+                    // The new sets join this.problems only after their nodes are built, and the
+                    // experiment control's checklist gets one entry for each.
+                    ((HexPatternExperimentControl)batch_treeView.Nodes[0].Tag).updateCheckedListbox_Add(temp);
                     this.problems.AddRange(temp);
                 }
 
@@ -325,9 +326,8 @@ namespace Spotty_MultiImageVersion
             if (this.batch_treeView.SelectedNode != null && this.batch_treeView.SelectedNode.Tag is HexPatternProblemControl)
             {
                 HexPatternProblemControl toDelete = (HexPatternProblemControl)this.batch_treeView.SelectedNode.Tag;
-                // Nodes.Remove on the root collection is given a child node. The node leaves the
-                // tree only if that call removes it from its parent.
-                this.batch_treeView.Nodes.Remove(this.batch_treeView.SelectedNode);
+                // The set's node is removed from its parent, the group node.
+                this.batch_treeView.SelectedNode.Remove();
                 this.problems.Remove(toDelete);
                 // The set must leave the experiment's list, experiments and merge list before the
                 // merge results are rebuilt.
