@@ -328,6 +328,16 @@ namespace Spotty_MultiImageVersion
                     }
                 }                                  
             }
+            raiseBackgroundEvent();
+        }
+
+        /// <summary>
+        /// Tells the owner that a background value changed, so it evaluates again.
+        /// </summary>
+        private void raiseBackgroundEvent()
+        {
+            if (bt != null)
+                bt();
         }
         /// <summary>
         /// Mouse-up for the additional image. The mean is taken from the image currently selected
@@ -385,6 +395,7 @@ namespace Spotty_MultiImageVersion
                 }
                 this.Cursor = Cursors.Default;
             }
+            raiseBackgroundEvent();
         }
 
         /// <summary>
@@ -466,6 +477,7 @@ namespace Spotty_MultiImageVersion
                 double value;
                 if (Double.TryParse(background_textbox.Text, out value))
                     ((PatterningEvaluationParameter)firstView.evaluationParameter[0]).globalBackground = value;
+                raiseBackgroundEvent();
             }
         }
         private void additional_Textbox_KeyDown(object sender, KeyEventArgs e)
@@ -491,6 +503,7 @@ namespace Spotty_MultiImageVersion
                 }
                 else
                     ((PatterningEvaluationParameter)secondView.evaluationParameter[image_Scroller.Value]).globalBackground = value;
+                raiseBackgroundEvent();
             }
         }
 

@@ -29,6 +29,7 @@ namespace Spotty_MultiImageVersion
     public class LinePatternProblemControl : PatterningUserControl
     {
         private LineGridRefinementAlgorithms algorithms;
+        private CancellationObject griddingCancel = new CancellationObject();
 
         #region constructor
         /// <summary>
@@ -73,10 +74,7 @@ namespace Spotty_MultiImageVersion
                 configureGridRefinmentContainer();
 
                 //Eventhandler der Buttons
-                this.startGridding_Button.Click += this.startGridding_Button_Click;
-                this.griddingWorker.DoWork += griddingWorker_DoWork;
-                this.griddingWorker.ProgressChanged += griddingWorker_ProgressChanged;
-                this.griddingWorker.RunWorkerCompleted += griddingWorker_RunWorkerCompleted;
+                attachHandlers();
 
                 // Draw the pattern view always. The second view is drawn only when additional
                 // images exist, because that branch indexes additionalImages_bitmap.
@@ -84,12 +82,8 @@ namespace Spotty_MultiImageVersion
                 if(data.additionalImages != null && data.additionalImages.Count > 0)
                     updateGUIAfterGridChange(false);
 
-                this.refinement_scrollbar.Scroll += refinement_scrollbar_Scroll;
                 this.singleImage_tabControl.SelectTab(2);
                 this.analysis_tabcontrol.SelectTab(0);
-
-                this.save_button.Click += save_button_Click;
-                this.load_button.Click += load_button_Click;
             }
             catch (Exception e)
             {
@@ -128,7 +122,25 @@ namespace Spotty_MultiImageVersion
 
         public LinePatternProblemControl()
         {
+            attachHandlers();
+        }
 
+        /// <summary>
+        /// Handlers of the buttons, the gridding worker and the scrollbars, for imported and for
+        /// loaded sets.
+        /// </summary>
+        private void attachHandlers()
+        {
+            this.startGridding_Button.Click += this.startGridding_Button_Click;
+            this.griddingWorker.DoWork += griddingWorker_DoWork;
+            this.griddingWorker.ProgressChanged += griddingWorker_ProgressChanged;
+            this.griddingWorker.RunWorkerCompleted += griddingWorker_RunWorkerCompleted;
+            this.cancel_button.Click += cancel_button_Click_1;
+            this.progressBar.Click += progress_button_Click_1;
+            this.refinement_scrollbar.Scroll += refinement_scrollbar_Scroll;
+            this.save_button.Click += save_button_Click;
+            this.load_button.Click += load_button_Click;
+            this.addSecondView_button.Click += addSecondView_button_Click;
         }
 
         public LineData getData()
@@ -328,12 +340,14 @@ namespace Spotty_MultiImageVersion
         // Background worker does gridding
         void griddingWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            ((LineGridRefinement)this.option_splitContainer.Panel2.Controls[0]).enableGroupBox(false);
+            if (this.option_splitContainer.Panel2.Controls.Count > 0)
+                ((LineGridRefinement)this.option_splitContainer.Panel2.Controls[0]).enableGroupBox(false);
             ((LineGridRefinement)this.refinementSplitContainer_left.Panel1.Controls[0]).enableGroupBox(false);
             // Gridding progress events are forwarded to ReportProgress, so the progress bar is
             // updated on the UI thread.
             getData().gridding.MyGriddingEvent += gridding_MyGriddingEvent;
-            PatterningAnalysisAlgorithms.doGriddingAnalysis(getData());
+            griddingCancel = new CancellationObject();
+            PatterningAnalysisAlgorithms.doGriddingAnalysis(getData(), griddingCancel);
             this.BeginInvoke(new Action(() => { ((LineGridRefinement)this.refinementSplitContainer_left.Panel1.Controls[0]).actualizeGridRefinementTextboxes(getData().grids[0]); }));
 
         }
@@ -531,7 +545,8 @@ namespace Spotty_MultiImageVersion
         void progressAfterGridding(bool automatic)
         {
 
-            ((LineGridRefinement)this.option_splitContainer.Panel2.Controls[0]).enableGroupBox(true);
+            if (this.option_splitContainer.Panel2.Controls.Count > 0)
+                ((LineGridRefinement)this.option_splitContainer.Panel2.Controls[0]).enableGroupBox(true);
             ((LineGridRefinement)this.refinementSplitContainer_left.Panel1.Controls[0]).enableGroupBox(true);
             this.changeGridPicturebox();
 
@@ -571,6 +586,16 @@ namespace Spotty_MultiImageVersion
             this.Cursor = Cursors.Default;
 
 
+        }
+
+        /// <summary>
+        /// Shows the grid image of the Original tab with the found grid drawn over it.
+        /// </summary>
+        public override void changeGridPicturebox()
+        {
+            grid_picturebox.BackgroundImage = data.gridBitmap;
+            grid_picturebox.BackgroundImageLayout = ImageLayout.Zoom;
+            grid_picturebox.Image = getData().grids[0].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
         }
 
        /// <summary>
@@ -756,6 +781,7 @@ namespace Spotty_MultiImageVersion
 
         private void cancel_button_Click_1(object sender, EventArgs e)
         {
+            griddingCancel.cancelled = true;
         }
 
         private void singleImage_tabControl_Selecting(object sender, TabControlCancelEventArgs e)
@@ -1482,6 +1508,7 @@ namespace Spotty_MultiImageVersion
             this.identification = reader.ReadElementContentAsInt();
 
             this.data = new LineData();
+            this.algorithms = new LineGridRefinementAlgorithms(getData());
             if (reader.NodeType != XmlNodeType.None)
                 data.processXML(reader);
             reader.ReadEndElement();

@@ -188,12 +188,12 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
             }
 
 
-            // grids index 0 belongs to the original image, so additional image n uses grids[n +
-            // 1].
-            var d = ((LineData) data).grids[image_scroller.Value + 1];
-
             if (base.data.additionalImages_bitmap.Count > 0)
             {
+                // grids index 0 belongs to the original image, so additional image n uses grids[n +
+                // 1].
+                var d = ((LineData) data).grids[image_scroller.Value + 1];
+
                 additionalPictureBox.Image =
                     ImageOperations.createGeneralBitmap(base.data.additionalImages[image_scroller.Value].data[0].data,
                         ((PatterningData) (LineData) data).scaleFactor);
@@ -226,6 +226,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
                 for (int i = 0; i < data.firstView.param.rois[0].rois.Count; i++)
                 {
                     pattern_listview.Items.Add(new ListViewItem("Polygon " + data.firstView.param.rois[0].rois[i].number));
+                    outsideBoundaries.Add(new int[4]);
                 }
                 pattern_listview.SelectedIndices.Add(0);
             }

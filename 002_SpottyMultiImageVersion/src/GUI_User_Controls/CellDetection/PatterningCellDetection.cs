@@ -67,7 +67,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
                 // the main image and grids[k+1] to additional image k. With the scrollbar at 0,
                 // the first extra image is paired with grids[1].
                 this.additionalPictureBox.Image = (Bitmap)data.grids[(int)(this.image_scrollbar.Value +1)].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
-                this.additionalPictureBox.BackgroundImage = (Bitmap)data.additionalImages_bitmap[this.image_scrollbar.Value];
+                this.additionalPictureBox.BackgroundImage = (Bitmap)data.additionalImages_bitmap[this.image_scrollbar.Value].Clone();
                 this.additionalPictureBox.Invalidate();
                 // The main viewer gets its own clone so that disposing its BackgroundImage later
                 // does not dispose data.image_original_bitmap.
@@ -114,7 +114,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
                     // needs at least additionalImages.Count + 1 entries, or this indexes past the
                     // end.
                     this.additionalPictureBox.Image = data.grids[(int)(e.NewValue +1)].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
-                    this.additionalPictureBox.BackgroundImage = (Bitmap)data.additionalImages_bitmap[(int)e.NewValue];
+                    this.additionalPictureBox.BackgroundImage = (Bitmap)data.additionalImages_bitmap[(int)e.NewValue].Clone();
                 }
 
                 if (data.firstView.param.rois != null)
@@ -435,8 +435,8 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
         {
             LineData data = (LineData)this.data;
 
-            // Old images are disposed before each replacement. The background image disposed here
-            // may be the same object held in data.additionalImages_bitmap.
+            // Old images are disposed before each replacement. The background image is a clone of
+            // the one held in data.additionalImages_bitmap.
             if (data.additionalImages.Count > 0)
             {
                 if (this.additionalPictureBox.Image != null)
@@ -444,7 +444,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
                 this.additionalPictureBox.Image = data.grids[(int)(this.image_scrollbar.Value + 1)].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
                 if(this.additionalPictureBox.BackgroundImage != null)
                     this.additionalPictureBox.BackgroundImage.Dispose();
-                this.additionalPictureBox.BackgroundImage = (Bitmap)data.additionalImages_bitmap[(int)this.image_scrollbar.Value];
+                this.additionalPictureBox.BackgroundImage = (Bitmap)data.additionalImages_bitmap[(int)this.image_scrollbar.Value].Clone();
             }
 
             if (this.automatic_picturebox.Image != null)
@@ -470,7 +470,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
             this.image_scrollbar.Maximum = data.additionalImages.Count - 1;
             this.image_scrollbar.Value = 0;
             this.image_scrollbar.Visible = true;
-            this.additionalPictureBox.BackgroundImage = (Bitmap)data.additionalImages_bitmap[(int)this.image_scrollbar.Value];
+            this.additionalPictureBox.BackgroundImage = (Bitmap)data.additionalImages_bitmap[(int)this.image_scrollbar.Value].Clone();
 
             repaintROI_Add(this.image_scrollbar.Value);
         }

@@ -88,9 +88,7 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
                     //populate tasks with additional image data
                     for (int i = 0; i < tmpPaths.Length; i++)
                     {
-                       data.additionalImages.Add(Image_Importer.GeneralImageProcessor.doImport(tmpPaths[i], tmpNames[i]));
-                       data.additionalImages_bitmap.Add(Calculator.ImageOperations.createGeneralBitmap(data.additionalImages.Last().data[0].data, data.scaleFactor));
-                       data.patternNames.Add(tmpNames[i]);
+                       addSecondView(tmpPaths[i], tmpNames[i], ref data);
                     }
                 }
             }
@@ -106,9 +104,7 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
                     //populate tasks with additional image data start with 1
                     for (int i = 1; i < tmpPaths.Length; i++)
                     {
-                        data.additionalImages.Add(GeneralImageProcessor.doImport(tmpPaths[i], tmpNames[i]));
-                        data.additionalImages_bitmap.Add(Calculator.ImageOperations.createGeneralBitmap(data.additionalImages.Last().data[0].data, data.scaleFactor));
-                        data.patternNames.Add(tmpNames[i]);
+                        addSecondView(tmpPaths[i], tmpNames[i], ref data);
                     }
                 }
             }
@@ -185,6 +181,18 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
         /// <param name="filename">File name</param>
         public static void addSecondView(string path, string filename, ref Data_Objects.PatterningData data)
         {
+            data.additionalImages.Add(GeneralImageProcessor.doImport(path, filename));
+            data.additionalImages_bitmap.Add(Calculator.ImageOperations.createGeneralBitmap(data.additionalImages.Last().data[0].data, data.scaleFactor));
+            data.patternNames.Add(filename);
+
+            // A set that is already gridded gets the grid, evaluation entries and rotated image
+            // of the new view at once; otherwise gridding creates them.
+            Data_Objects.LineData lineData = data as Data_Objects.LineData;
+            if (lineData != null && lineData.grids.Count > 0)
+            {
+                addGridView(lineData, data.additionalImages.Count - 1);
+                lineData.rotatedImages.Add(Calculator.ImageOperations.rotateMatrix(data.additionalImages.Last().data[0].data, lineData.grids.Last().deflection, System.Drawing.Color.Yellow));
+            }
         }
         /// <summary>
         /// data transfer after cell detection
@@ -523,7 +531,7 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
         /// Method to analyse the grid
         /// </summary>
         /// <param name="data">essential data-space</param>
-        public static void doGriddingAnalysis(Data_Objects.LineData data)
+        public static void doGriddingAnalysis(Data_Objects.LineData data, CancellationObject cancelFlag = null)
         {
             // Grids and rotated images are cleared before rebuilding, so repeated runs do not keep
             // adding stale entries.
@@ -531,9 +539,10 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
             data.rotatedImages.Clear();
 
             data.gridding.Percentage = 0;
-            // A new cancellation object is created for this run, and nothing here sets it, so
-            // gridding cannot be cancelled from this call.
-            Calculator.CancellationObject cancelFlag = new CancellationObject();
+            // Setting cancelFlag.cancelled stops the evolution strategy, which then returns its
+            // best grid so far.
+            if (cancelFlag == null)
+                cancelFlag = new CancellationObject();
             data.grids.Add(data.gridding.startGridding(ref cancelFlag));
 
             actualizeAfterGridding(data);
@@ -563,15 +572,7 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
 
             for (int i = 0; i < data.additionalImages.Count; i++)
             {
-                // Every additional image shares the same grid instance, so changing one grid
-                // changes all of them.
-                data.grids.Add(data.grids[0]);
-                secondView.evaluationParameter.Add(new Spotty_MultiImageVersion.LinePatterningEvaluationParameter(data.globalBackground));
-                secondView.contrastResults.Add(new Spotty_MultiImageVersion.ContrastCalculator(data.globalBackground));
-                secondView.gridExpectator.Add(new Spotty_MultiImageVersion.GridIdentifier());
-                (secondView.evaluationParameter[i] as Spotty_MultiImageVersion.LinePatterningEvaluationParameter).grid = data.grids[0];
-                secondView.cellDetector.Add(new CellDetector());
-                secondView.gridExpectator.Add(new Spotty_MultiImageVersion.GridIdentifier());
+                addGridView(data, i);
             }
             for (int i = 0; i < data.additionalImages.Count + 1; i++)
             {
@@ -587,6 +588,23 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
                 }
             }
 
+        }
+
+        /// <summary>
+        /// Grid and second-view evaluation entries of additional image i.
+        /// </summary>
+        private static void addGridView(Data_Objects.LineData data, int i)
+        {
+            Spotty_MultiImageVersion.LinePatterningEvaluator secondView = data.secondView as Spotty_MultiImageVersion.LinePatterningEvaluator;
+            // Every additional image shares the same grid instance, so changing one grid
+            // changes all of them.
+            data.grids.Add(data.grids[0]);
+            secondView.evaluationParameter.Add(new Spotty_MultiImageVersion.LinePatterningEvaluationParameter(data.globalBackground));
+            secondView.contrastResults.Add(new Spotty_MultiImageVersion.ContrastCalculator(data.globalBackground));
+            secondView.gridExpectator.Add(new Spotty_MultiImageVersion.GridIdentifier());
+            (secondView.evaluationParameter[i] as Spotty_MultiImageVersion.LinePatterningEvaluationParameter).grid = data.grids[0];
+            secondView.cellDetector.Add(new CellDetector());
+            secondView.gridExpectator.Add(new Spotty_MultiImageVersion.GridIdentifier());
         }
 
         /// <summary>
@@ -1034,7 +1052,8 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
 
                     double normalization = 0.0;
                     double delta_pre = 0.0;
-                    for (int i = 0; i < cellEvaluator_second.contrastResults.Count; i++)
+                    // The last result has no additional image and stays empty.
+                    for (int i = 0; i < cellEvaluator_second.contrastResults.Count - 1; i++)
                     {
                         spotValue = cellEvaluator_second.contrastResults[i].spotIntensities[j];
                         backgroundValue = cellEvaluator_second.contrastResults[i].backgroundIntensities[j];
@@ -1582,10 +1601,10 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
             // starts at 1. A file with no marker gives an empty list.
             for (int i = 1; i < linegrids.Length; i++)
             {
-                // Records are split on "\r\n", which matches what StreamWriter.WriteLine and
-                // AppendLine produce on Windows. After splitting on "LineGrid", index 0 of each
-                // record is the empty rest of the marker line, so the values start at index 1.
-                string[] gridData = linegrids[i].Split(new string[]{"\r\n"},System.StringSplitOptions.None);
+                // Records are split on "\r\n" or "\n", whichever line end WriteLine and AppendLine
+                // produced. After splitting on "LineGrid", index 0 of each record is the empty
+                // rest of the marker line, so the values start at index 1.
+                string[] gridData = linegrids[i].Split(new string[]{"\r\n", "\n"},System.StringSplitOptions.None);
                 LineGrid grid = new LineGrid();
                 // The field order here must match the write order in getGridString: width,
                 // horizontal offset, first vertical offset, deflection.
