@@ -15,6 +15,8 @@ namespace DataConverter_Class
         private static string dataDelimiter = "_";
         private static char[] lineDel = {lineDelimiter[0]};
         private static char[] dataDel = {dataDelimiter[0]};
+        // Separates the items of a string list; file names may hold "_" but not "|".
+        private static string itemDelimiter = "|";
         public static string ImageDataToString(ImageData imageData)
         {
             var strB = new StringBuilder();
@@ -114,11 +116,10 @@ namespace DataConverter_Class
             for (var i = 0; i < optimizeResults.Count; i++)
             {
                 strB.Append(optimizeResults[i]);
-                // The separator goes only between items, so an empty list gives "" and items that
-                // contain "_" split apart when read back by StringToList.
+                // The separator goes only between items, so an empty list gives "".
                 if (i != optimizeResults.Count - 1)
                 {
-                    strB.Append(dataDelimiter);
+                    strB.Append(itemDelimiter);
                 }
             }
             var stringResult = strB.ToString();
@@ -156,15 +157,15 @@ namespace DataConverter_Class
             // Any ";" is dropped before splitting, so an item that itself contains ";" loses it,
             // and a trailing ";" does not add an empty item.
             text = text.Replace(lineDelimiter.ToString(), "");
-            var rowListArray = text.Split(dataDel);
+            var rowListArray = text.Split(itemDelimiter[0]);
             return rowListArray.ToList();
         }
         public static List<double> StringToListDouble(String text)
         {
             var rowListArray = text.Split(lineDel);
-            var returnList = new double[rowListArray.Length];
-            // The last element after the split is skipped, which fits text ending in ";". Its slot
-            // stays 0.0 and is still returned, so "1;2;" yields three values: 1, 2, 0.
+            var returnList = new double[rowListArray.Length - 1];
+            // The last element after the split is skipped, which fits text ending in ";", so
+            // "1;2;" yields the two values 1 and 2.
             for (var i = 0; i < (rowListArray.Length - 1); i++)
             {
                 returnList[i] = double.Parse(rowListArray[i]);
@@ -339,13 +340,9 @@ namespace DataConverter_Class
             var strB = new StringBuilder();
             for (var i = 0; i < list.Count; i++)
             {
-                // Doubles are appended in current-culture format with no trailing ";", so
-                // StringToListDouble, which splits on ";", does not read this format.
+                // Each value ends with ";", the format StringToListDouble reads.
                 strB.Append(list[i]);
-                if (i != list.Count - 1)
-                {
-                    strB.Append(dataDelimiter);
-                }
+                strB.Append(lineDelimiter);
             }
             return strB.ToString();
         }
@@ -355,10 +352,7 @@ namespace DataConverter_Class
             for (var i = 0; i < list.Count; i++)
             {
                 strB.Append(list[i]);
-                if (i != list.Count - 1)
-                {
-                    strB.Append(dataDelimiter);
-                }
+                strB.Append(lineDelimiter);
             }
             return strB.ToString();
         }

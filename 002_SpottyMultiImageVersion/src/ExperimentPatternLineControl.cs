@@ -122,45 +122,44 @@ namespace Spotty_MultiImageVersion
                     viewCalculator[0].contrastValue = Operations_1D.average(viewCalculator[0].contrasts.ToArray(), parent.settings.IncludeNegativeResults, out gridcellCount);
                 }
             }
-            if (viewCalculator[0].spotIntensities.Count > 0)
-            {
-                // The axis ranges for both plots are always taken from the first problem's
-                // settings, whichever images are merged.
-                PatterningUserControl parent = this.problems[0];
-                gridcellCount_FirstView.Text = gridcellCount.ToString();
-                brightness_firstView.Text = Math.Round(viewCalculator[0].spotIntensity, 3).ToString();
-                background_firstView.Text = Math.Round(viewCalculator[0].meanBackgroundIntensity, 3).ToString();
-                contrast_FirstView.Text = Math.Round(viewCalculator[0].contrastValue, 3).ToString();
-
-                this.heatmap1st_panel.Controls.Clear();
-                this.heatmap1st_panel.Controls.Add(new Histogram3DUserControl(viewCalculator[0].spotIntensities, viewCalculator[0].contrasts, viewCalculator[0].contrastValue, this.contrast_checkbox.Checked, this.grayscale_Checkbox.Checked, parent.settings.Xmax, parent.settings.Xmin, parent.settings.Ymax, parent.settings.Ymin));
-                this.heatmap1st_panel.Controls[0].Dock = DockStyle.Fill;
-
-                this.heatmap1st_panel.Invalidate();
-
-                this.bubbles1stView_panel.Controls.Clear();
-                this.bubbles1stView_panel.Controls.Add(new BubbleChart_UserControl(this.grayscale_Checkbox.Checked, this.contrast_checkbox.Checked, viewCalculator[0].spotIntensities, viewCalculator[0].contrasts, viewCalculator[0].contrastValue, parent.settings.Xmin, parent.settings.Xmax, parent.settings.Ymin, parent.settings.Ymax));
-                this.bubbles1stView_panel.Controls[0].Dock = DockStyle.Fill;
-                this.bubbles1stView_panel.Invalidate();
-            }
-            else
-            {
-                this.gridcellCount_FirstView.Text = "";
-                this.brightness_firstView.Text = "";
-                this.background_firstView.Text = "";
-                this.contrast_FirstView.Text = "";
-
-                this.heatmap1st_panel.Controls.Clear();
-                this.heatmap1st_panel.Invalidate();
-
-                this.bubbles1stView_panel.Controls.Clear();
-                this.bubbles1stView_panel.Invalidate();
-            }
+            // The axis ranges for both plots are always taken from the first problem's settings,
+            // whichever images are merged.
+            showMergedResults(viewCalculator[0], gridcellCount, this.problems.Count > 0 ? this.problems[0].settings : null, gridcellCount_FirstView, brightness_firstView, background_firstView, contrast_FirstView, heatmap1st_panel, bubbles1stView_panel);
         }
         #endregion
         #region second merge tabPage
+        /// <summary>
+        /// Same as the first view for the results of all additional images of the checked entries,
+        /// pooled into viewCalculator[1]. The last second-view result has no image and is left out.
+        /// </summary>
         private void actualizeSecondViewResults()
-        { }
+        {
+            while (viewCalculator.Count < 2)
+                viewCalculator.Add(new ContrastCalculator());
+            viewCalculator[1].spotIntensities.Clear();
+            viewCalculator[1].backgroundIntensities.Clear();
+            viewCalculator[1].contrasts.Clear();
+            int gridcellCount = 0;
+
+            for (int i = 0; i < mergeListbox.Items.Count; i++)
+            {
+                PatterningUserControl parent = (PatterningUserControl)((MyListViewItem)mergeListbox.Items[i]).Tag;
+                if (mergeListbox.GetItemChecked(i))
+                {
+                    List<ContrastCalculator> results = ((LinePatterningEvaluator)parent.data.secondView).contrastResults;
+                    for (int k = 0; k < results.Count - 1; k++)
+                    {
+                        viewCalculator[1].backgroundIntensities.AddRange(results[k].backgroundIntensities);
+                        viewCalculator[1].spotIntensities.AddRange(results[k].spotIntensities);
+                        viewCalculator[1].contrasts.AddRange(results[k].contrasts);
+                    }
+                    viewCalculator[1].meanBackgroundIntensity = Operations_1D.average(viewCalculator[1].backgroundIntensities.ToArray(), parent.settings.IncludeNegativeResults, out gridcellCount);
+                    viewCalculator[1].spotIntensity = Operations_1D.average(viewCalculator[1].spotIntensities.ToArray(), parent.settings.IncludeNegativeResults, out gridcellCount);
+                    viewCalculator[1].contrastValue = Operations_1D.average(viewCalculator[1].contrasts.ToArray(), parent.settings.IncludeNegativeResults, out gridcellCount);
+                }
+            }
+            showMergedResults(viewCalculator[1], gridcellCount, this.problems.Count > 0 ? this.problems[0].settings : null, gridcellCount_SecondView, brightness_secondView, background_secondView, contrast_SecondView, heatmap2ndView_panel, bubbles2ndView_panel);
+        }
         #endregion
 
         /// <summary>
@@ -240,6 +239,7 @@ namespace Spotty_MultiImageVersion
         public void actualizeMergeResults()
         {
             this.actualizeFirstViewResults();
+            this.actualizeSecondViewResults();
         }
         #endregion
         #region event handling
@@ -420,7 +420,7 @@ namespace Spotty_MultiImageVersion
                     this.tasks.Add(_task);
 
                     //say that task is done
-                    _task.ContinueWith(_ => actualizeTreeView_Done(problemCount, uiScheduler, problems[problemCount].identification, problemCount), cancelToken);
+                    _task.ContinueWith(_ => actualizeTreeView_Done(problemCount, uiScheduler, problems[problemCount].identification, problemCount), cancelToken, TaskContinuationOptions.None, uiScheduler);
                     // Marked as done when it is scheduled, not when it finishes, so the list
                     // rebuilt after the run shows the image unchecked even if it was canceled.
                     this.doneAnalysis[problemCount] = true;
@@ -646,7 +646,12 @@ namespace Spotty_MultiImageVersion
             {
                 MyListViewItem parent = (MyListViewItem)this.experiment_CheckedListbox.Items[i];
                 LinePatternProblemControl item = (LinePatternProblemControl)parent.Tag;
-                if (item.identification == control.identification) this.experiment_CheckedListbox.Items.RemoveAt(i);
+                if (item.identification == control.identification)
+                {
+                    this.experiment_CheckedListbox.Items.RemoveAt(i);
+                    // doneAnalysis follows the list index for index.
+                    this.doneAnalysis.RemoveAt(i);
+                }
             }
 
             this.experiment_CheckedListbox.Invalidate();
@@ -778,6 +783,11 @@ namespace Spotty_MultiImageVersion
             // mergeListbox
             // 
             this.mergeListbox.SelectedIndexChanged += new EventHandler(this.mergeListbox_SelectedIndexChanged);
+            this.mergeListbox.ItemCheck += new ItemCheckEventHandler(this.mergeListbox_ItemCheck);
+            // 
+            // analysis_tabControl
+            // 
+            this.analysis_tabControl.Selecting += new TabControlCancelEventHandler(this.analysis_tabControl_Selecting);
             // 
             // stop_button
             // 

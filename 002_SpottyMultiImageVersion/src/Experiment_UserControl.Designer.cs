@@ -93,6 +93,7 @@ namespace Spotty_MultiImageVersion
             this.splitContainer1.Name = "splitContainer1";
             this.splitContainer1.Panel1.Controls.Add(this.experiment_groupbox);
             this.splitContainer1.Panel2.Controls.Add(this.parameter_propertygrid);
+            this.splitContainer1.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.splitContainer1.SplitterDistance = 250;
             // 
             // experiment_groupbox
@@ -137,6 +138,7 @@ namespace Spotty_MultiImageVersion
             this.splitContainer2.Name = "splitContainer2";
             this.splitContainer2.Panel1.Controls.Add(this.mergeListbox);
             this.splitContainer2.Panel2.Controls.Add(this.Merge_tabControl);
+            this.splitContainer2.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.splitContainer2.SplitterDistance = 150;
             // 
             // mergeListbox
@@ -313,6 +315,7 @@ namespace Spotty_MultiImageVersion
             this.splitContainer4.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.splitContainer4.Panel1.Controls.Add(this.plot_options);
             this.splitContainer4.Panel2.Controls.Add(this.mergeResultsPlot_tabpage);
+            this.splitContainer4.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.splitContainer4.SplitterDistance = 50;
             this.splitContainer4.Name = "splitContainer4";
             // 

@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CellDetection;
+using Spotty_MultiImage_Aux;
 
 namespace Spotty_MultiImageVersion
 {
@@ -78,6 +79,37 @@ namespace Spotty_MultiImageVersion
                 mergeListbox.Items.Add(mItem);
             }
             viewCalculator.Clear();
+        }
+
+        /// <summary>
+        /// Shows the numbers of the merged results and draws their heatmap and bubble chart with
+        /// the plot ranges of settings. Without pooled spots, the boxes and panels are cleared.
+        /// </summary>
+        protected void showMergedResults(ContrastCalculator merged, int gridcellCount, PatterningSettingsObject settings, TextBox count, TextBox brightness, TextBox background, TextBox contrast, Panel heatmap, Panel bubbles)
+        {
+            heatmap.Controls.Clear();
+            bubbles.Controls.Clear();
+            if (merged.spotIntensities.Count > 0)
+            {
+                count.Text = gridcellCount.ToString();
+                brightness.Text = Math.Round(merged.spotIntensity, 3).ToString();
+                background.Text = Math.Round(merged.meanBackgroundIntensity, 3).ToString();
+                contrast.Text = Math.Round(merged.contrastValue, 3).ToString();
+
+                heatmap.Controls.Add(new Histogram3DUserControl(merged.spotIntensities, merged.contrasts, merged.contrastValue, contrast_checkbox.Checked, grayscale_Checkbox.Checked, settings.Xmax, settings.Xmin, settings.Ymax, settings.Ymin));
+                heatmap.Controls[0].Dock = DockStyle.Fill;
+                bubbles.Controls.Add(new BubbleChart_UserControl(grayscale_Checkbox.Checked, contrast_checkbox.Checked, merged.spotIntensities, merged.contrasts, merged.contrastValue, settings.Xmin, settings.Xmax, settings.Ymin, settings.Ymax));
+                bubbles.Controls[0].Dock = DockStyle.Fill;
+            }
+            else
+            {
+                count.Text = "";
+                brightness.Text = "";
+                background.Text = "";
+                contrast.Text = "";
+            }
+            heatmap.Invalidate();
+            bubbles.Invalidate();
         }
     }
 }

@@ -533,7 +533,9 @@ namespace Spotty_MultiImageVersion
         {
             LinePatterningEvaluator firstView = (LinePatterningEvaluator)this.data.firstView;
             LinePatterningEvaluator secondView = (LinePatterningEvaluator)this.data.secondView;
-            this.additional_Textbox.Text = ((PatterningEvaluationParameter)secondView.evaluationParameter[image_Scroller.Value]).globalBackground.ToString();
+            // Without additional images the scroller has no position to read.
+            if (data.additionalImages.Count > 0)
+                this.additional_Textbox.Text = ((PatterningEvaluationParameter)secondView.evaluationParameter[image_Scroller.Value]).globalBackground.ToString();
             this.background_textbox.Text = ((PatterningEvaluationParameter)firstView.evaluationParameter[0]).globalBackground.ToString();
 
             this.Invalidate();

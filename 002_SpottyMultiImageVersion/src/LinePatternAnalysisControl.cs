@@ -310,9 +310,10 @@ namespace Spotty_MultiImageVersion
                 if (temp.Count > 0)
                 {
                     // The new sets join this.problems only after their nodes are built, so an
-                    // exception above leaves nodes with no list entry. They are not added to the
-                    // experiment control's own list.
+                    // exception above leaves nodes with no list entry. The experiment control
+                    // shares this list and adds them to its checked list.
                     this.problems.AddRange(temp);
+                    ((ExperimentPatternLineControl)batch_treeView.Nodes[0].Tag).updateCheckedListbox_Add(temp);
                 }
                 this.Cursor = Cursors.Default;
                 this.batch_treeView.Invalidate();
@@ -335,9 +336,8 @@ namespace Spotty_MultiImageVersion
             if (this.batch_treeView.SelectedNode != null && this.batch_treeView.SelectedNode.Tag is LinePatternProblemControl)
             {
                 LinePatternProblemControl toDelete = (LinePatternProblemControl)this.batch_treeView.SelectedNode.Tag;
-                // Nodes.Remove on the root collection is given a child node. The node leaves the
-                // tree only if that call removes it from its parent.
-                this.batch_treeView.Nodes.Remove(this.batch_treeView.SelectedNode);
+                // The set's node is a child of the root node, so it removes itself from there.
+                this.batch_treeView.SelectedNode.Remove();
                 this.problems.Remove(toDelete);
                 // The set must be removed from the experiment's list, experiments and merge list
                 // before the merge results are rebuilt.

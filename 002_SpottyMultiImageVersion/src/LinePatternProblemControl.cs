@@ -340,9 +340,13 @@ namespace Spotty_MultiImageVersion
         // Background worker does gridding
         void griddingWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            if (this.option_splitContainer.Panel2.Controls.Count > 0)
-                ((LineGridRefinement)this.option_splitContainer.Panel2.Controls[0]).enableGroupBox(false);
-            ((LineGridRefinement)this.refinementSplitContainer_left.Panel1.Controls[0]).enableGroupBox(false);
+            // The worker thread may not touch the controls, so disabling them is queued on the UI
+            // thread like the textbox update below.
+            this.BeginInvoke(new Action(() => {
+                if (this.option_splitContainer.Panel2.Controls.Count > 0)
+                    ((LineGridRefinement)this.option_splitContainer.Panel2.Controls[0]).enableGroupBox(false);
+                ((LineGridRefinement)this.refinementSplitContainer_left.Panel1.Controls[0]).enableGroupBox(false);
+            }));
             // Gridding progress events are forwarded to ReportProgress, so the progress bar is
             // updated on the UI thread.
             getData().gridding.MyGriddingEvent += gridding_MyGriddingEvent;
@@ -841,8 +845,8 @@ namespace Spotty_MultiImageVersion
                     PatterningAnalysisAlgorithms.doAnalysis(data.firstView, data.secondView, getData());
 
                     //Aktualisiere die Evaluation
-                    ((LinePatterningEvaluator)data.firstView).evaluate(data.rotatedPictureWithGrid, false, getData(), true);
-                    ((LinePatterningEvaluator)data.secondView).evaluate(data.rotatedPictureWithGrid, false, getData(), true);
+                    ((LinePatterningEvaluator)data.firstView).evaluate(data.rotatedPictureWithGrid, this.settings.IncludeNegativeResults, getData(), true);
+                    ((LinePatterningEvaluator)data.secondView).evaluate(data.rotatedPictureWithGrid, this.settings.IncludeNegativeResults, getData(), false);
 
                     // Zeichne neue RadiusInpsektionspanel
                     this.BeginInvoke(new Action(() => {
@@ -1516,6 +1520,8 @@ namespace Spotty_MultiImageVersion
             this.settings.processXML(reader);
             this.settings.GridType = GridType.line;
             this.updateDataTab();
+            // The refinement panels are needed for gridding as well, as after an import.
+            this.configureGridRefinmentContainer();
 
             this.parameter_propertygrid.SelectedObject = new PropertyGridParameter(getData());
             this.parameter_propertygrid.Invalidate();
@@ -1524,14 +1530,13 @@ namespace Spotty_MultiImageVersion
             if (data.griddingState == true)
             {
                 this.changeGridPicturebox();
-                this.configureGridRefinmentContainer();
                 this.initialiseGridRefinementFirstView(true);
                 if (getData().grids.Count > 1)
                     this.initialiseGridRefinementFirstView(false);
                 this.addCellDetectionUserControl(false);
-                // The ROIs are read straight away, so the loaded first view must have a non-null
-                // ROI list.
-                if (((SingleImage_Data)data).firstView.param.rois.Count > 0)
+                // addCellDetectionUserControl adds the control and its ROIs on the UI queue, so
+                // they are added here only when the control is already there.
+                if (((SingleImage_Data)data).firstView.param.rois != null && ((SingleImage_Data)data).firstView.param.rois.Count > 0 && this.cellDetection_panel.Controls.Count > 0)
                 {
                     PatterningCellDetection firstChannel = (PatterningCellDetection)this.cellDetection_panel.Controls[0];
                     firstChannel.addItems(((SingleImage_Data)this.data).firstView.param.rois, true, null);
@@ -1574,10 +1579,12 @@ namespace Spotty_MultiImageVersion
 
 
         /// <summary>
-        /// Requires the cell detection control to exist; it is created after gridding.
+        /// Acts on the cell detection control, which exists only after gridding.
         /// </summary>
         public override void actualize(PatterningSettingsObject settings)
         {
+            if (this.cellDetection_panel.Controls.Count == 0)
+                return;
             PatterningCellDetection cd = (PatterningCellDetection)this.cellDetection_panel.Controls[0];
             cd.actualize(settings);
         }

@@ -409,8 +409,13 @@ namespace Spotty_MultiImageVersion
 
 
 
+        /// <summary>
+        /// Makes the set use the given settings object and applies it at once.
+        /// </summary>
         public void setSettings(Spotty_MultiImage_Aux.PatterningSettingsObject settingsObject)
         {         
+            this.settings = settingsObject;
+            actualize(settingsObject);
         }
 
         #endregion

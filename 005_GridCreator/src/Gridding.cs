@@ -757,8 +757,8 @@ namespace GridCreator
         }
         /// <summary>
         /// The element order here must match processXML exactly, because reading is positional
-        /// after binaryImage. DownsampledData is written only when it is not null, but it is always
-        /// read, which shifts every later field when it is missing.
+        /// after binaryImage. DownsampledData is written only when it is not null, and processXML
+        /// reads it only when it is there.
         /// </summary>
         public void doSerialize(XmlWriter writer)
         {
@@ -886,9 +886,13 @@ namespace GridCreator
                 writer.WriteEndElement();
             }
 
-            writer.WriteStartElement("GridPicture");
-            writer.WriteString(DataConverter.ImageDataToString(gridPicture));
-            writer.WriteEndElement();
+            // Before the first gridding there is no grid picture yet.
+            if (gridPicture != null)
+            {
+                writer.WriteStartElement("GridPicture");
+                writer.WriteString(DataConverter.ImageDataToString(gridPicture));
+                writer.WriteEndElement();
+            }
         }
 
         #endregion
@@ -905,7 +909,9 @@ namespace GridCreator
             binaryImage = DataConverter.StringtoMatrixList(reader.ReadElementContentAsString());
             doEvolutionStrategy = Boolean.Parse(reader.ReadElementContentAsString());
             downsampling = Boolean.Parse(reader.ReadElementContentAsString());
-            downsampledData = DataConverter.StringtoMatrixList(reader.ReadElementContentAsString());
+            // DownsampledData is written only when there was data.
+            if (reader.Name == "DownsampledData")
+                downsampledData = DataConverter.StringtoMatrixList(reader.ReadElementContentAsString());
             downSamplingFactor = Int32.Parse(reader.ReadElementContentAsString());
             downSamplingRate = Double.Parse(reader.ReadElementContentAsString());
             endDeflection = Double.Parse(reader.ReadElementContentAsString());
@@ -938,13 +944,16 @@ namespace GridCreator
             evolutionStrategy.progressList = optimizeResults;
             evolutionStrategy.evaluatedIterations = evaluatedIterations;
 
-            firstGuess = new LineGrid();
-            // The FirstGuess element is read without checking for it, so data saved when
-            // firstGuess was null will not load.
-            firstGuess.processXML(reader.ReadSubtree());
-            reader.ReadEndElement();
+            // FirstGuess and GridPicture are written only after a gridding.
+            if (reader.Name == "FirstGuess")
+            {
+                firstGuess = new LineGrid();
+                firstGuess.processXML(reader.ReadSubtree());
+                reader.ReadEndElement();
+            }
 
-            gridPicture = DataConverter.stringToImageData(reader.ReadElementContentAsString());
+            if (reader.Name == "GridPicture")
+                gridPicture = DataConverter.stringToImageData(reader.ReadElementContentAsString());
         }
 
         /// <summary>

@@ -122,8 +122,9 @@ namespace CellDetection
         public void processXML(XmlReader reader)
         {
             // Reads the next element after each value without checking names, so any reordering in
-            // DoSerialize breaks loading.
-            reader.ReadToFollowing("KernelSize");
+            // DoSerialize breaks loading. A reader already on KernelSize stays there.
+            if (reader.NodeType != XmlNodeType.Element || reader.Name != "KernelSize")
+                reader.ReadToFollowing("KernelSize");
             kernelSize = reader.ReadElementContentAsInt();
             sliceCount = reader.ReadElementContentAsInt();
             threshold = reader.ReadElementContentAsDouble();

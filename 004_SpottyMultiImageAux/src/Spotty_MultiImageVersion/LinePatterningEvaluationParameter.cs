@@ -109,10 +109,13 @@ namespace Spotty_MultiImageVersion
 			this.globalBackground = double.Parse(reader.ReadElementContentAsString());
 			
 			// The grid is read from a subtree of the current reader position, so it comes right
-			// after globalBackground.
-			LineGrid g = new LineGrid();
-			g.processXML(reader.ReadSubtree());
-			this.grid = g;
+			// after globalBackground. A parameter without grid has an empty Grid element.
+			if (!reader.IsEmptyElement)
+			{
+				LineGrid g = new LineGrid();
+				g.processXML(reader.ReadSubtree());
+				this.grid = g;
+			}
 			
 			reader.ReadToFollowing("spotRadius");
 			this.spotRadius = DataConverter.NodeToListBoolean(reader.ReadElementContentAsString());

@@ -265,6 +265,19 @@ namespace Spotty_MultiImageVersion
 		/// </summary>
 		public void doSerialize(XmlWriter writer)
 		{
+			//Rois
+			writer.WriteStartElement("ROIs");
+			if(this.param.rois != null)
+			{
+				for(int i = 0; i < this.param.rois.Count; i++)
+				{
+					writer.WriteStartElement("Roi");
+					this.param.rois[i].doSerialize(writer);
+					writer.WriteEndElement();
+				}
+			}
+			writer.WriteEndElement();
+			
 			//Segmentator
 			writer.WriteStartElement("Segmentator");
 			segmentator.doSerialize(writer);
@@ -282,7 +295,7 @@ namespace Spotty_MultiImageVersion
 			
 			//Calculators
 			writer.WriteStartElement("Calculators");
-			for(int i = 0; i < this.cellDetector.Count; i++)
+			for(int i = 0; i < this.contrastResults.Count; i++)
 			{
 				writer.WriteStartElement("Calculator");
 				this.contrastResults[i].doSerialize(writer);
@@ -292,7 +305,7 @@ namespace Spotty_MultiImageVersion
 			
 			//Paramter
 			writer.WriteStartElement("Parameters");
-			for(int i = 0; i < this.cellDetector.Count; i++)
+			for(int i = 0; i < this.evaluationParameter.Count; i++)
 			{
 				writer.WriteStartElement("Parameter");
 				this.evaluationParameter[i].doSerialize(writer);
@@ -318,11 +331,101 @@ namespace Spotty_MultiImageVersion
 		}
 		
 		/// <summary>
-		/// Nothing is read back, so the saved state of this evaluator is not restored.
+		/// Restores what doSerialize wrote. Each entry is read from its own subtree, because the
+		/// readers of the parts close the reader they are given. The normalized grids of the grid
+		/// identifiers are left empty; the next evaluation builds them again from the grids.
 		/// </summary>
 		public void processXML(XmlReader reader)
 		{
-					
+			moveTo(reader, "ROIs");
+			if(!reader.IsEmptyElement)
+			{
+				this.param.rois = new List<ImageToROI>();
+				foreach(XmlReader roiReader in readEntries(reader, "Roi"))
+				{
+					ImageToROI roi = new ImageToROI();
+					roi.processXML(roiReader);
+					this.param.rois.Add(roi);
+				}
+			}
+			
+			moveTo(reader, "Segmentator");
+			this.segmentator = new AutomaticSegmentation();
+			this.segmentator.processXML(reader.ReadSubtree());
+			
+			moveTo(reader, "Detectors");
+			this.cellDetector.Clear();
+			this.gridExpectator.Clear();
+			foreach(XmlReader detectorReader in readEntries(reader, "Detector"))
+			{
+				CellDetector c = new CellDetector();
+				c.processXML(detectorReader);
+				this.cellDetector.Add(c);
+				this.gridExpectator.Add(new GridIdentifier());
+			}
+			
+			moveTo(reader, "Calculators");
+			this.contrastResults.Clear();
+			foreach(XmlReader calculatorReader in readEntries(reader, "Calculator"))
+			{
+				ContrastCalculator c = new ContrastCalculator();
+				c.processXML(calculatorReader);
+				this.contrastResults.Add(c);
+			}
+			
+			moveTo(reader, "Parameters");
+			this.evaluationParameter.Clear();
+			foreach(XmlReader parameterReader in readEntries(reader, "Parameter"))
+			{
+				LinePatterningEvaluationParameter p = new LinePatterningEvaluationParameter();
+				p.processXML(parameterReader);
+				this.evaluationParameter.Add(p);
+			}
+			
+			moveTo(reader, "DownSamplingFactor");
+			this.downSamplingFactor = double.Parse(reader.ReadElementContentAsString());
+			this.maxIterations = reader.ReadElementContentAsInt();
+		}
+		
+		/// <summary>
+		/// Moves the reader to the next element of that name, unless it already stands on one.
+		/// </summary>
+		private static void moveTo(XmlReader reader, string name)
+		{
+			if(reader.NodeType != XmlNodeType.Element || reader.Name != name)
+				reader.ReadToFollowing(name);
+		}
+		
+		/// <summary>
+		/// Hands out a subtree reader for each child element name of the list element the reader
+		/// stands on, and leaves the reader behind the list.
+		/// </summary>
+		private static IEnumerable<XmlReader> readEntries(XmlReader reader, string name)
+		{
+			if(reader.IsEmptyElement)
+			{
+				reader.Read();
+				yield break;
+			}
+			reader.Read();
+			while(reader.NodeType == XmlNodeType.Element && reader.Name == name)
+			{
+				if(reader.IsEmptyElement)
+				{
+					// An empty entry has no subtree to read; the empty reader stands for it.
+					yield return XmlReader.Create(new System.IO.StringReader("<" + name + "/>"));
+					reader.Read();
+				}
+				else
+				{
+					using(XmlReader entry = reader.ReadSubtree())
+					{
+						yield return entry;
+					}
+					reader.ReadEndElement();
+				}
+			}
+			reader.ReadEndElement();
 		}
 	
 		public void resetCellDetector()

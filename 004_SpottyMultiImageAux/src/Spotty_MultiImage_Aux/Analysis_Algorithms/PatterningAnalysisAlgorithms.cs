@@ -41,6 +41,9 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
             // griddingState is set before gridding, so later steps treat the grid as present.
             problemData.griddingState = true;
             doGriddingAnalysis(problemData);
+            // Gridding replaces the evaluators in data, so the new ones are evaluated.
+            firstView = problemData.firstView;
+            secondView = problemData.secondView;
 
             //perform µPatterning cell detection
             doCellDetection(problemData);

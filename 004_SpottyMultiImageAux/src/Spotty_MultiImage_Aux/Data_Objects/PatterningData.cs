@@ -108,6 +108,8 @@ namespace Spotty_MultiImage_Aux.Data_Objects
         public void DoSerialize(XmlWriter writer)
         {
             base.doSerialize(writer);
+            // processXML reads the detection parameters right after griddingState.
+            this.param.DoSerialize(writer);
 
             LinePatterningEvaluator firstView = (LinePatterningEvaluator)this.firstView;
             LinePatterningEvaluator secondView = (LinePatterningEvaluator)this.secondView;
@@ -194,21 +196,29 @@ namespace Spotty_MultiImage_Aux.Data_Objects
             image_original.metainformation = metaInformation;
 
 
-            reader.ReadToFollowing("additionalMeta");
-            while (reader.NodeType != XmlNodeType.None && reader.Name == "additionalMeta")
+            // The reader stands on additionalImages; a set without additional images has empty
+            // lists, in which a search would run on into later elements.
+            if (!reader.IsEmptyElement)
             {
-                Metainformation metaInformation_add = new Metainformation();
-                metaInformation_add.processXML(reader.ReadSubtree());
-                reader.ReadToFollowing("additionalimage");
-                additionalImages.Add(DataConverter.stringToImageData(reader.ReadElementContentAsString()));
-                additionalImages[additionalImages.Count - 1].metainformation = metaInformation_add;
+                reader.ReadToFollowing("additionalMeta");
+                while (reader.NodeType != XmlNodeType.None && reader.Name == "additionalMeta")
+                {
+                    Metainformation metaInformation_add = new Metainformation();
+                    metaInformation_add.processXML(reader.ReadSubtree());
+                    reader.ReadToFollowing("additionalimage");
+                    additionalImages.Add(DataConverter.stringToImageData(reader.ReadElementContentAsString()));
+                    additionalImages[additionalImages.Count - 1].metainformation = metaInformation_add;
+                }
             }
 
             reader.ReadToFollowing("additionalImagesBitmap");
-            reader.ReadToFollowing("additionalimageBitmap");
-            while (reader.NodeType != XmlNodeType.None && reader.Name == "additionalimageBitmap")
+            if (!reader.IsEmptyElement)
             {
-                additionalImages_bitmap.Add(DataConverter.stringToBitmap(reader.ReadElementContentAsString()));
+                reader.ReadToFollowing("additionalimageBitmap");
+                while (reader.NodeType != XmlNodeType.None && reader.Name == "additionalimageBitmap")
+                {
+                    additionalImages_bitmap.Add(DataConverter.stringToBitmap(reader.ReadElementContentAsString()));
+                }
             }
 
 
@@ -253,16 +263,23 @@ namespace Spotty_MultiImage_Aux.Data_Objects
 
             gridData = DataConverter.stringToImageData(reader.ReadElementContentAsString());
             gridData.metainformation = metaInformation2;
+            grid = true;
 
             // Forces a collection before the rotated image matrices are read, which may be large.
             System.GC.Collect();
-            reader.ReadToFollowing("RotatedImage");
-            while (reader.NodeType != XmlNodeType.None && reader.Name == "RotatedImage")
+            // The reader stands on RotatedImages, which is empty before the first gridding.
+            if (reader.IsEmptyElement)
+                reader.Read();
+            else
             {
-                // Appends to the list from the constructor; each element becomes one matrix list.
-                this.rotatedImages.Add(DataConverter.StringtoMatrixList(reader.ReadElementContentAsString()));
+                reader.ReadToFollowing("RotatedImage");
+                while (reader.NodeType != XmlNodeType.None && reader.Name == "RotatedImage")
+                {
+                    // Appends to the list from the constructor; each element becomes one matrix list.
+                    this.rotatedImages.Add(DataConverter.StringtoMatrixList(reader.ReadElementContentAsString()));
+                }
+                reader.ReadEndElement();
             }
-            reader.ReadEndElement();
 
             binaryImage = DataConverter.StringtoMatrixList(reader.ReadElementContentAsString());
 
@@ -270,21 +287,26 @@ namespace Spotty_MultiImage_Aux.Data_Objects
 
             scaleFactor = reader.ReadElementContentAsInt();
 
-            // Assigns rotatedPicture a second time from whatever element follows ScaleFactor.
-            rotatedPicture = DataConverter.stringToBitmap(reader.ReadElementContentAsString());
+            globalBackground = reader.ReadElementContentAsInt();
 
             //Single Grids einlesen
-            reader.ReadToFollowing("Grid");
-            while (reader.NodeType != XmlNodeType.None && reader.Name == "Grid")
+            // The reader stands on Grids, which is empty before the first gridding.
+            if (reader.IsEmptyElement)
+                reader.Read();
+            else
             {
-                LineGrid grid = new LineGrid();
-                grid.processXML(reader.ReadSubtree());
-                this.grids.Add(grid);
-                // After the subtree read each Grid is closed explicitly so the loop sees the next
-                // sibling.
+                reader.ReadToFollowing("Grid");
+                while (reader.NodeType != XmlNodeType.None && reader.Name == "Grid")
+                {
+                    LineGrid grid = new LineGrid();
+                    grid.processXML(reader.ReadSubtree());
+                    this.grids.Add(grid);
+                    // After the subtree read each Grid is closed explicitly so the loop sees the next
+                    // sibling.
+                    reader.ReadEndElement();
+                }
                 reader.ReadEndElement();
             }
-            reader.ReadEndElement();
         }
     }
 
