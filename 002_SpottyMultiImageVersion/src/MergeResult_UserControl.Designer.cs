@@ -33,6 +33,7 @@ namespace Spotty_MultiImageVersion
             this.export_groupbox = new System.Windows.Forms.GroupBox();
             this.saveResults_button = new System.Windows.Forms.Button();
             this.export_button = new System.Windows.Forms.Button();
+            this.close_button = new System.Windows.Forms.Button();
             this.files_groupbox = new System.Windows.Forms.GroupBox();
             this.negativeResults_label = new System.Windows.Forms.Label();
             this.includeNegativeResults_checkbox = new System.Windows.Forms.CheckBox();
@@ -90,6 +91,7 @@ namespace Spotty_MultiImageVersion
             // 
             this.export_groupbox.Controls.Add(this.saveResults_button);
             this.export_groupbox.Controls.Add(this.export_button);
+            this.export_groupbox.Controls.Add(this.close_button);
             this.export_groupbox.Location = new System.Drawing.Point(11, 358);
             this.export_groupbox.Name = "export_groupbox";
             this.export_groupbox.Size = new System.Drawing.Size(306, 57);
@@ -116,6 +118,16 @@ namespace Spotty_MultiImageVersion
             this.export_button.Text = "Export Plot";
             this.export_button.UseVisualStyleBackColor = true;
             this.export_button.Click += new System.EventHandler(this.export_button_Click_1);
+            // 
+            // close_button
+            // 
+            this.close_button.Location = new System.Drawing.Point(24, 19);
+            this.close_button.Name = "close_button";
+            this.close_button.Size = new System.Drawing.Size(88, 23);
+            this.close_button.TabIndex = 8;
+            this.close_button.Text = "Close";
+            this.close_button.UseVisualStyleBackColor = true;
+            this.close_button.Click += new System.EventHandler(this.close_button_Click);
             // 
             // files_groupbox
             // 
@@ -346,6 +358,7 @@ namespace Spotty_MultiImageVersion
         private System.Windows.Forms.GroupBox export_groupbox;
         private System.Windows.Forms.Button saveResults_button;
         private System.Windows.Forms.Button export_button;
+        private System.Windows.Forms.Button close_button;
         private System.Windows.Forms.GroupBox files_groupbox;
         private System.Windows.Forms.Label negativeResults_label;
         private System.Windows.Forms.CheckBox includeNegativeResults_checkbox;

@@ -208,10 +208,18 @@ namespace Spotty_MultiImageVersion
                     ContrastResultSerializer serialiser = new ContrastResultSerializer(openFileDialog.FileNames[i]);
                     ContrastCalculator[] fileLoaded = serialiser.doDeserialisation();
                     // Only files that deserialize are added, so fileNames and the list box gain an
-                    // entry only when calculators do.
+                    // entry only when calculators do. A file of additional views holds one result
+                    // per view; they are pooled so that each row has exactly one calculator.
                     if (fileLoaded != null)
                     {
-                        calculators.AddRange(fileLoaded);
+                        ContrastCalculator pooled = new ContrastCalculator();
+                        foreach (ContrastCalculator loaded in fileLoaded)
+                        {
+                            pooled.spotIntensities.AddRange(loaded.spotIntensities);
+                            pooled.backgroundIntensities.AddRange(loaded.backgroundIntensities);
+                            pooled.contrasts.AddRange(loaded.contrasts);
+                        }
+                        calculators.Add(pooled);
                         fileNames.Add(openFileDialog.SafeFileNames[i]);
                         file_listbox.Items.Add(openFileDialog.SafeFileNames[i]);
                     }
