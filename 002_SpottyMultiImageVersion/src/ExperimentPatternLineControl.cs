@@ -716,6 +716,9 @@ namespace Spotty_MultiImageVersion
             cancellationSource.Cancel();
             ProgressForm form = new ProgressForm(this.tasks.ToArray());
             form.ShowDialog();
+            // The cancelled continuations do not re-enable Play, so it is done here once the tasks
+            // have ended.
+            play_button.Enabled = true;
         }
         #endregion    
 

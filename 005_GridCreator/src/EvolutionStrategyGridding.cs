@@ -216,6 +216,7 @@ namespace GridCreator
 
 				/* ProgressChecker */
 				bettingQuality.Add(bestGridYet.quality);
+				progressList.Add((genIt + 1).ToString() + "\t\t" + Math.Round(bestGridYet.quality, 7).ToString());
 				progress += progressStep;
 				// Throws NullReferenceException when no handler is subscribed.
 				MyGriddingEvent(progress);
