@@ -49,7 +49,7 @@ namespace DataConverter_Class
                     // matrixData[0]; longer rows are cut to that width in the output.
                     for (var j = 0; j < matrixData[0].Length; j++)
                     {
-                        strB.Append(matrixData[i][j].ToString());
+                        strB.Append(matrixData[i][j].ToString("R"));
                         if (j != matrixData[0].Length - 1)
                         {
                             strB.Append(dataDelimiter);
@@ -70,8 +70,9 @@ namespace DataConverter_Class
                     for (var j = 0; j < matrixData[0].GetLength(0); j++)
                     {
                         // float.ToString uses the current culture; under a culture with "," as
-                        // decimal separator the text only reads back under the same culture.
-                        strB.Append(matrixData[i][j].ToString());
+                        // decimal separator the text only reads back under the same culture. "R"
+                        // writes as many digits as the value needs to read back unchanged.
+                        strB.Append(matrixData[i][j].ToString("R"));
                         if (j != matrixData[0].GetLength(0) - 1)
                         {
                             strB.Append(dataDelimiter);

@@ -205,29 +205,37 @@ namespace Spotty_MultiImageVersion
             {
                 for (int i = 0; i < openFileDialog.FileNames.Length; i++)
                 {
-                    ContrastResultSerializer serialiser = new ContrastResultSerializer(openFileDialog.FileNames[i]);
-                    ContrastCalculator[] fileLoaded = serialiser.doDeserialisation();
-                    // Only files that deserialize are added, so fileNames and the list box gain an
-                    // entry only when calculators do. A file of additional views holds one result
-                    // per view; they are pooled so that each row has exactly one calculator.
-                    if (fileLoaded != null)
-                    {
-                        ContrastCalculator pooled = new ContrastCalculator();
-                        foreach (ContrastCalculator loaded in fileLoaded)
-                        {
-                            pooled.spotIntensities.AddRange(loaded.spotIntensities);
-                            pooled.backgroundIntensities.AddRange(loaded.backgroundIntensities);
-                            pooled.contrasts.AddRange(loaded.contrasts);
-                        }
-                        calculators.Add(pooled);
-                        fileNames.Add(openFileDialog.SafeFileNames[i]);
-                        file_listbox.Items.Add(openFileDialog.SafeFileNames[i]);
-                    }
-                    else
-                    {
-                        MessageBox.Show("No Spotty Result-File chosen.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
-                    }
+                    addResultFile(openFileDialog.FileNames[i], openFileDialog.SafeFileNames[i]);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Loads one result file as one row of the list.
+        /// </summary>
+        private void addResultFile(string path, string name)
+        {
+            ContrastResultSerializer serialiser = new ContrastResultSerializer(path);
+            ContrastCalculator[] fileLoaded = serialiser.doDeserialisation();
+            // Only files that deserialize are added, so fileNames and the list box gain an
+            // entry only when calculators do. A file of additional views holds one result
+            // per view; they are pooled so that each row has exactly one calculator.
+            if (fileLoaded != null)
+            {
+                ContrastCalculator pooled = new ContrastCalculator();
+                foreach (ContrastCalculator loaded in fileLoaded)
+                {
+                    pooled.spotIntensities.AddRange(loaded.spotIntensities);
+                    pooled.backgroundIntensities.AddRange(loaded.backgroundIntensities);
+                    pooled.contrasts.AddRange(loaded.contrasts);
+                }
+                calculators.Add(pooled);
+                fileNames.Add(name);
+                file_listbox.Items.Add(name);
+            }
+            else
+            {
+                MessageBox.Show("No Spotty Result-File chosen.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
             }
         }
 
