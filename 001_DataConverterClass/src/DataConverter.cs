@@ -15,6 +15,8 @@ namespace DataConverter_Class
         private static string dataDelimiter = "_";
         private static char[] lineDel = {lineDelimiter[0]};
         private static char[] dataDel = {dataDelimiter[0]};
+        // Separates the items of a string list; file names may hold "_" but not "|".
+        private static string itemDelimiter = "|";
         public static string ImageDataToString(ImageData imageData)
         {
             var strB = new StringBuilder();
@@ -47,7 +49,7 @@ namespace DataConverter_Class
                     // matrixData[0]; longer rows are cut to that width in the output.
                     for (var j = 0; j < matrixData[0].Length; j++)
                     {
-                        strB.Append(matrixData[i][j].ToString());
+                        strB.Append(matrixData[i][j].ToString("R"));
                         if (j != matrixData[0].Length - 1)
                         {
                             strB.Append(dataDelimiter);
@@ -68,8 +70,9 @@ namespace DataConverter_Class
                     for (var j = 0; j < matrixData[0].GetLength(0); j++)
                     {
                         // float.ToString uses the current culture; under a culture with "," as
-                        // decimal separator the text only reads back under the same culture.
-                        strB.Append(matrixData[i][j].ToString());
+                        // decimal separator the text only reads back under the same culture. "R"
+                        // writes as many digits as the value needs to read back unchanged.
+                        strB.Append(matrixData[i][j].ToString("R"));
                         if (j != matrixData[0].GetLength(0) - 1)
                         {
                             strB.Append(dataDelimiter);
@@ -114,11 +117,10 @@ namespace DataConverter_Class
             for (var i = 0; i < optimizeResults.Count; i++)
             {
                 strB.Append(optimizeResults[i]);
-                // The separator goes only between items, so an empty list gives "". It is "|",
-                // which no file name holds, so names such as "cells_001.tif" stay whole.
+                // The separator goes only between items, so an empty list gives "".
                 if (i != optimizeResults.Count - 1)
                 {
-                    strB.Append('|');
+                    strB.Append(itemDelimiter);
                 }
             }
             var stringResult = strB.ToString();
@@ -156,16 +158,16 @@ namespace DataConverter_Class
             // Any ";" is dropped before splitting, so an item that itself contains ";" loses it,
             // and a trailing ";" does not add an empty item.
             text = text.Replace(lineDelimiter.ToString(), "");
-            var rowListArray = text.Split('|');
+            var rowListArray = text.Split(itemDelimiter[0]);
             return rowListArray.ToList();
         }
         public static List<double> StringToListDouble(String text)
         {
-            // Reads both the ";"-terminated lists of ContrastCalculator and the "_"-separated ones
-            // of ListToString, so "1;2;" and "1_2" both yield 1, 2.
-            var rowListArray = text.Split(new[] { lineDel[0], dataDel[0] }, StringSplitOptions.RemoveEmptyEntries);
-            var returnList = new double[rowListArray.Length];
-            for (var i = 0; i < rowListArray.Length; i++)
+            var rowListArray = text.Split(lineDel);
+            var returnList = new double[rowListArray.Length - 1];
+            // The last element after the split is skipped, which fits text ending in ";", so
+            // "1;2;" yields the two values 1 and 2.
+            for (var i = 0; i < (rowListArray.Length - 1); i++)
             {
                 returnList[i] = double.Parse(rowListArray[i]);
             }
@@ -339,13 +341,9 @@ namespace DataConverter_Class
             var strB = new StringBuilder();
             for (var i = 0; i < list.Count; i++)
             {
-                // Doubles are appended in current-culture format, separated by "_", which
-                // StringToListDouble reads back.
+                // Each value ends with ";", the format StringToListDouble reads.
                 strB.Append(list[i]);
-                if (i != list.Count - 1)
-                {
-                    strB.Append(dataDelimiter);
-                }
+                strB.Append(lineDelimiter);
             }
             return strB.ToString();
         }
@@ -355,10 +353,7 @@ namespace DataConverter_Class
             for (var i = 0; i < list.Count; i++)
             {
                 strB.Append(list[i]);
-                if (i != list.Count - 1)
-                {
-                    strB.Append(dataDelimiter);
-                }
+                strB.Append(lineDelimiter);
             }
             return strB.ToString();
         }

@@ -29,6 +29,7 @@ namespace Spotty_MultiImageVersion
     public class LinePatternProblemControl : PatterningUserControl
     {
         private LineGridRefinementAlgorithms algorithms;
+        private CancellationObject griddingCancel = new CancellationObject();
 
         #region constructor
         /// <summary>
@@ -73,10 +74,7 @@ namespace Spotty_MultiImageVersion
                 configureGridRefinmentContainer();
 
                 //Eventhandler der Buttons
-                this.startGridding_Button.Click += this.startGridding_Button_Click;
-                this.griddingWorker.DoWork += griddingWorker_DoWork;
-                this.griddingWorker.ProgressChanged += griddingWorker_ProgressChanged;
-                this.griddingWorker.RunWorkerCompleted += griddingWorker_RunWorkerCompleted;
+                attachHandlers();
 
                 // Draw the pattern view always. The second view is drawn only when additional
                 // images exist, because that branch indexes additionalImages_bitmap.
@@ -84,12 +82,8 @@ namespace Spotty_MultiImageVersion
                 if(data.additionalImages != null && data.additionalImages.Count > 0)
                     updateGUIAfterGridChange(false);
 
-                this.refinement_scrollbar.Scroll += refinement_scrollbar_Scroll;
                 this.singleImage_tabControl.SelectTab(2);
                 this.analysis_tabcontrol.SelectTab(0);
-
-                this.save_button.Click += save_button_Click;
-                this.load_button.Click += load_button_Click;
             }
             catch (Exception e)
             {
@@ -128,7 +122,25 @@ namespace Spotty_MultiImageVersion
 
         public LinePatternProblemControl()
         {
+            attachHandlers();
+        }
 
+        /// <summary>
+        /// Handlers of the buttons, the gridding worker and the scrollbars, for imported and for
+        /// loaded sets.
+        /// </summary>
+        private void attachHandlers()
+        {
+            this.startGridding_Button.Click += this.startGridding_Button_Click;
+            this.griddingWorker.DoWork += griddingWorker_DoWork;
+            this.griddingWorker.ProgressChanged += griddingWorker_ProgressChanged;
+            this.griddingWorker.RunWorkerCompleted += griddingWorker_RunWorkerCompleted;
+            this.cancel_button.Click += cancel_button_Click_1;
+            this.progressBar.Click += progress_button_Click_1;
+            this.refinement_scrollbar.Scroll += refinement_scrollbar_Scroll;
+            this.save_button.Click += save_button_Click;
+            this.load_button.Click += load_button_Click;
+            this.addSecondView_button.Click += addSecondView_button_Click;
         }
 
         public LineData getData()
@@ -328,12 +340,18 @@ namespace Spotty_MultiImageVersion
         // Background worker does gridding
         void griddingWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            ((LineGridRefinement)this.option_splitContainer.Panel2.Controls[0]).enableGroupBox(false);
-            ((LineGridRefinement)this.refinementSplitContainer_left.Panel1.Controls[0]).enableGroupBox(false);
+            // The worker thread may not touch the controls, so disabling them is queued on the UI
+            // thread like the textbox update below.
+            this.BeginInvoke(new Action(() => {
+                if (this.option_splitContainer.Panel2.Controls.Count > 0)
+                    ((LineGridRefinement)this.option_splitContainer.Panel2.Controls[0]).enableGroupBox(false);
+                ((LineGridRefinement)this.refinementSplitContainer_left.Panel1.Controls[0]).enableGroupBox(false);
+            }));
             // Gridding progress events are forwarded to ReportProgress, so the progress bar is
             // updated on the UI thread.
             getData().gridding.MyGriddingEvent += gridding_MyGriddingEvent;
-            PatterningAnalysisAlgorithms.doGriddingAnalysis(getData());
+            griddingCancel = new CancellationObject();
+            PatterningAnalysisAlgorithms.doGriddingAnalysis(getData(), griddingCancel);
             this.BeginInvoke(new Action(() => { ((LineGridRefinement)this.refinementSplitContainer_left.Panel1.Controls[0]).actualizeGridRefinementTextboxes(getData().grids[0]); }));
 
         }
@@ -531,7 +549,8 @@ namespace Spotty_MultiImageVersion
         void progressAfterGridding(bool automatic)
         {
 
-            ((LineGridRefinement)this.option_splitContainer.Panel2.Controls[0]).enableGroupBox(true);
+            if (this.option_splitContainer.Panel2.Controls.Count > 0)
+                ((LineGridRefinement)this.option_splitContainer.Panel2.Controls[0]).enableGroupBox(true);
             ((LineGridRefinement)this.refinementSplitContainer_left.Panel1.Controls[0]).enableGroupBox(true);
             this.changeGridPicturebox();
 
@@ -571,6 +590,16 @@ namespace Spotty_MultiImageVersion
             this.Cursor = Cursors.Default;
 
 
+        }
+
+        /// <summary>
+        /// Shows the grid image of the Original tab with the found grid drawn over it.
+        /// </summary>
+        public override void changeGridPicturebox()
+        {
+            grid_picturebox.BackgroundImage = data.gridBitmap;
+            grid_picturebox.BackgroundImageLayout = ImageLayout.Zoom;
+            grid_picturebox.Image = getData().grids[0].drawGrid(data.image_original_bitmap.Width, data.image_original_bitmap.Height);
         }
 
        /// <summary>
@@ -756,6 +785,7 @@ namespace Spotty_MultiImageVersion
 
         private void cancel_button_Click_1(object sender, EventArgs e)
         {
+            griddingCancel.cancelled = true;
         }
 
         private void singleImage_tabControl_Selecting(object sender, TabControlCancelEventArgs e)
@@ -815,8 +845,8 @@ namespace Spotty_MultiImageVersion
                     PatterningAnalysisAlgorithms.doAnalysis(data.firstView, data.secondView, getData());
 
                     //Aktualisiere die Evaluation
-                    ((LinePatterningEvaluator)data.firstView).evaluate(data.rotatedPictureWithGrid, false, getData(), true);
-                    ((LinePatterningEvaluator)data.secondView).evaluate(data.rotatedPictureWithGrid, false, getData(), true);
+                    ((LinePatterningEvaluator)data.firstView).evaluate(data.rotatedPictureWithGrid, this.settings.IncludeNegativeResults, getData(), true);
+                    ((LinePatterningEvaluator)data.secondView).evaluate(data.rotatedPictureWithGrid, this.settings.IncludeNegativeResults, getData(), false);
 
                     // Zeichne neue RadiusInpsektionspanel
                     this.BeginInvoke(new Action(() => {
@@ -1404,6 +1434,7 @@ namespace Spotty_MultiImageVersion
             this.identification = reader.ReadElementContentAsInt();
 
             this.data = new LineData();
+            this.algorithms = new LineGridRefinementAlgorithms(getData());
             if (reader.NodeType != XmlNodeType.None)
                 data.processXML(reader);
             reader.ReadEndElement();
@@ -1411,6 +1442,8 @@ namespace Spotty_MultiImageVersion
             this.settings.processXML(reader);
             this.settings.GridType = GridType.line;
             this.updateDataTab();
+            // The refinement panels are needed for gridding as well, as after an import.
+            this.configureGridRefinmentContainer();
 
             this.parameter_propertygrid.SelectedObject = new PropertyGridParameter(getData());
             this.parameter_propertygrid.Invalidate();
@@ -1419,14 +1452,13 @@ namespace Spotty_MultiImageVersion
             if (data.griddingState == true)
             {
                 this.changeGridPicturebox();
-                this.configureGridRefinmentContainer();
                 this.initialiseGridRefinementFirstView(true);
                 if (getData().grids.Count > 1)
                     this.initialiseGridRefinementFirstView(false);
                 this.addCellDetectionUserControl(false);
-                // The ROIs are read straight away, so the loaded first view must have a non-null
-                // ROI list.
-                if (((SingleImage_Data)data).firstView.param.rois.Count > 0)
+                // addCellDetectionUserControl adds the control and its ROIs on the UI queue, so
+                // they are added here only when the control is already there.
+                if (((SingleImage_Data)data).firstView.param.rois != null && ((SingleImage_Data)data).firstView.param.rois.Count > 0 && this.cellDetection_panel.Controls.Count > 0)
                 {
                     PatterningCellDetection firstChannel = (PatterningCellDetection)this.cellDetection_panel.Controls[0];
                     firstChannel.addItems(((SingleImage_Data)this.data).firstView.param.rois, true, null);
@@ -1469,10 +1501,12 @@ namespace Spotty_MultiImageVersion
 
 
         /// <summary>
-        /// Requires the cell detection control to exist; it is created after gridding.
+        /// Acts on the cell detection control, which exists only after gridding.
         /// </summary>
         public override void actualize(PatterningSettingsObject settings)
         {
+            if (this.cellDetection_panel.Controls.Count == 0)
+                return;
             PatterningCellDetection cd = (PatterningCellDetection)this.cellDetection_panel.Controls[0];
             cd.actualize(settings);
         }
