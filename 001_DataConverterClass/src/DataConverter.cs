@@ -163,11 +163,10 @@ namespace DataConverter_Class
         }
         public static List<double> StringToListDouble(String text)
         {
-            var rowListArray = text.Split(lineDel);
-            var returnList = new double[rowListArray.Length - 1];
-            // The last element after the split is skipped, which fits text ending in ";", so
-            // "1;2;" yields the two values 1 and 2.
-            for (var i = 0; i < (rowListArray.Length - 1); i++)
+            // Empty entries are skipped, so "1;2;" yields 1 and 2, and a single value "5" yields 5.
+            var rowListArray = text.Split(lineDel, StringSplitOptions.RemoveEmptyEntries);
+            var returnList = new double[rowListArray.Length];
+            for (var i = 0; i < rowListArray.Length; i++)
             {
                 returnList[i] = double.Parse(rowListArray[i]);
             }

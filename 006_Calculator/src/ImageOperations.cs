@@ -708,9 +708,10 @@ namespace Calculator
                 PointF center = new PointF((float)(picture.Width / 2), (float)(picture.Height / 2));
                 mtx.RotateAt(deflectionNew, center, MatrixOrder.Prepend);
                 gfx.Transform = mtx;
-                // Nearest neighbour keeps the edges of the rotated image hard: a blending filter
-                // mixes them with the DarkRed fill, which then no longer counts as outside.
-                gfx.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+                // A rotated image is drawn with nearest neighbour, which keeps its edges hard: a
+                // blending filter mixes them with the DarkRed fill, which then no longer counts as
+                // outside.
+                gfx.InterpolationMode = deflectionNew == 0 ? System.Drawing.Drawing2D.InterpolationMode.HighQualityBilinear : System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
                 gfx.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
                 gfx.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                 gfx.DrawImage(picture, 0, 0, picture.Width, picture.Height);
