@@ -171,6 +171,7 @@ namespace Spotty_MultiImageVersion
             this.Controls.Add(this.xAxes_label);
             this.Controls.Add(this.intensityPlot_chart);
             this.Name = "BubbleChart_UserControl";
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.BubbleChart_Paint);
             this.Size = new System.Drawing.Size(371, 345);
             ((System.ComponentModel.ISupportInitialize)(this.intensityPlot_chart)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.yAxes_numericBox)).EndInit();
