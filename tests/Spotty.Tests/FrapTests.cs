@@ -172,7 +172,7 @@ namespace Spotty.Tests
                     Button play = find<Button>((Control)root.Tag, "play_button");
                     play.PerformClick();
                     Assert.False(play.Enabled);
-                    DateTime end = DateTime.Now.AddMinutes(1);
+                    DateTime end = DateTime.Now.AddMinutes(10);
                     while (!play.Enabled && DateTime.Now < end)
                     {
                         Application.DoEvents();

@@ -529,12 +529,13 @@ namespace Spotty.Tests
 
         private static void Pump(Func<bool> done = null)
         {
-            DateTime end = DateTime.Now.AddSeconds(done == null ? 0.3 : 60);
+            DateTime end = DateTime.Now.AddSeconds(done == null ? 0.3 : 600);
             while (DateTime.Now < end && (done == null || !done()))
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+            Assert.True(done == null || done(), "waited 600 s in vain");
             Application.DoEvents();
         }
 

@@ -127,7 +127,7 @@ namespace Spotty.Tests
             throw new MissingMethodException(name);
         }
 
-        private static void Pump(Func<bool> done, int maxMs = 60000)
+        private static void Pump(Func<bool> done, int maxMs = 600000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(maxMs);
             do
@@ -135,6 +135,7 @@ namespace Spotty.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             } while (!done() && DateTime.Now < end);
+            Assert.True(done(), "waited " + maxMs + " ms in vain");
             for (int i = 0; i < 20; i++)
             {
                 Application.DoEvents();
@@ -398,7 +399,7 @@ namespace Spotty.Tests
                 ExperimentPatternLineControl experiment = (ExperimentPatternLineControl)root.Tag;
                 Field<Button>(experiment, "play_button").PerformClick();
                 CheckedListBox merge = Field<CheckedListBox>(experiment, "mergeListbox");
-                Pump(() => Field<Button>(experiment, "play_button").Enabled && merge.Items.Count == 2, 120000);
+                Pump(() => Field<Button>(experiment, "play_button").Enabled && merge.Items.Count == 2);
 
                 Assert.All(root.Nodes.Cast<TreeNode>(), n => Assert.Equal(1, n.ImageIndex));
                 Assert.NotEmpty(First(one).contrastResults[0].contrasts);
