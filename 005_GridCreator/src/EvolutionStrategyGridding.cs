@@ -294,11 +294,11 @@ namespace GridCreator
 			mutateSigma(child, sigma, random);
 
 			child.gridWidth = this.mutateParameter(parent.gridWidth, parent.sigma_gridWidth, random);
-			// Redraws until the width lies within [minimumGridWidth, maximumGridWidth]; this is an
-			// unbounded loop, so a very large step size can keep it running for a long time.
+			// Mirrors the width back into [minimumGridWidth, maximumGridWidth]; a width far outside
+			// the range (e.g. a first guess wider than the maximum) needs several mirrorings.
 			while (child.gridWidth > maximumGridWidth || child.gridWidth < minimumGridWidth)
 			{
-				child.gridWidth = this.mutateParameter(parent.gridWidth, parent.sigma_gridWidth, random);
+				calculateNewGridwidth(minimumGridWidth, maximumGridWidth, child);
 			}
 
 			child.offsetHorizontal = this.mutateParameter(parent.offsetHorizontal, parent.sigma_offsetHorizontal, random);
