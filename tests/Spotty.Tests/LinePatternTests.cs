@@ -49,9 +49,9 @@ namespace Spotty.Tests
 
         static double Mod(double v, double m) => ((v % m) + m) % m;
 
-        public static ushort Grid(int x, int y, int spacing, int lineWidth)
+        public static ushort Grid(int x, int y, int spacing, int lineWidth, double deflection = Deflection)
         {
-            double u = Mod(x - y * Deflection - 30, spacing), v = Mod(y + x * Deflection - 30, spacing);
+            double u = Mod(x - y * deflection - 30, spacing), v = Mod(y + x * deflection - 30, spacing);
             return (ushort)(Math.Min(u, spacing - u) < lineWidth / 2.0 || Math.Min(v, spacing - v) < lineWidth / 2.0 ? 2000 : 500);
         }
 
@@ -147,9 +147,9 @@ namespace Spotty.Tests
         /// An image set as the importer builds it: pattern image, grid image and, if asked, a
         /// second view.
         /// </summary>
-        private LinePatternProblemControl ImageSet(int counter, bool secondView)
+        private LinePatternProblemControl ImageSet(int counter, bool secondView, string grid = "set_b_grid.tif")
         {
-            string[] names = secondView ? new[] { "set_b_grid.tif", "set_c_view.tif" } : new[] { "set_b_grid.tif" };
+            string[] names = secondView ? new[] { grid, "set_c_view.tif" } : new[] { grid };
             return new LinePatternProblemControl(images.PathOf("set_a.tif"), "set_a.tif", counter, MultiImageFileImporter.scaleFactor, true,
                 XmlConfigurationFile.readParam(), GridType.line, names.Select(images.PathOf).ToArray(), names);
         }
@@ -222,6 +222,20 @@ namespace Spotty.Tests
                 Assert.NotNull(Field<PictureBox>(set, "grid_picturebox").Image);
                 Assert.True(set.data.griddingState);
                 Assert.NotEmpty(set.getData().gridding.getProgress());
+            }
+        }
+
+        [Fact]
+        public void GriddingAnUntiltedGridImageEndsWithTheDrawnSpacing()
+        {
+            // untilted lines (here at 20 + 40 k) give a first guess far wider than the width range
+            images.Write("flat_grid.tif", LinePatternImages.Size, (x, y) => LinePatternImages.Grid(x + 10, y + 10, LinePatternImages.Spacing, LinePatternImages.LineWidth, 0));
+            using (MainWindow main = new MainWindow())
+            {
+                LinePatternProblemControl set = ImageSet(1, false, "flat_grid.tif");
+                Select(Analysis(main, set), set);
+                Grid(set);
+                Assert.InRange(set.getData().grids[0].gridWidth, LinePatternImages.Spacing - 2, LinePatternImages.Spacing + 2);
             }
         }
 
