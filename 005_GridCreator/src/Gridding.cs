@@ -579,6 +579,7 @@ namespace GridCreator
             else
             {
                 data = gridPicture.data[0].data;
+                this.downSamplingFactor = 1;
             }
             this.downsampledData = data;
 
@@ -603,6 +604,7 @@ namespace GridCreator
             else
             {
                 data = gridPicture.data[0].data;
+                this.downSamplingFactor = 1;
             }
             this.downsampledData = data;
             binaryImage = this.createBinaryImage(data, intensityLowerBound, intensityUpperBound);

@@ -236,6 +236,13 @@ namespace Spotty.Tests
                 Select(Analysis(main, set), set);
                 Grid(set);
                 Assert.InRange(set.getData().grids[0].gridWidth, LinePatternImages.Spacing - 2, LinePatternImages.Spacing + 2);
+
+                // without downsampling the grid keeps the image's scale
+                set = ImageSet(2, false);
+                Select(Analysis(main, set), set);
+                ((PropertyGridParameter)Field<PropertyGrid>(set, "parameter_propertygrid").SelectedObject).ApplyDownsampling = false;
+                Grid(set);
+                Assert.InRange(set.getData().grids[0].gridWidth, LinePatternImages.Spacing - 2, LinePatternImages.Spacing + 2);
             }
         }
 
