@@ -60,7 +60,7 @@ namespace Spotty_MultiImageVersion
         /// <summary>
         /// Puts a solved image set into the merge list, once, in the order of the sets.
         /// </summary>
-        protected void addSolvedProblemToList(PatterningUserControl control)
+        public void addSolvedProblemToList(PatterningUserControl control)
         {
             List<PatterningUserControl> controlList = new List<PatterningUserControl>();
             for (int i = 0; i < mergeListbox.Items.Count; i++)

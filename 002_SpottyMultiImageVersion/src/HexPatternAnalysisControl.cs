@@ -130,6 +130,15 @@ namespace Spotty_MultiImageVersion
             // Adds a new root. If a tree already exists, this makes a second "Group 1", while the
             // handlers only use Nodes[0].
             this.actualizeList(addedProblems);
+            // Evaluated sets go to the experiment's merge list and are marked done, as after Play.
+            for (int i = 0; i < addedProblems.Count; i++)
+            {
+                if (addedProblems[i].data.griddingState)
+                {
+                    ((HexPatternExperimentControl)batch_treeView.Nodes[0].Tag).addSolvedProblemToList(addedProblems[i]);
+                    this.markSolvedProblems(addedProblems[i].identification);
+                }
+            }
         }
 
         private void addProblemstoList(List<HexPatternProblemControl> problems)

@@ -162,6 +162,15 @@ namespace Spotty_MultiImageVersion
             // Builds a new "Group 1" root node. If the tree already has one, this adds a second
             // root, while the other handlers only ever use Nodes[0].
             this.actualizeList(addedProblems);
+            // Evaluated sets go to the experiment's merge list and are marked done, as after Play.
+            for (int i = 0; i < addedProblems.Count; i++)
+            {
+                if (addedProblems[i].data.griddingState)
+                {
+                    ((ExperimentPatternLineControl)batch_treeView.Nodes[0].Tag).addSolvedProblemToList(addedProblems[i]);
+                    this.markSolvedProblems(addedProblems[i].identification);
+                }
+            }
         }
         /*Generate a new List of UserControls that are displayed on a TreeView*/
         private void addProblemstoList(List<LinePatternProblemControl> problems)

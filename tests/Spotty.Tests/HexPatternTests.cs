@@ -437,6 +437,39 @@ namespace Spotty.Tests
             Assert.Equal(start.X + 1, copy.getData().hexGrids[0].startPosition.X);
         }
 
+        [Fact]
+        public void ReopenedSessionListsTheEvaluatedSetsForMerging()
+        {
+            HexPatternAnalysisControl analysis = OpenAnalysis(ImportSet("a", 1), ImportSet("b", 2));
+            analysis.batch_treeView.SelectedNode = analysis.batch_treeView.Nodes[0];
+            Pump();
+            HexPatternExperimentControl experiment = (HexPatternExperimentControl)analysis.batch_treeView.Nodes[0].Tag;
+            Button play = Field<Button>(experiment, "play_button");
+            play.PerformClick();
+            Pump(() => play.Enabled && Field<CheckedListBox>(experiment, "mergeListbox").Items.Count == 2);
+            string[] merged = MergeAll(experiment);
+            string session = Path.Combine(folder, "session.xml");
+            OnModal(message => message.Close());
+            analysis.DoSerialize(session);
+
+            HexPatternAnalysisControl loaded = (HexPatternAnalysisControl)main.openSession(session + ".gz");
+            HexPatternExperimentControl reopened = (HexPatternExperimentControl)loaded.batch_treeView.Nodes[0].Tag;
+            Assert.Equal(2, Field<CheckedListBox>(reopened, "mergeListbox").Items.Count);
+            Assert.Equal(merged, MergeAll(reopened));
+        }
+
+        /// <summary>
+        /// Checks every set in the merge list and returns the merged numbers of both views.
+        /// </summary>
+        private static string[] MergeAll(HexPatternExperimentControl experiment)
+        {
+            CheckedListBox merge = Field<CheckedListBox>(experiment, "mergeListbox");
+            for (int i = 0; i < merge.Items.Count; i++)
+                merge.SetItemChecked(i, true);
+            experiment.actualizeMergeResults();
+            return new[] { "gridcellCount_FirstView", "contrast_FirstView", "gridcellCount_SecondView", "contrast_SecondView" }.Select(n => Field<TextBox>(experiment, n).Text).ToArray();
+        }
+
         /// <summary>
         /// The controls of one set as MultiImageFileImporter.getHexControls builds them.
         /// </summary>

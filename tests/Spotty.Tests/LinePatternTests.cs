@@ -186,6 +186,48 @@ namespace Spotty.Tests
             Pump(() => true);
         }
 
+        /// <summary>
+        /// Play of the experiment over all sets, until every set is in the merge list.
+        /// </summary>
+        private static ExperimentPatternLineControl Play(LinePatternAnalysisControl analysis)
+        {
+            analysis.batch_treeView.SelectedNode = analysis.batch_treeView.Nodes[0];
+            ExperimentPatternLineControl experiment = (ExperimentPatternLineControl)analysis.batch_treeView.Nodes[0].Tag;
+            Field<Button>(experiment, "play_button").PerformClick();
+            Pump(() => Field<Button>(experiment, "play_button").Enabled && Field<CheckedListBox>(experiment, "mergeListbox").Items.Count == analysis.problems.Count);
+            return experiment;
+        }
+
+        /// <summary>
+        /// The session file as LinePatternAnalysisControl.DoSerialize writes it.
+        /// </summary>
+        private string SaveSession(LinePatternAnalysisControl analysis)
+        {
+            string path = images.PathOf(Guid.NewGuid().ToString("N") + ".gz");
+            using (GZipStream zip = new GZipStream(File.Create(path), CompressionMode.Compress))
+            using (XmlWriter writer = XmlWriter.Create(zip))
+            {
+                writer.WriteStartElement("MultiImageProblem");
+                writer.WriteAttributeString("analysis", "1");
+                foreach (LinePatternProblemControl set in analysis.problems)
+                    set.DoSerialize(writer);
+                writer.WriteEndElement();
+            }
+            return path;
+        }
+
+        /// <summary>
+        /// Checks every set in the merge list and returns the merged numbers of both views.
+        /// </summary>
+        private static string[] MergeAll(ExperimentPatternLineControl experiment)
+        {
+            CheckedListBox merge = Field<CheckedListBox>(experiment, "mergeListbox");
+            for (int i = 0; i < merge.Items.Count; i++)
+                merge.SetItemChecked(i, true);
+            experiment.actualizeMergeResults();
+            return new[] { "gridcellCount_FirstView", "contrast_FirstView", "gridcellCount_SecondView", "contrast_SecondView" }.Select(n => Field<TextBox>(experiment, n).Text).ToArray();
+        }
+
         private static LinePatterningEvaluator First(LinePatternProblemControl set) => (LinePatterningEvaluator)set.data.firstView;
         private static LinePatterningEvaluator Second(LinePatternProblemControl set) => (LinePatterningEvaluator)set.data.secondView;
 
@@ -458,19 +500,7 @@ namespace Spotty.Tests
                 one.doEvaluation();
                 Pump(() => true);
 
-                // the session file as LinePatternAnalysisControl.DoSerialize writes it
-                string path = images.PathOf("session.gz");
-                using (GZipStream zip = new GZipStream(File.Create(path), CompressionMode.Compress))
-                using (XmlWriter writer = XmlWriter.Create(zip))
-                {
-                    writer.WriteStartElement("MultiImageProblem");
-                    writer.WriteAttributeString("analysis", "1");
-                    foreach (LinePatternProblemControl set in analysis.problems)
-                        set.DoSerialize(writer);
-                    writer.WriteEndElement();
-                }
-
-                LinePatternAnalysisControl loaded = (LinePatternAnalysisControl)main.openSession(path);
+                LinePatternAnalysisControl loaded = (LinePatternAnalysisControl)main.openSession(SaveSession(analysis));
                 Pump(() => true);
                 Assert.Equal(2, loaded.problems.Count);
                 for (int i = 0; i < 2; i++)
@@ -485,6 +515,22 @@ namespace Spotty.Tests
                     Assert.Equal(before.settings.Xmax, after.settings.Xmax);
                 }
                 Assert.Equal(Second(one).contrastResults[0].contrasts, Second(loaded.problems[0]).contrastResults[0].contrasts);
+            }
+        }
+
+        [Fact]
+        public void ReopenedSessionListsTheEvaluatedSetsForMerging()
+        {
+            using (MainWindow main = new MainWindow())
+            {
+                LinePatternAnalysisControl analysis = Analysis(main, ImageSet(1, true), ImageSet(2, false));
+                string[] merged = MergeAll(Play(analysis));
+
+                LinePatternAnalysisControl loaded = (LinePatternAnalysisControl)main.openSession(SaveSession(analysis));
+                Pump(() => true);
+                ExperimentPatternLineControl experiment = (ExperimentPatternLineControl)loaded.batch_treeView.Nodes[0].Tag;
+                Assert.Equal(2, Field<CheckedListBox>(experiment, "mergeListbox").Items.Count);
+                Assert.Equal(merged, MergeAll(experiment));
             }
         }
 
