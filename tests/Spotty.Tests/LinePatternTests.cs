@@ -507,7 +507,9 @@ namespace Spotty.Tests
                 {
                     LinePatternProblemControl before = analysis.problems[i], after = loaded.problems[i];
                     Assert.Equal(before.data.patternNames, after.data.patternNames);
-                    Assert.Equal(before.getData().grids[0].ToString(), after.getData().grids[0].ToString());
+                    // the gridding's grid is a SolutionCandidate, whose ToString shows its spreads
+                    LineGrid grid = before.getData().grids[0];
+                    Assert.Equal(new LineGrid(grid.offsetVertical1, grid.gridWidth, grid.offsetHorizontal, grid.deflection).ToString(), after.getData().grids[0].ToString());
                     Assert.Equal(before.data.firstView.param.rois[0].rois.Count, after.data.firstView.param.rois[0].rois.Count);
                     Assert.Equal(First(before).evaluationParameter[0].globalBackground, First(after).evaluationParameter[0].globalBackground);
                     Assert.Equal(First(before).contrastResults[0].contrasts, First(after).contrastResults[0].contrasts);
@@ -531,6 +533,29 @@ namespace Spotty.Tests
                 ExperimentPatternLineControl experiment = (ExperimentPatternLineControl)loaded.batch_treeView.Nodes[0].Tag;
                 Assert.Equal(2, Field<CheckedListBox>(experiment, "mergeListbox").Items.Count);
                 Assert.Equal(merged, MergeAll(experiment));
+            }
+        }
+
+        [Fact]
+        public void ReopenedSessionKeepsTheAdditionalViewOfASet()
+        {
+            using (MainWindow main = new MainWindow())
+            {
+                LinePatternProblemControl set = ImageSet(1, true);
+                LinePatternAnalysisControl analysis = Analysis(main, set);
+                Play(analysis);
+                // the view's grid comes from a search that may end elsewhere on each run: moved
+                // by a few pixels, it stands for such a run
+                LineGrid found = Second(set).gridExpectator[0].normalizedGrid;
+                Second(set).gridExpectator[0].normalizedGrid = new LineGrid(found.offsetVertical1 + 3, found.gridWidth, found.offsetHorizontal + 3, 0);
+                set.doEvaluation();
+                Pump(() => true);
+
+                LinePatternAnalysisControl loaded = (LinePatternAnalysisControl)main.openSession(SaveSession(analysis));
+                Pump(() => true);
+                LinePatternProblemControl after = loaded.problems[0];
+                Assert.Equal(Second(set).gridExpectator[0].normalizedGrid.ToString(), Second(after).gridExpectator[0].normalizedGrid.ToString());
+                Assert.Equal(Second(set).contrastResults[0].contrasts, Second(after).contrastResults[0].contrasts);
             }
         }
 

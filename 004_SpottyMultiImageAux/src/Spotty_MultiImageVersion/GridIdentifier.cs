@@ -290,12 +290,15 @@ namespace Spotty_MultiImageVersion
         {
 
             // Reads the first following normalizedGrid element, then closes the reader passed in,
-            // so the caller cannot go on reading from it.
+            // so the caller cannot go on reading from it. An empty element leaves no grid.
             reader.ReadToFollowing("normalizedGrid");
 
-            LineGrid normalGrid = new LineGrid();
-            normalGrid.processXML(reader.ReadSubtree());
-            normalizedGrid = normalGrid;
+            if (!reader.IsEmptyElement)
+            {
+                LineGrid normalGrid = new LineGrid();
+                normalGrid.processXML(reader.ReadSubtree());
+                normalizedGrid = normalGrid;
+            }
             reader.Close();
         }
     }

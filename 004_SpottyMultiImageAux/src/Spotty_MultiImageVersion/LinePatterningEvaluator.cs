@@ -332,8 +332,8 @@ namespace Spotty_MultiImageVersion
 		
 		/// <summary>
 		/// Restores what doSerialize wrote. Each entry is read from its own subtree, because the
-		/// readers of the parts close the reader they are given. The normalized grids of the grid
-		/// identifiers are left empty; the next evaluation builds them again from the grids.
+		/// readers of the parts close the reader they are given. The grid identifiers get their
+		/// normalized grids back, so the next evaluation finds the same cells as before saving.
 		/// </summary>
 		public void processXML(XmlReader reader)
 		{
@@ -381,6 +381,11 @@ namespace Spotty_MultiImageVersion
 				p.processXML(parameterReader);
 				this.evaluationParameter.Add(p);
 			}
+			
+			moveTo(reader, "GridIdentifiers");
+			int g = 0;
+			foreach(XmlReader identifierReader in readEntries(reader, "GridIdentifier"))
+				this.gridExpectator[g++].processXML(identifierReader);
 			
 			moveTo(reader, "DownSamplingFactor");
 			this.downSamplingFactor = double.Parse(reader.ReadElementContentAsString());

@@ -89,8 +89,8 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Gridding_User_Control
 
         /// <summary>
         /// Set by actualizeGridRefinementTextboxes while it writes grid values into the boxes, so
-        /// the offset handlers don't turn those writes into move events. The width and deflection
-        /// handlers don't check it, so their events are still raised then.
+        /// the offset and deflection handlers don't turn those writes into move or deflection
+        /// events. The width handler doesn't check it, so its event is still raised then.
         /// </summary>
         public bool initializing;
         /// <summary>
@@ -191,7 +191,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Gridding_User_Control
         /// <param name="e">arguments</param>
         private void deflection_numericUpDown_ValueChanged(object sender, EventArgs e)
         {
-            if (deflectionChanged != null)
+            if (deflectionChanged != null && !initializing)
             {
                 deflectionChanged(this, e);
             }

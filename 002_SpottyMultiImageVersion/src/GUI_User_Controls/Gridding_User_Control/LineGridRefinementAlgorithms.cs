@@ -33,10 +33,9 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Gridding_User_Control
                 }
                 else
                 {
-                    // The new width is rounded to a whole number while the stored one is kept to
-                    // two places, so 12.4 against a stored 12.0 counts as unchanged and no update
-                    // runs.
-                    if (grids.Count > 1 && (double)Math.Round(newGridWidth) != Math.Round((double)grids[1].gridWidth, 2))
+                    // Compared as the box holds it, so writing the grid's own width into the box
+                    // counts as unchanged and no update runs.
+                    if (grids.Count > 1 && newGridWidth != (decimal)grids[1].gridWidth)
                     {
                         updateGrid(0, 0, 0, 0, (double)newGridWidth, grids[1].deflection, firstView, applyToAll);
                     }
