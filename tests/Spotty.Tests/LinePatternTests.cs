@@ -186,6 +186,48 @@ namespace Spotty.Tests
             Pump(() => true);
         }
 
+        /// <summary>
+        /// Play of the experiment over all sets, until every set is in the merge list.
+        /// </summary>
+        private static ExperimentPatternLineControl Play(LinePatternAnalysisControl analysis)
+        {
+            analysis.batch_treeView.SelectedNode = analysis.batch_treeView.Nodes[0];
+            ExperimentPatternLineControl experiment = (ExperimentPatternLineControl)analysis.batch_treeView.Nodes[0].Tag;
+            Field<Button>(experiment, "play_button").PerformClick();
+            Pump(() => Field<Button>(experiment, "play_button").Enabled && Field<CheckedListBox>(experiment, "mergeListbox").Items.Count == analysis.problems.Count);
+            return experiment;
+        }
+
+        /// <summary>
+        /// The session file as LinePatternAnalysisControl.DoSerialize writes it.
+        /// </summary>
+        private string SaveSession(LinePatternAnalysisControl analysis)
+        {
+            string path = images.PathOf(Guid.NewGuid().ToString("N") + ".gz");
+            using (GZipStream zip = new GZipStream(File.Create(path), CompressionMode.Compress))
+            using (XmlWriter writer = XmlWriter.Create(zip))
+            {
+                writer.WriteStartElement("MultiImageProblem");
+                writer.WriteAttributeString("analysis", "1");
+                foreach (LinePatternProblemControl set in analysis.problems)
+                    set.DoSerialize(writer);
+                writer.WriteEndElement();
+            }
+            return path;
+        }
+
+        /// <summary>
+        /// Checks every set in the merge list and returns the merged numbers of both views.
+        /// </summary>
+        private static string[] MergeAll(ExperimentPatternLineControl experiment)
+        {
+            CheckedListBox merge = Field<CheckedListBox>(experiment, "mergeListbox");
+            for (int i = 0; i < merge.Items.Count; i++)
+                merge.SetItemChecked(i, true);
+            experiment.actualizeMergeResults();
+            return new[] { "gridcellCount_FirstView", "contrast_FirstView", "gridcellCount_SecondView", "contrast_SecondView" }.Select(n => Field<TextBox>(experiment, n).Text).ToArray();
+        }
+
         private static LinePatterningEvaluator First(LinePatternProblemControl set) => (LinePatterningEvaluator)set.data.firstView;
         private static LinePatterningEvaluator Second(LinePatternProblemControl set) => (LinePatterningEvaluator)set.data.secondView;
 
@@ -479,26 +521,16 @@ namespace Spotty.Tests
                 one.doEvaluation();
                 Pump(() => true);
 
-                // the session file as LinePatternAnalysisControl.DoSerialize writes it
-                string path = images.PathOf("session.gz");
-                using (GZipStream zip = new GZipStream(File.Create(path), CompressionMode.Compress))
-                using (XmlWriter writer = XmlWriter.Create(zip))
-                {
-                    writer.WriteStartElement("MultiImageProblem");
-                    writer.WriteAttributeString("analysis", "1");
-                    foreach (LinePatternProblemControl set in analysis.problems)
-                        set.DoSerialize(writer);
-                    writer.WriteEndElement();
-                }
-
-                LinePatternAnalysisControl loaded = (LinePatternAnalysisControl)main.openSession(path);
+                LinePatternAnalysisControl loaded = (LinePatternAnalysisControl)main.openSession(SaveSession(analysis));
                 Pump(() => true);
                 Assert.Equal(2, loaded.problems.Count);
                 for (int i = 0; i < 2; i++)
                 {
                     LinePatternProblemControl before = analysis.problems[i], after = loaded.problems[i];
                     Assert.Equal(before.data.patternNames, after.data.patternNames);
-                    Assert.Equal(before.getData().grids[0].ToString(), after.getData().grids[0].ToString());
+                    // the gridding's grid is a SolutionCandidate, whose ToString shows its spreads
+                    LineGrid grid = before.getData().grids[0];
+                    Assert.Equal(new LineGrid(grid.offsetVertical1, grid.gridWidth, grid.offsetHorizontal, grid.deflection).ToString(), after.getData().grids[0].ToString());
                     Assert.Equal(before.data.firstView.param.rois[0].rois.Count, after.data.firstView.param.rois[0].rois.Count);
                     Assert.Equal(First(before).evaluationParameter[0].globalBackground, First(after).evaluationParameter[0].globalBackground);
                     Assert.Equal(First(before).contrastResults[0].contrasts, First(after).contrastResults[0].contrasts);
@@ -506,6 +538,45 @@ namespace Spotty.Tests
                     Assert.Equal(before.settings.Xmax, after.settings.Xmax);
                 }
                 Assert.Equal(Second(one).contrastResults[0].contrasts, Second(loaded.problems[0]).contrastResults[0].contrasts);
+            }
+        }
+
+        [Fact]
+        public void ReopenedSessionListsTheEvaluatedSetsForMerging()
+        {
+            using (MainWindow main = new MainWindow())
+            {
+                LinePatternAnalysisControl analysis = Analysis(main, ImageSet(1, true), ImageSet(2, false));
+                string[] merged = MergeAll(Play(analysis));
+
+                LinePatternAnalysisControl loaded = (LinePatternAnalysisControl)main.openSession(SaveSession(analysis));
+                Pump(() => true);
+                ExperimentPatternLineControl experiment = (ExperimentPatternLineControl)loaded.batch_treeView.Nodes[0].Tag;
+                Assert.Equal(2, Field<CheckedListBox>(experiment, "mergeListbox").Items.Count);
+                Assert.Equal(merged, MergeAll(experiment));
+            }
+        }
+
+        [Fact]
+        public void ReopenedSessionKeepsTheAdditionalViewOfASet()
+        {
+            using (MainWindow main = new MainWindow())
+            {
+                LinePatternProblemControl set = ImageSet(1, true);
+                LinePatternAnalysisControl analysis = Analysis(main, set);
+                Play(analysis);
+                // the view's grid comes from a search that may end elsewhere on each run: moved
+                // by a few pixels, it stands for such a run
+                LineGrid found = Second(set).gridExpectator[0].normalizedGrid;
+                Second(set).gridExpectator[0].normalizedGrid = new LineGrid(found.offsetVertical1 + 3, found.gridWidth, found.offsetHorizontal + 3, 0);
+                set.doEvaluation();
+                Pump(() => true);
+
+                LinePatternAnalysisControl loaded = (LinePatternAnalysisControl)main.openSession(SaveSession(analysis));
+                Pump(() => true);
+                LinePatternProblemControl after = loaded.problems[0];
+                Assert.Equal(Second(set).gridExpectator[0].normalizedGrid.ToString(), Second(after).gridExpectator[0].normalizedGrid.ToString());
+                Assert.Equal(Second(set).contrastResults[0].contrasts, Second(after).contrastResults[0].contrasts);
             }
         }
 
