@@ -486,6 +486,8 @@ namespace Spotty.Tests
         /// </summary>
         private HexPatternAnalysisControl OpenAnalysis(params HexPatternProblemControl[] sets)
         {
+            // Background work reports back on the window's thread, as under Application.Run.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             main = new MainWindow();
             main.Size = new Size(1600, 1000);
             main.Show();

@@ -159,6 +159,8 @@ namespace Spotty.Tests
         /// </summary>
         private static LinePatternAnalysisControl Analysis(MainWindow main, params LinePatternProblemControl[] sets)
         {
+            // Background work reports back on the window's thread, as under Application.Run.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             main.Show();
             LinePatternAnalysisControl analysis = new LinePatternAnalysisControl();
             analysis.actualizeList(sets.ToList());
