@@ -94,14 +94,23 @@ namespace Spotty_MultiImageVersion
         public MultiImageProblem openSession(string path)
         {
             MemoryStream xml = new MemoryStream();
-            using (GZipStream zip = new GZipStream(File.OpenRead(path), CompressionMode.Decompress))
-                zip.CopyTo(xml);
-            xml.Position = 0;
-            XmlReader reader = XmlReader.Create(xml);
-            reader.ReadToFollowing("MultiImageProblem");
+            XmlReader reader = null;
+            try
+            {
+                using (GZipStream zip = new GZipStream(File.OpenRead(path), CompressionMode.Decompress))
+                    zip.CopyTo(xml);
+                xml.Position = 0;
+                reader = XmlReader.Create(xml);
+                reader.ReadToFollowing("MultiImageProblem");
+            }
+            catch (Exception e) when (e is InvalidDataException || e is IOException || e is XmlException)
+            {
+                // Not gzip (Mono reports it as an IOException), or no XML inside: no analysis either.
+                reader = null;
+            }
             MultiImageProblem analysis;
             string title;
-            switch (reader.GetAttribute("analysis"))
+            switch (reader == null ? null : reader.GetAttribute("analysis"))
             {
                 case "1":
                     analysis = new LinePatternAnalysisControl();
@@ -128,7 +137,8 @@ namespace Spotty_MultiImageVersion
         private void saveSession_menuItem_Click(object sender, EventArgs e)
         {
             MultiImageProblem analysis = activeControl() as MultiImageProblem;
-            if (analysis == null)
+            // The FRAP window is a plain MultiImageProblem, which has nothing to save.
+            if (analysis == null || analysis.GetType() == typeof(MultiImageProblem))
             {
                 MessageBox.Show("There is no analysis window to save.", "Save session", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
