@@ -129,7 +129,6 @@ namespace Spotty_MultiImageVersion
 
             // List view updates are switched off while the detected regions are bulk-added.
             this.firstChannel.updateListView = false;
-            this.firstChannel.select_Checkbox.Checked = true;
             try
             {
                 this.firstChannel.addItems(data.firstView.param.rois,true);
@@ -138,6 +137,8 @@ namespace Spotty_MultiImageVersion
             {
                 string a = ex.StackTrace;
             }
+            // Checked only once the list holds the new regions, as checking it redraws every listed polygon.
+            this.firstChannel.select_Checkbox.Checked = true;
             
             
             // Evaluation runs once for each view (true and false), using the same selected
