@@ -173,6 +173,7 @@ namespace Spotty_MultiImage_Aux
             IntensityAnalysis_Data intensityData = (IntensityAnalysis_Data)data;
             Intensity_Evaluator firstView = intensityData.getFirstView();
             //Segmentation
+            firstView.segmentator = new AutomaticSegmentation(intensityData.param);
             data.thresholdBitmap = 
             firstView.segmentator.doSegmentationAndRegionGrowing(intensityData.image_original.data[0].data,intensityData.param.threshold,0,intensityData.param.sizeRestriction);
             //Generation and Optimization of each single region
