@@ -729,10 +729,6 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
             this.repaintROI_Add(this.image_scrollbar.Value);
 
             addItems(data.firstView.param.rois, false, idx);
-            if (data.secondView.param.rois != null && data.secondView.param.rois.Count > 0)
-            {
-                addItems(data.secondView.param.rois, false, idx);
-            }
 
             this.MyPolygonSelectionEvent(this.getSelectedIdx());
             this.Cursor = Cursors.Default;
@@ -753,10 +749,6 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
                 this.repaintROI_Add(this.image_scrollbar.Value);
 
                 addItems(data.firstView.param.rois, false, idx);
-                if (data.secondView.param.rois != null && data.secondView.param.rois.Count > 0)
-                {
-                    addItems(data.secondView.param.rois, false, idx);
-                }
                 
                 this.MyPolygonSelectionEvent(this.getSelectedIdx());
                 this.Cursor = Cursors.Default;
