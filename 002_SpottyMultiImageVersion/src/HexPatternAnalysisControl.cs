@@ -220,9 +220,9 @@ namespace Spotty_MultiImageVersion
             // Detection parameters are read fresh from the configuration file on each click.
             CellDetection.CellDetectionParam param = Spotty_MultiImage_Aux.XML_Parameter_Settings.XmlConfigurationFile.readParam();
             this.Cursor = Cursors.WaitCursor;
-            // Import numbering continues after the current count, e.g. with 3 sets the new ones
-            // start at 4.
-            MultiImageFileImporter importer = new MultiImageFileImporter(this.problems.Count + 1, param);
+            // Import numbering continues after the highest number, e.g. with sets 1 and 3 the new
+            // ones start at 4.
+            MultiImageFileImporter importer = new MultiImageFileImporter(this.problems.Select(p => p.identification).DefaultIfEmpty().Max() + 1, param);
             // This local list hides the problems field. this.problems is used explicitly where the
             // field is meant.
             List<HexPatternProblemControl> problems = importer.getHexControls();

@@ -229,7 +229,7 @@ namespace Spotty_MultiImageVersion
             CellDetection.CellDetectionParam param = Spotty_MultiImage_Aux.XML_Parameter_Settings.XmlConfigurationFile.readParam();
             this.Cursor = Cursors.WaitCursor;   //Set Cursor
                                                 /*Get already existing Images*/
-            MultiImageFileImporter importer = new MultiImageFileImporter(this.problems.Count+1,param);
+            MultiImageFileImporter importer = new MultiImageFileImporter(this.problems.Select(p => p.identification).DefaultIfEmpty().Max() + 1,param);
             // This local list hides the problems field. this.problems is used explicitly wherever
             // the field is meant.
             List<LinePatternProblemControl> problems = importer.getLineControls();

@@ -219,9 +219,9 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Analysis_User_Control
         {
             Cursor = Cursors.WaitCursor;
 
-            // Imported sets get identifications that continue after the existing ones. With 3 sets
-            // loaded, numbering starts at 4.
-            Intensity_FileImporter importer = new Intensity_FileImporter(problems.Count + 1);
+            // Imported sets get identifications that continue after the highest one. With sets 1
+            // and 3 loaded, numbering starts at 4.
+            Intensity_FileImporter importer = new Intensity_FileImporter(problems.Select(p => p.identification).DefaultIfEmpty().Max() + 1);
             List<IntensityAnalysis_UserControl> helpList = importer.getControls();
 
             if (helpList != null && helpList.Count > 0)
