@@ -117,6 +117,8 @@ namespace Spotty_MultiImageVersion
 
             // The selected node's control fills the right panel of the split container.
             SplitContainer split = (SplitContainer)mp.Controls["multiImage_splitcontainer"];
+            // FRAP sets are not added or deleted, so the Sets buttons are hidden.
+            ((SplitContainer)split.Panel1.Controls["experiment_splitContainer"]).Panel1Collapsed = true;
             mp.batch_treeView.AfterSelect += (sender, e) =>
             {
                 split.Panel2.Controls.Clear();
