@@ -79,8 +79,7 @@ namespace Spotty_MultiImageVersion
             {
                 for (int j = 0; j < cell[0].GetLength(0); j++)
                 {
-                    // Skips NaN pixels only. The -1 markers from the hex detector are counted as
-                    // intensities.
+                    // Skips NaN pixels, which the line and hex detectors write outside the cell.
                     if (!float.IsNaN(cell[i][j]))
                     {
                         if (spotRadius[i][j])

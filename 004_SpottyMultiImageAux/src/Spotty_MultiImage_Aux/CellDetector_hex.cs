@@ -12,7 +12,7 @@ namespace Spotty_MultiImage_Aux
 {
     /// <summary>
     /// Cuts hexagonal grid cells out of a rotated intensity image. Each cell is a matrix the size
-    /// of its hexagon's bounding box, with -1 for pixels outside the hexagon.
+    /// of its hexagon's bounding box, with NaN for pixels outside the hexagon.
     /// </summary>
     public class CellDetector_hex
     {
@@ -82,7 +82,7 @@ namespace Spotty_MultiImage_Aux
 
         /// <summary>
         /// Copies original intensities where the mask pixel is pure white (intensity 255) and
-        /// writes -1 elsewhere. The result must be at least box.Height by box.Width, or indexing
+        /// writes NaN elsewhere. The result must be at least box.Height by box.Width, or indexing
         /// fails.
         /// </summary>
         private  List<float[]> extractIntensityArea(HexagonGridElement hexagonGridElement, Bitmap mask, Point[] bounding, List<float[]> rotatedOriginal)
@@ -102,7 +102,7 @@ namespace Spotty_MultiImage_Aux
             {
                 for (int j = 0; j < box.Width; j++)
                 {
-                    // Only full white counts as inside. Anti-aliased or border pixels become -1.
+                    // Only full white counts as inside. Anti-aliased or border pixels become NaN.
                     if (boxIntens[i][j] == 255)
                     {
                         // Maps box coordinates back to the image: rows are offset by bounding[1].Y
@@ -111,7 +111,7 @@ namespace Spotty_MultiImage_Aux
                     }
                     else
                     {
-                        intensityCell[countY][countX] = -1;
+                        intensityCell[countY][countX] = float.NaN;
                     }
                     countX++;
                 }
