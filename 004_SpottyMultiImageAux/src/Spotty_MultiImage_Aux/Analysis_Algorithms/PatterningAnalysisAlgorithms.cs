@@ -640,11 +640,11 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
             {
                 if (i == 0)
                 {
-                    data.rotatedImages.Add(Calculator.ImageOperations.rotateMatrix(data.image_original.data[0].data, data.hexGrids[0].deflection, System.Drawing.Color.Yellow));
+                    data.rotatedImages.Add(Calculator.ImageOperations.rotateMatrix(data.image_original.data[0].data, data.hexGrids[0].deflection * Math.PI / 180, System.Drawing.Color.Yellow));
                 }
                 else
                 {
-                    data.rotatedImages.Add(Calculator.ImageOperations.rotateMatrix(data.additionalImages[i - 1].data[0].data, data.hexGrids[i].deflection, System.Drawing.Color.Yellow));
+                    data.rotatedImages.Add(Calculator.ImageOperations.rotateMatrix(data.additionalImages[i - 1].data[0].data, data.hexGrids[i].deflection * Math.PI / 180, System.Drawing.Color.Yellow));
                 }
             }
             // The additional-image bitmaps are rebuilt from down-sampled data with red made
