@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
 using CellDetection;
+using GridCreator.Grids;
 using Spotty_MultiImage_Aux;
 using Spotty_MultiImage_Aux.Analysis_Algorithms;
 using Spotty_MultiImage_Aux.Data_Objects;
@@ -71,6 +72,43 @@ namespace Spotty_MultiImageVersion
         {
             this.startGridding_Button.Click += startGridding_Button_Click;
             this.refinement_scrollbar.Scroll += refinement_scrollbar_Scroll;
+            this.save_button.Click += save_button_Click;
+            this.load_button.Click += load_button_Click;
+        }
+
+        /// <summary>
+        /// Loading grids works as the gridding button with the file's grids instead of a first
+        /// guess, so a set that was not gridded yet can use them as well.
+        /// </summary>
+        private void load_button_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog load_dialog = new OpenFileDialog();
+            load_dialog.Filter = "Spotty Hex Grid Xml|*.xml";
+            if (load_dialog.ShowDialog() == DialogResult.OK)
+            {
+                List<HexagonGrid> grids = PatterningAnalysisAlgorithms.loadGrid_hex(load_dialog.FileName);
+                // actualizeAfterGridding_hex rotates each view by its loaded grid and appends
+                // copies of grid 0 to the list it is given, so it gets a copy of the loaded list.
+                getData().hexGrids = new List<HexagonGrid>(grids);
+                getData().rotatedImages.Clear();
+                PatterningAnalysisAlgorithms.actualizeAfterGridding_hex(getData());
+                getData().hexGrids = grids;
+                data.griddingState = true;
+                this.configureGridRefinmentContainer();
+                this.initialiseGridRefinementFirstView(true);
+                this.addCellDetectionUserControl();
+            }
+        }
+
+        private void save_button_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog save_dialog = new SaveFileDialog();
+            save_dialog.Filter = "Spotty Hex Grid Xml|*.xml";
+            save_dialog.FileName = System.IO.Path.GetFileNameWithoutExtension(getData().patternNames[0]) + "_grids.xml";
+            if (save_dialog.ShowDialog() == DialogResult.OK)
+            {
+                PatterningAnalysisAlgorithms.saveGrid(save_dialog.FileName, getData().hexGrids);
+            }
         }
 
         /// <summary>

@@ -1624,6 +1624,46 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
         }
      
         /// <summary>
+        /// Saves hexagon grids to file, each as a HexGrid element in the grids' own XML form
+        /// </summary>
+        /// <param name="filename">Path to save</param>
+        /// <param name="list">Grids</param>
+        public static void saveGrid(string filename, List<HexagonGrid> list)
+        {
+            using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(filename))
+            {
+                writer.WriteStartElement("HexGrids");
+                for (int i = 0; i < list.Count; i++)
+                {
+                    writer.WriteStartElement("HexGrid");
+                    list[i].doSerialize(writer);
+                    writer.WriteEndElement();
+                }
+                writer.WriteEndElement();
+            }
+        }
+
+        /// <summary>
+        /// Loads hexagon grids saved by saveGrid
+        /// </summary>
+        /// <param name="filename">Path to file</param>
+        /// <returns>Grids in file order</returns>
+        public static List<HexagonGrid> loadGrid_hex(string filename)
+        {
+            List<HexagonGrid> hexGrids = new List<HexagonGrid>();
+            using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(filename))
+            {
+                while (reader.ReadToFollowing("HexGrid"))
+                {
+                    HexagonGrid hex = new HexagonGrid();
+                    hex.processXML(reader);
+                    hexGrids.Add(hex);
+                }
+            }
+            return hexGrids;
+        }
+
+        /// <summary>
         /// Calculates the exact intersection between two grid lines
         /// </summary>
         /// <param name="line1">First line</param>
