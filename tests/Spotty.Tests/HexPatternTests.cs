@@ -193,20 +193,7 @@ namespace Spotty.Tests
             HexPatternExperimentControl experiment = (HexPatternExperimentControl)root.Tag;
             CheckedListBox sets = Field<CheckedListBox>(experiment, "experiment_CheckedListbox");
 
-            string[] names = HexPattern.WriteImageSet(Path.Combine(folder, "b"), "b");
-            OnModal(form =>
-            {
-                MultiImageFileImporter importer = (MultiImageFileImporter)form;
-                importer.names = names;
-                importer.files = names.Select(n => Path.Combine(folder, "b", n)).ToArray();
-                importer.dividor = 3;
-                typeof(MultiImageFileImporter).GetField("path", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(importer, Path.Combine(folder, "b") + Path.DirectorySeparatorChar);
-                Button analyse = Field<Button>(importer, "analysis_button");
-                analyse.Enabled = true;
-                analyse.PerformClick();
-            });
-            analysis.batch_treeView.SelectedNode = root;
-            Field<Button>(analysis, "add_ImageSet_button").PerformClick();
+            AddSet(analysis, "b");
             Assert.Equal(new[] { "Image Set 1", "Image Set 2" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(2, sets.Items.Count);
             Assert.True(sets.GetItemChecked(1));
@@ -216,6 +203,23 @@ namespace Spotty.Tests
             Assert.Equal("Image Set 2", root.Nodes.Cast<TreeNode>().Single().Text);
             Assert.Equal("Image Set 2", sets.Items.Cast<object>().Single().ToString());
             Assert.Single(Field<List<bool>>(experiment, "doneAnalysis"));
+        }
+
+        [Fact]
+        public void AddAfterDeleteTakesANewNumberAndPlayMergesEverySet()
+        {
+            HexPatternAnalysisControl analysis = OpenAnalysis(ImportSet("a", 1), ImportSet("b", 2));
+            TreeNode root = analysis.batch_treeView.Nodes[0];
+            analysis.batch_treeView.SelectedNode = root.Nodes[0];
+            Field<Button>(analysis, "delete_ImageSet_button").PerformClick();
+            AddSet(analysis, "c");
+            Assert.Equal(new[] { "Image Set 2", "Image Set 3" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+            HexPatternExperimentControl experiment = (HexPatternExperimentControl)root.Tag;
+            Button play = Field<Button>(experiment, "play_button");
+            play.PerformClick();
+            Pump(() => play.Enabled && root.Nodes.Cast<TreeNode>().All(n => n.ImageIndex == 1));
+            Assert.Equal(2, Field<CheckedListBox>(experiment, "mergeListbox").Items.Count);
         }
 
         [Fact]
@@ -241,6 +245,31 @@ namespace Spotty.Tests
             Assert.Equal(20, data.hexGrids[0].structure.length1);
             Assert.Equal(20 * Math.Sin(data.hexGrids[0].structure.alpha / 2.0 * Math.PI / 180), data.hexGrids[0].structure.longSide, 6);
             Assert.NotSame(drawn, set.gridRefinement2_picturebox.Image);
+        }
+
+        [Fact]
+        public void SavedGridsLoadIntoASetNotGriddedYet()
+        {
+            HexPatternProblemControl a = ImportSet("a", 1), b = ImportSet("b", 2);
+            OpenAnalysis(a, b);
+            Show(a);
+            Field<Button>(a, "startGridding_Button").PerformClick();
+            string file = Path.Combine(folder, "grids.xml");
+            SaveAs(file);
+            a.save_button.PerformClick();
+
+            Show(b);
+            SaveAs(file, "Open");
+            b.load_button.PerformClick();
+            List<HexagonGrid> saved = a.getData().hexGrids, loaded = b.getData().hexGrids;
+            Assert.Equal(saved.Count, loaded.Count);
+            Assert.Equal(saved[1].startPosition, loaded[1].startPosition);
+            Assert.Equal(saved[0].structure.length1, loaded[0].structure.length1, 6);
+            Assert.Equal(saved[0].deflection, loaded[0].deflection, 6);
+            HexagonGridRefinement refinement = (HexagonGridRefinement)Field<SplitContainer>(b, "refinementSplitContainer_left").Panel1.Controls[0];
+            Assert.Equal(Math.Round((decimal)saved[0].structure.length1, 2), Math.Round(refinement.getLength1(), 2));
+            Field<Button>(refinement, "down_button").PerformClick();
+            Assert.Equal(saved[0].startPosition.X + 1, loaded[0].startPosition.X);
         }
 
         [Fact]
@@ -275,6 +304,18 @@ namespace Spotty.Tests
             Assert.Equal(cells.Count, second.contrastResults[0].contrasts.Count);
             // The manual polygon of the additional view is cut from the additional image.
             Assert.NotEqual(Operations_2D.sum(first.param.rois[0].rois[1].selectedROIOriginalMatrix), Operations_2D.sum(second.param.rois[0].rois[1].selectedROIOriginalMatrix));
+        }
+
+        [Fact]
+        public void BackgroundOfTheCellsLeavesOutThePixelsOutsideTheHexagons()
+        {
+            HexPatternProblemControl set = ImportSet("a", 1);
+            OpenAnalysis(set);
+            GridAndDetect(set);
+            Tab(set, 4);
+            // The cells lie in the round cell: background 700 there plus the rims of the spots.
+            TextBox background = Field<TextBox>(Field<SplitContainer>(set, "evaluation_splitContainer").Panel1.Controls[0], "backgroundAll_textbox");
+            Assert.InRange(double.Parse(background.Text), 650, 950);
         }
 
         [Fact]
@@ -510,16 +551,38 @@ namespace Spotty.Tests
         }
 
         /// <summary>
-        /// Types the path into the next file dialog and saves.
+        /// Types the path into the next file dialog and saves (or opens, with button "Open").
         /// </summary>
-        private static void SaveAs(string path)
+        private static void SaveAs(string path, string button = "Save")
         {
             OnModal(dialog =>
             {
                 IEnumerable<Control> controls = All(dialog);
                 controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
-            }, form => All(form).OfType<Button>().Any(b => b.Text == "Save"));
+                controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+            }, form => All(form).OfType<Button>().Any(b => b.Text == button));
+        }
+
+        /// <summary>
+        /// Adds the image set written under the prefix with the Add button, answering the importer
+        /// as a user does.
+        /// </summary>
+        private void AddSet(HexPatternAnalysisControl analysis, string prefix)
+        {
+            string[] names = HexPattern.WriteImageSet(Path.Combine(folder, prefix), prefix);
+            OnModal(form =>
+            {
+                MultiImageFileImporter importer = (MultiImageFileImporter)form;
+                importer.names = names;
+                importer.files = names.Select(n => Path.Combine(folder, prefix, n)).ToArray();
+                importer.dividor = 3;
+                typeof(MultiImageFileImporter).GetField("path", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(importer, Path.Combine(folder, prefix) + Path.DirectorySeparatorChar);
+                Button analyse = Field<Button>(importer, "analysis_button");
+                analyse.Enabled = true;
+                analyse.PerformClick();
+            });
+            analysis.batch_treeView.SelectedNode = analysis.batch_treeView.Nodes[0];
+            Field<Button>(analysis, "add_ImageSet_button").PerformClick();
         }
 
         private static IEnumerable<Control> All(Control control)
