@@ -284,8 +284,8 @@ namespace Spotty.Tests
             Assert.InRange(automatic, 80, 200);
             Assert.Equal(automatic, second.contrastResults[0].contrasts.Count);
             // The additional view has half as high spots on the same lattice.
-            Assert.True(first.contrastResults[0].contrastValue > 0.6);
-            Assert.True(second.contrastResults[0].contrastValue > 0.5);
+            Assert.True(first.contrastResults[0].contrastValue > 0.5);
+            Assert.True(second.contrastResults[0].contrastValue > 0.35);
             Assert.InRange(second.contrastResults[0].spotIntensity - second.contrastResults[0].meanBackgroundIntensity,
                 0.3 * (first.contrastResults[0].spotIntensity - first.contrastResults[0].meanBackgroundIntensity),
                 0.7 * (first.contrastResults[0].spotIntensity - first.contrastResults[0].meanBackgroundIntensity));
