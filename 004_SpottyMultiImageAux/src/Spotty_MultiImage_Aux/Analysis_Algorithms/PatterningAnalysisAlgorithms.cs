@@ -640,11 +640,11 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
             {
                 if (i == 0)
                 {
-                    data.rotatedImages.Add(Calculator.ImageOperations.rotateMatrix(data.image_original.data[0].data, data.hexGrids[0].deflection, System.Drawing.Color.Yellow));
+                    data.rotatedImages.Add(Calculator.ImageOperations.rotateMatrix(data.image_original.data[0].data, data.hexGrids[0].deflection * Math.PI / 180, System.Drawing.Color.Yellow));
                 }
                 else
                 {
-                    data.rotatedImages.Add(Calculator.ImageOperations.rotateMatrix(data.additionalImages[i - 1].data[0].data, data.hexGrids[i].deflection, System.Drawing.Color.Yellow));
+                    data.rotatedImages.Add(Calculator.ImageOperations.rotateMatrix(data.additionalImages[i - 1].data[0].data, data.hexGrids[i].deflection * Math.PI / 180, System.Drawing.Color.Yellow));
                 }
             }
             // The additional-image bitmaps are rebuilt from down-sampled data with red made
@@ -1623,6 +1623,46 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
             return lineGrids;
         }
      
+        /// <summary>
+        /// Saves hexagon grids to file, each as a HexGrid element in the grids' own XML form
+        /// </summary>
+        /// <param name="filename">Path to save</param>
+        /// <param name="list">Grids</param>
+        public static void saveGrid(string filename, List<HexagonGrid> list)
+        {
+            using (System.Xml.XmlWriter writer = System.Xml.XmlWriter.Create(filename))
+            {
+                writer.WriteStartElement("HexGrids");
+                for (int i = 0; i < list.Count; i++)
+                {
+                    writer.WriteStartElement("HexGrid");
+                    list[i].doSerialize(writer);
+                    writer.WriteEndElement();
+                }
+                writer.WriteEndElement();
+            }
+        }
+
+        /// <summary>
+        /// Loads hexagon grids saved by saveGrid
+        /// </summary>
+        /// <param name="filename">Path to file</param>
+        /// <returns>Grids in file order</returns>
+        public static List<HexagonGrid> loadGrid_hex(string filename)
+        {
+            List<HexagonGrid> hexGrids = new List<HexagonGrid>();
+            using (System.Xml.XmlReader reader = System.Xml.XmlReader.Create(filename))
+            {
+                while (reader.ReadToFollowing("HexGrid"))
+                {
+                    HexagonGrid hex = new HexagonGrid();
+                    hex.processXML(reader);
+                    hexGrids.Add(hex);
+                }
+            }
+            return hexGrids;
+        }
+
         /// <summary>
         /// Calculates the exact intersection between two grid lines
         /// </summary>
