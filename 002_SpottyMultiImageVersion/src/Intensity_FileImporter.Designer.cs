@@ -82,7 +82,7 @@ namespace Spotty_MultiImageVersion
             // 
             // fileDialog
             // 
-            this.fileDialog.Filter = "TIF Files (*.TIF;*.TIFF) |*.TIF;*.TIFF|JPG Files(*.JPG;*.JPEG) |*.JPG; *.JPEG";
+            this.fileDialog.Filter = "TIF Files (*.TIF;*.TIFF) |*.TIF;*.TIFF;*.tif;*.tiff|JPG Files(*.JPG;*.JPEG) |*.JPG; *.JPEG; *.jpg; *.jpeg";
             // 
             // label1
             // 

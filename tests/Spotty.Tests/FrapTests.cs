@@ -158,12 +158,12 @@ namespace Spotty.Tests
         public void PlayDetectsTheSpotsAndFitsTheirRecoveryRatesAndPlateaus()
         {
             SynchronizationContext previous = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             try
             {
                 using (MainWindow main = new MainWindow())
                 {
                     main.Show();
+                    SynchronizationContext.SetSynchronizationContext(new UiThreadContext(main));
                     MultiImageProblem analysis = openAnalysis(main);
                     TreeNode root = analysis.batch_treeView.Nodes[0];
                     FRAP_Analysis_UserControl set = (FRAP_Analysis_UserControl)root.Nodes[0].Tag;

@@ -527,11 +527,11 @@ namespace Spotty.Tests
         /// </summary>
         private HexPatternAnalysisControl OpenAnalysis(params HexPatternProblemControl[] sets)
         {
-            // Background work reports back on the window's thread, as under Application.Run.
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             main = new MainWindow();
             main.Size = new Size(1600, 1000);
             main.Show();
+            // Background work reports back on the window's thread, as under Application.Run.
+            SynchronizationContext.SetSynchronizationContext(new UiThreadContext(main));
             HexPatternAnalysisControl analysis = new HexPatternAnalysisControl();
             analysis.actualizeList(new List<HexPatternProblemControl>(sets));
             main.showWindow(analysis, "Hexagon Pattern Analysis").WindowState = FormWindowState.Maximized;

@@ -159,9 +159,9 @@ namespace Spotty.Tests
         /// </summary>
         private static LinePatternAnalysisControl Analysis(MainWindow main, params LinePatternProblemControl[] sets)
         {
-            // Background work reports back on the window's thread, as under Application.Run.
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             main.Show();
+            // Background work reports back on the window's thread, as under Application.Run.
+            SynchronizationContext.SetSynchronizationContext(new UiThreadContext(main));
             LinePatternAnalysisControl analysis = new LinePatternAnalysisControl();
             analysis.actualizeList(sets.ToList());
             main.showWindow(analysis, "Line Pattern Analysis");
