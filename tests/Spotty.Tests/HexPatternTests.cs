@@ -512,7 +512,7 @@ namespace Spotty.Tests
         /// <summary>
         /// Types the path into the next file dialog and saves.
         /// </summary>
-        private static void SaveAs(string path)
+        internal static void SaveAs(string path)
         {
             OnModal(dialog =>
             {

@@ -294,6 +294,32 @@ namespace Spotty.Tests
         }
 
         [Fact]
+        public void DeltaExportWritesTheCellsBothViewsHave()
+        {
+            using (MainWindow main = new MainWindow())
+            {
+                LinePatternProblemControl set = ImageSet(1, true);
+                LinePatternAnalysisControl analysis = Analysis(main, set);
+                Select(analysis, set);
+                Grid(set);
+                DetectCells(set);
+                // The second view is evaluated on its own grid and has another number of cells.
+                int first = First(set).contrastResults[0].contrasts.Count, second = Second(set).contrastResults[0].contrasts.Count;
+                Assert.NotEqual(first, second);
+
+                Field<TabControl>(set, "analysis_tabcontrol").SelectedIndex = 4;
+                Pump(() => true);
+                Control results = Field<SplitContainer>(set, "evaluation_splitContainer").Panel1.Controls[0];
+                Field<ComboBox>(results, "export_combobox").SelectedIndex = 1;
+                string delta = images.PathOf("delta.csv");
+                HexPatternTests.SaveAs(delta);
+                Field<Button>(results, "exportResults_button").PerformClick();
+                // One block per cell: header, first view, second view, two blank lines.
+                Assert.Equal(5 * Math.Min(first, second) + 1, File.ReadAllLines(delta).Length);
+            }
+        }
+
+        [Fact]
         public void PolygonAdjustmentOfASetWithoutSecondViewMovesThePolygon()
         {
             using (MainWindow main = new MainWindow())

@@ -979,8 +979,8 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
                 StringBuilder tmp = new StringBuilder();
                 tmp.Append("Spotty Evaluation Results Delta \n");
                 double f_pre = 0.0;
-                //for all cells
-                for (int j = 0; j < cellEvaluator_first.contrastResults[0].contrasts.Count; j++)
+                //for all cells that the evaluated additional images have too (cells match by index)
+                for (int j = 0; j < cellEvaluator_first.contrastResults[0].contrasts.Count && cellEvaluator_second.contrastResults.Take(cellEvaluator_second.cellDetector.Count).All(r => j < r.spotIntensities.Count); j++)
                 {
                     // The header has an empty column between F- and Delta, and the data rows below
                     // keep that same gap.
@@ -1044,8 +1044,8 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
                 StringBuilder tmp = new StringBuilder();
                 tmp.Append("Spotty Evaluation Results Delta \n");
                 double f_pre = 0.0;
-                //for all cells
-                for (int j = 0; j < cellEvaluator_first.contrastResults[0].contrasts.Count; j++)
+                //for all cells that the evaluated additional images have too (cells match by index)
+                for (int j = 0; j < cellEvaluator_first.contrastResults[0].contrasts.Count && cellEvaluator_second.contrastResults.Take(cellEvaluator_second.contrastResults.Count - 1).All(r => j < r.spotIntensities.Count); j++)
                 {
                     tmp.Append("Cell " + (j + 1).ToString() + seperator + "F" + seperator + "F-" + seperator + seperator + "Delta" + seperator + "Normalization\n");
                     //prewash
