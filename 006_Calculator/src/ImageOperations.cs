@@ -945,7 +945,29 @@ namespace Calculator
             // The bitmap is not disposed after saving.
             Bitmap bitmap = new Bitmap(panel.Width, panel.Height);
             panel.DrawToBitmap(bitmap, panel.ClientRectangle);
+            // Mono's DrawToBitmap draws no child controls, so there the plot controls are drawn
+            // one by one.
+            if (Type.GetType("Mono.Runtime") != null)
+                drawChildControls(panel, bitmap, Point.Empty);
             bitmap.Save(path);
+        }
+
+        /// <summary>
+        /// Draws the child controls of parent onto the bitmap at their places, back ones first.
+        /// On a hidden tab page every control reports Visible false, so there all are drawn.
+        /// </summary>
+        private static void drawChildControls(Control parent, Bitmap bitmap, Point offset)
+        {
+            for (int i = parent.Controls.Count - 1; i >= 0; i--)
+            {
+                Control child = parent.Controls[i];
+                Point location = new Point(offset.X + child.Left, offset.Y + child.Top);
+                if (child.Visible || !parent.Visible)
+                {
+                    child.DrawToBitmap(bitmap, new Rectangle(location, child.Size));
+                    drawChildControls(child, bitmap, location);
+                }
+            }
         }
 
         /// <summary>

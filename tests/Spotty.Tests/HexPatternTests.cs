@@ -391,12 +391,15 @@ namespace Spotty.Tests
             Assert.Equal(second.ToString(), Field<TextBox>(experiment, "gridcellCount_SecondView").Text);
             Assert.Single(Field<Panel>(experiment, "heatmap2ndView_panel").Controls);
 
-            // Plot export of the additional views: Ignore in the export dialog.
+            // Bubble chart export of the additional views: Ignore in the export dialog. The image
+            // holds the chart, not only the panel's background.
             string plot = Path.Combine(folder, "merged.jpg");
             Field<TabControl>(experiment, "Merge_tabControl").SelectedIndex = 1;
+            Field<TabControl>(experiment, "mergeResultsPlot_tabpage").SelectedIndex = 1;
             OnModal(dialog => { SaveAs(plot); dialog.DialogResult = DialogResult.Ignore; });
             Field<Button>(experiment, "export_button").PerformClick();
-            Assert.True(File.Exists(plot));
+            using (Bitmap image = new Bitmap(plot))
+                Assert.True(Enumerable.Range(0, image.Width).Select(x => image.GetPixel(x, image.Height / 2)).Distinct().Count() > 1);
 
             analysis.batch_treeView.SelectedNode = analysis.batch_treeView.Nodes[0].Nodes[0];
             OnModal(dialog =>
