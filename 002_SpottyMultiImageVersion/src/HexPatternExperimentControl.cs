@@ -544,13 +544,13 @@ namespace Spotty_MultiImageVersion
 
                     tasks.Add(task);
                     
-                    // The continuation runs whether the analysis finished, faulted or was
+                    // The continuation runs on the UI thread whether the analysis finished, faulted or was
                     // cancelled, as long as cancelToken has not been cancelled before it is
                     // scheduled.
                     task.ContinueWith((_) =>
                         {
                             this.actualizeTreeView_Done(problemCounter, uiScheduler, problems[problemCounter].identification, problemCounter);
-                        }, cancelToken);
+                        }, cancelToken, TaskContinuationOptions.None, uiScheduler);
 
 
                     // Set as soon as the task is queued, not when it completes, so the next
