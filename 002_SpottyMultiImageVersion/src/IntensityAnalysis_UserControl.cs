@@ -107,9 +107,9 @@ namespace Spotty_MultiImageVersion
         }
 
         /// <summary>
-        /// This may run off the UI thread. The results panels are rebuilt through Invoke, while the
-        /// checkbox is written directly, which the cross-thread check setting in the constructor
-        /// allows. Any exception ends the run and leaves partial results without a message.
+        /// This may run off the UI thread. The polygon list, the checkbox and the results panels are
+        /// filled through Invoke (under Mono, controls touched from two threads can crash the
+        /// program). Any exception ends the run and leaves partial results without a message.
         /// </summary>
         public void doAnalysis(TaskScheduler uiScheduler, System.Threading.CancellationToken cancelToken)
         {
@@ -127,6 +127,9 @@ namespace Spotty_MultiImageVersion
 
             IntensityAnalysisAlgorithms.doCellDetection(data);
 
+            // The list and the checkbox are filled on the UI thread, as the results panels are.
+            this.Invoke(new Action(() =>
+            {
             // List view updates are switched off while the detected regions are bulk-added.
             this.firstChannel.updateListView = false;
             try
@@ -139,6 +142,7 @@ namespace Spotty_MultiImageVersion
             }
             // Checked only once the list holds the new regions, as checking it redraws every listed polygon.
             this.firstChannel.select_Checkbox.Checked = true;
+            }));
             
             
             // Evaluation runs once for each view (true and false), using the same selected
