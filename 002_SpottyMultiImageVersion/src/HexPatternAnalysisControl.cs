@@ -296,8 +296,10 @@ namespace Spotty_MultiImageVersion
                             multiImage_splitcontainer.Panel2.Controls[0].Dock = DockStyle.Fill;
                         }
                         multiImage_splitcontainer.Panel2.Invalidate();
-                        // Assumes a node is selected. With no selection this throws.
-                        this.batch_treeView.SelectedNode.SelectedImageIndex = this.batch_treeView.SelectedNode.ImageIndex;
+                        if (this.batch_treeView.SelectedNode != null)
+                        {
+                            this.batch_treeView.SelectedNode.SelectedImageIndex = this.batch_treeView.SelectedNode.ImageIndex;
+                        }
                         expControl.Invalidate();
 
                         this.Cursor = Cursors.Default;

@@ -258,6 +258,41 @@ namespace Spotty.Tests
         }
 
         [Fact]
+        public void MergeFrapResultsStaysEmptyAfterAWrongFileAndThenLoadsAnExport()
+        {
+            using (MainWindow main = new MainWindow())
+            {
+                main.Show();
+                invoke(main, "mergeFrap_menuItem_Click", null, EventArgs.Empty);
+                FrapResults_UserControl merge = (FrapResults_UserControl)main.MdiChildren.Single().Controls[0].Controls[0];
+                dir = Path.Combine(Path.GetTempPath(), "spotty_frap_" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                string wrong = Path.Combine(dir, "notes.txt"), export = Path.Combine(dir, "curve.xml");
+                File.WriteAllText(wrong, "no FRAP curve");
+                FrapExperiment experiment = new FrapExperiment();
+                for (int t = 0; t < 6; t++)
+                {
+                    experiment.timeValues.Add(t);
+                    experiment.normValues.Add(1 - Math.Exp(-0.5 * t));
+                    experiment.deltaValues.Add(1000 * (1 - Math.Exp(-0.5 * t)));
+                }
+                using (FileStream stream = File.Create(export))
+                    new XmlSerializer(typeof(FrapExperiment)).Serialize(stream, experiment);
+
+                HexPatternTests.SaveAs(wrong, "Open");
+                HexPatternTests.OnModal(message => message.Close(), form => form.Text == "Error");
+                invoke(merge, "selectFolder_button_Click", null, EventArgs.Empty);
+                Assert.Empty(merge.experiments);
+                Assert.Empty(merge.curves_listview.Items);
+
+                HexPatternTests.SaveAs(export, "Open");
+                invoke(merge, "selectFolder_button_Click", null, EventArgs.Empty);
+                Assert.Single(merge.curves_listview.Items);
+                Assert.Equal(5, find<DataGridView>(merge, "DataView").Rows.Count);
+            }
+        }
+
+        [Fact]
         public void EvolutionStrategyRecoversRateAndPlateauOfRecoveryWithNonZeroStart()
         {
             double y0 = 0.3, plateau = 0.8, k = 0.4;

@@ -212,9 +212,12 @@ namespace Spotty.Tests
             TreeNode root = analysis.batch_treeView.Nodes[0];
             analysis.batch_treeView.SelectedNode = root.Nodes[0];
             Field<Button>(analysis, "delete_ImageSet_button").PerformClick();
+            // nothing selected, as after Delete in the program under Mono
+            analysis.batch_treeView.SelectedNode = null;
             AddSet(analysis, "c");
             Assert.Equal(new[] { "Image Set 2", "Image Set 3" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
 
+            analysis.batch_treeView.SelectedNode = root;
             HexPatternExperimentControl experiment = (HexPatternExperimentControl)root.Tag;
             Button play = Field<Button>(experiment, "play_button");
             play.PerformClick();
@@ -570,7 +573,7 @@ namespace Spotty.Tests
         /// <summary>
         /// Answers the next modal window (dialog, message box) once it is shown.
         /// </summary>
-        private static void OnModal(Action<Form> answer, Func<Form, bool> match = null)
+        internal static void OnModal(Action<Form> answer, Func<Form, bool> match = null)
         {
             Timer timer = new Timer();
             timer.Interval = 200;
@@ -617,7 +620,6 @@ namespace Spotty.Tests
                 analyse.Enabled = true;
                 analyse.PerformClick();
             });
-            analysis.batch_treeView.SelectedNode = analysis.batch_treeView.Nodes[0];
             Field<Button>(analysis, "add_ImageSet_button").PerformClick();
         }
 

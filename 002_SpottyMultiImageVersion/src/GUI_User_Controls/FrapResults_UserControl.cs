@@ -379,7 +379,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
                     
                     stream.Close();
                 }
-                if (corrupted)
+                if (corrupted && this.experiments.Count > 0)
                 {
                     // The grid must be rebuilt before the list and chart, because the mean curve
                     // and its fit read their values back out of the grid rows.
@@ -388,7 +388,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
                     // old text until a curve is picked again.
                     this.updateListBox();
                 }
-                else
+                else if (!corrupted)
                 {
                     MessageBox.Show("Given Time serie doesn't match with other time series. Frap Curve can not be merged.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 }
