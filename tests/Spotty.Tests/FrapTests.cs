@@ -246,8 +246,10 @@ namespace Spotty.Tests
                 DataGridView table = find<DataGridView>(merge, "DataView");
                 Assert.Equal(10, table.Rows.Count);
                 Assert.Equal(Math.Round(0.6 * (1 - Math.Exp(-4.5)), 4), (double)table.Rows[9].Cells[1].Value);
-                Assert.InRange(merge.fittedCurve.plateau, 0.57, 0.63);
-                Assert.InRange(halfTime(merge.fittedCurve), Math.Log(2) / 0.5 * 0.8, Math.Log(2) / 0.5 * 1.2);
+                // The fit is random (plateau and rates of a bi-exponential are loosely bound by ten
+                // points), so only its course along the mean curve is checked.
+                for (int t = 0; t < 10; t++)
+                    Assert.InRange(merge.fittedCurve.getValue(t), 0.6 * (1 - Math.Exp(-0.5 * t)) - 0.03, 0.6 * (1 - Math.Exp(-0.5 * t)) + 0.03);
 
                 merge.curves_listview.Items[1].Selected = true;
                 invoke(merge, "button1_Click", null, EventArgs.Empty);
