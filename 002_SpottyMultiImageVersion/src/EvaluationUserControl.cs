@@ -154,9 +154,9 @@ namespace Spotty_MultiImageVersion
             }
             image = this.image_scroller.Value;
 
-            // With no per-cell contrasts for this view, the single values show 0 instead of
-            // indexing into empty lists.
-            if (evaluator.contrastResults[this.view_scroller.Value].contrasts.Count == 0)
+            // With no results or no per-cell contrasts for this view, the single values show 0
+            // instead of indexing into empty lists.
+            if (evaluator.contrastResults.Count <= this.view_scroller.Value || evaluator.contrastResults[this.view_scroller.Value].contrasts.Count == 0)
             {
                 this.contrastSingle_textbox.Text = "0";
                 this.brightnessSingle_textbox.Text = "0";
@@ -191,7 +191,7 @@ namespace Spotty_MultiImageVersion
 
             // The overlay is built at the background bitmap's own size so both line up under Zoom.
             // Black is made transparent afterwards so the cell image shows through.
-            Bitmap pattern = ImageOperations.generateSpotRadiusRelief(((PatterningEvaluationParameter)evaluator.evaluationParameter[view]).spotRadiusIndex + 1, this.pattern_picturebox.BackgroundImage.Width, this.pattern_picturebox.BackgroundImage.Height, this.getDeflection());
+            Bitmap pattern = ImageOperations.generateSpotRadiusRelief(((PatterningEvaluationParameter)evaluator.evaluationParameter[view]).spotRadiusIndex + 1, this.pattern_picturebox.BackgroundImage.Width, this.pattern_picturebox.BackgroundImage.Height, this.getDeflection(view));
             pattern.MakeTransparent(Color.Black);
             pattern_picturebox.Image = pattern;
         }
@@ -283,6 +283,12 @@ namespace Spotty_MultiImageVersion
             // thus, evaluator count has to be always the view.value
             int view = this.view_scroller.Value;
 
+            if (evaluator.contrastResults[view].contrasts.Count == 0)
+            {
+                this.max_label.Text = (newValue + 1) + "/" + cells.Count;
+                return;
+            }
+
             this.contrastSingle_textbox.Text = Math.Round(evaluator.contrastResults[view].contrasts[newValue], decimalPlaces).ToString();
             this.brightnessSingle_textbox.Text = Math.Round(evaluator.contrastResults[view].spotIntensities[newValue], decimalPlaces).ToString();
             this.backgroundSingle_textbox.Text = Math.Round(evaluator.contrastResults[view].backgroundIntensities[newValue], decimalPlaces).ToString();
@@ -294,6 +300,7 @@ namespace Spotty_MultiImageVersion
         {
             // if the view is a second view, the cells[0] does not make sense
             // thus, evaluator count has to be always the view.value
+            this.view_scroller.Value = e.NewValue;
             this.cells = this.evaluator.cellDetector[e.NewValue].Allgridcells;
            
             this.actualizePatternTextboxes(cells);
@@ -324,8 +331,12 @@ namespace Spotty_MultiImageVersion
 
         public void actualizeScrollbar()
         {
-            // The image scroller range is set from the number of additional images.
-            this.image_scroller.Maximum = data.additionalImages.Count - 1;
+            // The view scroller range is set from the number of additional images.
+            if (this.isSecond)
+            {
+                this.view_scroller.Maximum = data.additionalImages.Count - 1;
+                this.view_scroller.Visible = this.view_scroller.Maximum > 0;
+            }
         }
     }
 }
