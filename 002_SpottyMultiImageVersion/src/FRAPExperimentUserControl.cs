@@ -282,9 +282,12 @@ namespace Spotty_MultiImageVersion
 
         private void stop_button_Click(object sender, EventArgs e)
         {
-            // Assumes play was pressed at least once, since cancellationSource is first created
-            // there.
-            cancellationSource.Cancel();
+            // cancellationSource is first created when play is pressed, so there is nothing to
+            // cancel before that.
+            if (cancellationSource != null)
+            {
+                cancellationSource.Cancel();
+            }
 
 
 
