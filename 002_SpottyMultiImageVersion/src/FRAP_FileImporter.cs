@@ -143,6 +143,7 @@ namespace Spotty_MultiImageVersion
             files_listbox.Items.Clear();
             files = null;
             names = null;
+            originalImg = -1;
 
             if (result == DialogResult.OK)
             {
