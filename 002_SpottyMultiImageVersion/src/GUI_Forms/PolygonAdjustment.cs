@@ -451,6 +451,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms
                                     }
                                 }
                                 roi.regionRelief = edgeMatrix;
+                                roi.points = ImageOperations.getPointsOutOfRegionRelief(roi.regionRelief);
                             }
                         }
 
