@@ -171,7 +171,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
             repaintROI ( data.image_original_bitmap );
             if ( data.additionalImages_bitmap.Count > 0 )
             {
-                repaintROI_add(image_scroller.Value,data.additionalImages_bitmap[ image_scroller.Value ] );
+                repaintROI_add(e.NewValue,data.additionalImages_bitmap[ e.NewValue ] );
             }
 
 
