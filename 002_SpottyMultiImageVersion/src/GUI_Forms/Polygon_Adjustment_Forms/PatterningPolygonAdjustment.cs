@@ -26,7 +26,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
         {
             InitializeComponent();
             this.data = data;
-            for (int i = 0; i < data.firstView.param.rois.Count; i++)
+            for (int i = 0; data.firstView.param.rois != null && i < data.firstView.param.rois.Count; i++)
             {
                 // Clones are taken before the GUI is set up, so the starting ROIs are kept apart
                 // from the edits made through this form.
@@ -147,7 +147,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
             repaintROI((Bitmap) base.data.image_original_bitmap.Clone());
 
             // This handler indexes additionalImages without checking it first. initialiseGUI hides
-            // the scroller when its Maximum is 0.
+            // the scroller when its Maximum is 0 or less.
             repaintROI_add(image_scroller.Value,
                 ImageOperations.createGeneralBitmap(
                     base.data.additionalImages[image_scroller.Value].data[0].data, data.scaleFactor));
@@ -182,7 +182,7 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
             image_scroller.Maximum = data.additionalImages_bitmap.Count - 1;
             image_scroller.LargeChange = 1;
 
-            if (image_scroller.Maximum == 0)
+            if (image_scroller.Maximum <= 0)
             {
                 image_scroller.Visible = false;
             }
@@ -228,7 +228,8 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
                     pattern_listview.Items.Add(new ListViewItem("Polygon " + data.firstView.param.rois[0].rois[i].number));
                     outsideBoundaries.Add(new int[4]);
                 }
-                pattern_listview.SelectedIndices.Add(0);
+                if (pattern_listview.Items.Count > 0)
+                    pattern_listview.SelectedIndices.Add(0);
             }
 
             Invalidate();
