@@ -500,6 +500,12 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.CellDetection
             // With no additional images this becomes -1, which initialiseGUI treats as "hide the
             // scrollbar".
             this.image_scrollbar.Maximum = this.data.additionalImages.Count - 1;
+            if (this.data.additionalImages.Count == 0)
+            {
+                this.image_scrollbar.Visible = false;
+                return;
+            }
+            this.image_scrollbar.Minimum = 0;
             this.image_scrollbar.Value = 0;
             this.image_scrollbar.Visible = true;
             this.additionalPictureBox.BackgroundImage = (Bitmap)this.data.additionalImages_bitmap[this.image_scrollbar.Value].Clone();
