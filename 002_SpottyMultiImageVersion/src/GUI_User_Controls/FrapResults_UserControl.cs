@@ -72,7 +72,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
 
             
             EvolutionStrategy optimizer = new EvolutionStrategy(normPoints);
-            if(optimizer.points.Count > 0)
+            if(this.experiments.Count > 0 && optimizer.points.Count > 0)
             {
                 this.fittedCurve = optimizer.doOptimization();
 
@@ -426,6 +426,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
                     // A blank candidate replaces the old fit, so a later export does not carry the
                     // removed data's parameters.
                     this.fittedCurve = new SolutionCandidate();
+                    this.timeCount = -1;
                 }
                 
             }
