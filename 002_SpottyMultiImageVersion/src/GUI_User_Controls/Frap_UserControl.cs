@@ -268,7 +268,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
             fast_half_time_Textbox.Text = Math.Round(Math.Log(2) / frapExperiment.bestSolution.kFast, 3).ToString();
             slowhalf_time_Textbox.Text = Math.Round(Math.Log(2) / frapExperiment.bestSolution.kSlow, 3).ToString();
 
-            if (delta_combobox.SelectedIndex == 0)
+            if (!useNormalizedValues)
             {
                 // In Delta mode, recovery is the plateau as a percentage of the pre-bleach delta.
                 // For example, a plateau of 80 against a reference of 100 gives 80.
@@ -436,9 +436,8 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
                 {
                     if (row.Cells[1].Value != null)
                     {
-                        // Cells[2].Value is read without a null check. A row with time and delta
-                        // but an empty norm cell that holds null would throw here.
-                        if (row.Cells[0].Value.ToString() != "" && row.Cells[1].Value.ToString() != "" && row.Cells[2].Value.ToString() != "")
+                        // A norm cell that holds null is treated as blank.
+                        if (row.Cells[0].Value.ToString() != "" && row.Cells[1].Value.ToString() != "" && Convert.ToString(row.Cells[2].Value) != "")
                         {
                             // Double.Parse uses the current culture, so pasted text with a
                             // different decimal separator may fail to parse or parse wrongly.
