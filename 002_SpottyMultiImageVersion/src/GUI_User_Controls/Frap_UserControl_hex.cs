@@ -159,7 +159,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
             fast_half_time_Textbox.Text = Math.Round(Math.Log(2) / frapExperiment.bestSolution.kFast, 3) + "";
             slowhalf_time_Textbox.Text = Math.Round(Math.Log(2) / frapExperiment.bestSolution.kSlow, 3) + "";
 
-            if (delta_combobox.SelectedIndex == 0)
+            if (!useNormalizedValues)
             {
                 // In Delta mode, recovery is the plateau as a percentage of the pre-bleach delta
                 // at index 0. For example, plateau 80 and reference 100 give 80. In Normalized
@@ -208,7 +208,6 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
         /// </summary>
         private void updateChart(bool useNormalizedValues)
         {
-            frapChart.Series.Clear();
             Series ser = new Series();
             ser.XValueType = ChartValueType.String;
             ser.ChartType = SeriesChartType.Point;
@@ -309,7 +308,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
                     // A row with a blank time or normalized cell is treated as the reference row,
                     // and only its delta is kept. Double.Parse uses the current culture and throws
                     // on any non-numeric text, which aborts the whole refit.
-                    if (r.Cells[0].Value.ToString() != "" && r.Cells[1].Value.ToString() != "" && r.Cells[2].Value.ToString() != "")
+                    if (r.Cells[0].Value.ToString() != "" && r.Cells[1].Value.ToString() != "" && r.Cells[2].Value != null && r.Cells[2].Value.ToString() != "")
                     {
                         frapExperiment.deltaValues.Add(Double.Parse(r.Cells[1].Value.ToString()));
                         frapExperiment.timeValues.Add(Double.Parse(r.Cells[0].Value.ToString()));
