@@ -87,19 +87,20 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
                 {
                     number = int.Parse(s.Replace("Polygon  [A] ", ""));
                 }
-                // All per-polygon values here are looked up by the list position SelectedIndex.
-                cumulated_textbox.Text = evaluator1.cumulatedIntensities[0][polygonlistbox.SelectedIndex].ToString("#,##0");
-                meanIntensity_textbox.Text = Math.Round(evaluator1.averageIntensities[0][polygonlistbox.SelectedIndex], 3).ToString();
+                // All per-polygon values here are looked up by the ROI index of the selected entry.
+                int roiIndex = roiIndexAt(polygonlistbox.SelectedIndex);
+                cumulated_textbox.Text = evaluator1.cumulatedIntensities[0][roiIndex].ToString("#,##0");
+                meanIntensity_textbox.Text = Math.Round(evaluator1.averageIntensities[0][roiIndex], 3).ToString();
 
-                count_first_textbox.Text = evaluator1.counts[0][polygonlistbox.SelectedIndex].ToString();
-                firstView_picturebox.BackgroundImage = ImageOperations.createGeneralBitmap(((IEvaluator)evaluator1).param.rois[0].rois[polygonlistbox.SelectedIndex].selectedROIOriginalMatrix, scaleFactor);
+                count_first_textbox.Text = evaluator1.counts[0][roiIndex].ToString();
+                firstView_picturebox.BackgroundImage = ImageOperations.createGeneralBitmap(((IEvaluator)evaluator1).param.rois[0].rois[roiIndex].selectedROIOriginalMatrix, scaleFactor);
 
                 Bitmap bm = (Bitmap)firstView_picturebox.BackgroundImage;
                 // Black pixels become transparent so the background shows through around the
                 // region.
                 bm.MakeTransparent(Color.Black);
                 firstView_picturebox.BackgroundImage = bm;
-                Bitmap boundary = ImageOperations.createGeneralBitmap_binaryBool(((IEvaluator)evaluator1).param.rois[0].rois[polygonlistbox.SelectedIndex].selectedROIBoundary);
+                Bitmap boundary = ImageOperations.createGeneralBitmap_binaryBool(((IEvaluator)evaluator1).param.rois[0].rois[roiIndex].selectedROIBoundary);
                 mean_percentage_textbox.Text = evaluator1.meanPercentageDifferences[0].ToString();
 
                 cum_first_textbox.Text = Math.Round(evaluator1.cumulated[0], 3).ToString();
@@ -120,16 +121,16 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
                  // previous content.
                  if (image_Scrollbar.Value != -1 && evaluator2.cumulatedIntensities.Count > 0)
                 {
-                    cum_add_textbox.Text = evaluator2.cumulatedIntensities[newValue][polygonlistbox.SelectedIndex].ToString("#,##0");
-                    mean_add_textbox.Text = Math.Round(evaluator2.averageIntensities[newValue][polygonlistbox.SelectedIndex], 3).ToString();
-                    count_add_textbox.Text = evaluator2.counts[newValue][polygonlistbox.SelectedIndex].ToString();
+                    cum_add_textbox.Text = evaluator2.cumulatedIntensities[newValue][roiIndex].ToString("#,##0");
+                    mean_add_textbox.Text = Math.Round(evaluator2.averageIntensities[newValue][roiIndex], 3).ToString();
+                    count_add_textbox.Text = evaluator2.counts[newValue][roiIndex].ToString();
 
-                    add_picturebox.BackgroundImage = ImageOperations.createGeneralBitmap(((IEvaluator)evaluator2).param.rois[newValue].rois[polygonlistbox.SelectedIndex].selectedROIOriginalMatrix, scaleFactor);
-                    boundary = ImageOperations.createGeneralBitmap_binaryBool(((IEvaluator)evaluator2).param.rois[newValue].rois[polygonlistbox.SelectedIndex].selectedROIBoundary);
+                    add_picturebox.BackgroundImage = ImageOperations.createGeneralBitmap(((IEvaluator)evaluator2).param.rois[newValue].rois[roiIndex].selectedROIOriginalMatrix, scaleFactor);
+                    boundary = ImageOperations.createGeneralBitmap_binaryBool(((IEvaluator)evaluator2).param.rois[newValue].rois[roiIndex].selectedROIBoundary);
                     boundary.MakeTransparent(Color.White);
                     overall_cum_add.Text = Math.Round(evaluator2.cumulated[newValue],3).ToString();
                     mean_percentage_add_dif_textbox.Text = Math.Round(evaluator2.meanPercentageDifferences[newValue],3).ToString();
-                    percentage_add_textbox.Text = Math.Round(evaluator2.percentages[newValue][polygonlistbox.SelectedIndex],3).ToString() + " %";
+                    percentage_add_textbox.Text = Math.Round(evaluator2.percentages[newValue][roiIndex],3).ToString() + " %";
 
 
                     if (add_picturebox.Image != null)
@@ -139,6 +140,20 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
                     add_picturebox.Image = boundary;
                 }
             }
+        }
+
+        /// <summary>
+        /// Maps a list position to the ROI index, following the order used to fill the list.
+        /// </summary>
+        private int roiIndexAt(int position)
+        {
+            int listed = -1;
+            for (int i = 0; i < ((IEvaluator)evaluator1).param.rois[0].rois.Count; i++)
+            {
+                if (items.Contains(i) && ++listed == position)
+                    return i;
+            }
+            return position;
         }
 
         private void image_Scrollbar_Scroll(object sender, ScrollEventArgs e)
