@@ -248,9 +248,10 @@ namespace Spotty_MultiImageVersion
                 pos[0] = x;
                 pos[1] = y;
             }            
-            // Only the x ratio is returned, and the mouse-up handlers use it to scale both width
-            // and height of the selection.
-            ratioRectangle = ratiox;  
+            // The display scale is returned (x ratio for Stretch, the common ratio for Zoom, 1
+            // otherwise), and the mouse-up handlers use it to scale both width and height of the
+            // selection.
+            ratioRectangle = this.measureBackground_pictureBox.SizeMode == PictureBoxSizeMode.Zoom ? Math.Max(ratiox, ratioy) : (this.measureBackground_pictureBox.SizeMode == PictureBoxSizeMode.StretchImage ? ratiox : 1);  
             return pos;
         }
 
@@ -283,14 +284,14 @@ namespace Spotty_MultiImageVersion
                 ControlPaint.DrawReversibleFrame(Rectangle, Color.Yellow, FrameStyle.Thick);
                 double ratioRectangle = 0;
                 Rectangle re;
-                // For a drag up or left, the mouse-up point becomes the origin and the size is
-                // made non-negative by the sign flips. Both axes are flipped even when only one of
-                // them was negative.
+                // For a drag up or left, the mouse-up point becomes the origin on each negative
+                // axis and the size is made non-negative by the sign flips. Both axes are flipped
+                // even when only one of them was negative.
                 if (rectangle.Width < 0 || rectangle.Height < 0)
                 {
                     ratioRectangle = 0;
                     int[] xy = xy_projection((Bitmap)measureBackground_pictureBox.Image, e.X, e.Y, ref ratioRectangle);
-                    startingPoint = new Point(xy[0], xy[1]);
+                    startingPoint = new Point(rectangle.Width < 0 ? xy[0] : startingPoint.X, rectangle.Height < 0 ? xy[1] : startingPoint.Y);
 
                     xy_projection((Bitmap)measureBackground_pictureBox.Image, startingPoint.X, startingPoint.Y, ref ratioRectangle);
                     if (rectangle.Width > 0)
@@ -358,7 +359,7 @@ namespace Spotty_MultiImageVersion
                 {
                     ratioRectangle = 0;
                     int[] xy = xy_projection((Bitmap)measureBackground_pictureBox.Image, e.X, e.Y, ref ratioRectangle);
-                    startingPoint = new Point(xy[0], xy[1]);
+                    startingPoint = new Point(rectangle.Width < 0 ? xy[0] : startingPoint.X, rectangle.Height < 0 ? xy[1] : startingPoint.Y);
 
                     xy_projection((Bitmap)measureBackground_pictureBox.Image, startingPoint.X, startingPoint.Y, ref ratioRectangle);
                     if (rectangle.Width > 0)
@@ -542,8 +543,7 @@ namespace Spotty_MultiImageVersion
         }
 
         /// <summary>
-        /// With the checkbox checked, this writes to all additional views and does not update the
-        /// first view.
+        /// With the checkbox checked, this writes to the first view and to all additional views.
         /// </summary>
         private void background_textbox_Leave(object sender, EventArgs e)
         {
@@ -559,6 +559,7 @@ namespace Spotty_MultiImageVersion
                 {
                     ((PatterningEvaluationParameter)secondView.evaluationParameter[i]).globalBackground = value;
                 }
+                ((PatterningEvaluationParameter)firstView.evaluationParameter[0]).globalBackground = value;
             }
             else
                 ((PatterningEvaluationParameter)firstView.evaluationParameter[0]).globalBackground = value;
