@@ -116,14 +116,16 @@ namespace Spotty_MultiImageVersion
                 {
                     string[] tmpNames = new string[dividor - 1];
                     Array.Copy(names, index + 1, tmpNames, 0, dividor - 1);
-                    task = Task.Factory.StartNew(() => {
+                    task = new Task<IntensityAnalysis_UserControl>(() => {
                         return imageProblem = new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactors[scaleFactorDropDown.SelectedIndex], 0,path,tmpNames); });
+                    task.RunSynchronously();
                     tasks.Add(task);
                 }
                 else
                 {
-                    task = Task.Factory.StartNew(() => {
+                    task = new Task<IntensityAnalysis_UserControl>(() => {
                     return imageProblem=new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactors[scaleFactorDropDown.SelectedIndex], 0, null, null); });
+                    task.RunSynchronously();
                     tasks.Add(task);
                 }
                 task.Wait();
@@ -169,18 +171,19 @@ namespace Spotty_MultiImageVersion
                 IntensityAnalysis_UserControl imageProblem = null;
 
                 Task<IntensityAnalysis_UserControl> task = null;
+                int number = startCounter++;
                 if (dividor > 1)
                 {
                     string[] tmpNames = new string[dividor - 1];
                     Array.Copy(names, index + 1, tmpNames, 0, dividor - 1);
                     task = Task.Factory.StartNew(() => {
-                        return imageProblem = new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactor, 0,path,tmpNames); });
+                        return imageProblem = new IntensityAnalysis_UserControl(path, names[index], number, scaleFactor, 0,path,tmpNames); });
                     tasks.Add(task);
                 }
                 else
                 {
                     task = Task.Factory.StartNew(() => {
-                    return imageProblem=new IntensityAnalysis_UserControl(path, names[index], startCounter++, scaleFactor, 0, null, null); });
+                    return imageProblem=new IntensityAnalysis_UserControl(path, names[index], number, scaleFactor, 0, null, null); });
                     tasks.Add(task);
                 }
 
@@ -492,7 +495,8 @@ namespace Spotty_MultiImageVersion
 
             initializeGroupCountBox();
             image_Scroller.Minimum = 0;
-            image_Scroller.Maximum = names.Length-1;
+            if (names != null)
+                image_Scroller.Maximum = names.Length-1;
             updatePicturebox(image_Scroller.Value, true);
             Invalidate();
         }
