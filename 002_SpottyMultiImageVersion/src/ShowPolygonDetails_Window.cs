@@ -168,6 +168,10 @@ namespace Spotty_MultiImageVersion
         {
             // NewValue is zero-based while the label counts from 1, e.g. NewValue 2 of 5 ROIs
             // shows "Polygon 3\5".
+            if (items.Count == 0)
+            {
+                return;
+            }
             polygon_label.Text = "Polygon " + (e.NewValue + 1).ToString() + "\\" + items.Count.ToString();
             if (number == 0)//show all pressed -> histogram of the selected polygon
             {
@@ -183,9 +187,8 @@ namespace Spotty_MultiImageVersion
                     picture.BackgroundImage.Dispose();
                 }
                 picture.BackgroundImageLayout = ImageLayout.Zoom;
-                // The maximum passed here is taken from the first ROI's matrix, not from the ROI
-                // at NewValue.
-                picture.BackgroundImage = ImageOperations.createGeneralBitmap(items[e.NewValue].selectedROIOriginalMatrix, (int)Operations_2D.max(items[0].selectedROIOriginalMatrix));
+                // The maximum passed here is taken from the matrix of the ROI at NewValue.
+                picture.BackgroundImage = ImageOperations.createGeneralBitmap(items[e.NewValue].selectedROIOriginalMatrix, (int)Operations_2D.max(items[e.NewValue].selectedROIOriginalMatrix));
                 Bitmap picture_polygon = ImageOperations.createGeneralBitmap_binaryBool(items[e.NewValue].selectedROIBoundary);
                 picture_polygon.MakeTransparent(Color.White);
 
