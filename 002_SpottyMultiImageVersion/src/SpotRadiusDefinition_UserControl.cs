@@ -197,9 +197,12 @@ namespace Spotty_MultiImageVersion
                 gridcell_picturebox.BackgroundImage = tmp_GridCell;
 
                 Bitmap tmp_SpotRadius = null;
-                // The overlay is sized from the current Image, so at least one overlay must
-                // already be set; the constructor's paintBitmap normally provides it.
-                tmp_SpotRadius = ImageOperations.generateSpotRadiusRelief(index + 1, gridcell_picturebox.Image.Width, gridcell_picturebox.Image.Height, deflection);
+                // The overlay is sized from the current Image; without one it is sized from the
+                // current cell, as the constructor's paintBitmap is.
+                float[][] shownCell = cells[scrollbar_cells.Value - 1];
+                int overlayWidth = gridcell_picturebox.Image != null ? gridcell_picturebox.Image.Width : shownCell[0].GetLength(0);
+                int overlayHeight = gridcell_picturebox.Image != null ? gridcell_picturebox.Image.Height : shownCell.GetLength(0);
+                tmp_SpotRadius = ImageOperations.generateSpotRadiusRelief(index + 1, overlayWidth, overlayHeight, deflection);
                 tmp_SpotRadius.MakeTransparent(Color.Black);
                 if (gridcell_picturebox.Image != null)
                 {
@@ -300,6 +303,7 @@ namespace Spotty_MultiImageVersion
             // The cells are cleared before reloading, so the old image's cells are not kept while
             // the new image's cells are fetched.
             this.cells = null;
+            image_scroller.Value = e.NewValue;
 
             // The stored radius of the new image is selected first; its change handler redraws the
             // overlay and raises the events.
