@@ -162,8 +162,10 @@ namespace Spotty_MultiImageVersion
                 Bitmap spotRadiusbitmap = null;
                 // The combo box index is 0-based, while the relief takes tenths of the radius:
                 // index 4 ("50%") is passed as 5. The overlay is built at the size of the current
-                // Image, so an Image must already be set.
-                spotRadiusbitmap = ImageOperations.generateSpotRadiusRelief(spotIdx + 1, gridcell_picturebox.Image.Width, gridcell_picturebox.Image.Height, deflection);
+                // Image, or at the cell size when no Image is set.
+                int reliefWidth = gridcell_picturebox.Image != null ? gridcell_picturebox.Image.Width : cells[0][0].GetLength(0);
+                int reliefHeight = gridcell_picturebox.Image != null ? gridcell_picturebox.Image.Height : cells[0].GetLength(0);
+                spotRadiusbitmap = ImageOperations.generateSpotRadiusRelief(spotIdx + 1, reliefWidth, reliefHeight, deflection);
                 // Black becomes transparent so the cell image in BackgroundImage shows through
                 // around the relief.
                 spotRadiusbitmap.MakeTransparent(Color.Black);
@@ -237,6 +239,7 @@ namespace Spotty_MultiImageVersion
 
         private void image_scroller_Scroll(object sender, ScrollEventArgs e)
         {
+            image_scroller.Value = e.NewValue;
             // Clearing cells first means the SelectedIndexChanged handler fired by the next line
             // only stores the index and skips redrawing and raising MySpotRadiusEvent; changeCells
             // then reloads the cells and redraws once for the new image.
