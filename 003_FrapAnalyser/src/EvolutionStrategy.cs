@@ -119,9 +119,9 @@ namespace FrapAnalyser
                          */
                         actualGeneration.Add(childCandidate);
 
-                        // Higher quality means larger error, so this counts children that scored
-                        // worse than their parent.
-                        if (childCandidate.quality > parentGeneration[parentIndex].quality)
+                        // Lower quality means smaller error, so this counts children that scored
+                        // better than their parent.
+                        if (childCandidate.quality < parentGeneration[parentIndex].quality)
                         {
                             counter++;
                         }
