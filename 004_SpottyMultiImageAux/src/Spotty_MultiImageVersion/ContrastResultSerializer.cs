@@ -42,7 +42,7 @@ namespace Spotty_MultiImageVersion
                 //Try to read array with newer Version
                 XmlSerializer myXmlSerializer = new XmlSerializer(typeof(ContrastCalculator[]), new
                     XmlRootAttribute("ArrayOfContrastCalculator"));
-                using (FileStream fs = new FileStream(serialisationPath, FileMode.Open))
+                using (FileStream fs = new FileStream(serialisationPath, FileMode.Open, FileAccess.Read))
                 {
                     arrayResult = (ContrastCalculator[])myXmlSerializer.Deserialize(fs);
                 }
@@ -56,7 +56,7 @@ namespace Spotty_MultiImageVersion
                     //Try to read single with old Version
                     XmlSerializer myXmlSerializer = new XmlSerializer(typeof(ContrastCalculator), new
                         XmlRootAttribute("ContrastCalculator"));
-                    using (FileStream fs = new FileStream(serialisationPath, FileMode.Open))
+                    using (FileStream fs = new FileStream(serialisationPath, FileMode.Open, FileAccess.Read))
                     {
                         result = (ContrastCalculator)myXmlSerializer.Deserialize(fs);
                     }
