@@ -137,7 +137,7 @@ namespace Spotty_MultiImageVersion
                 column = column + 1;
                 return expectedGrid[row][column];
             }
-            else if ((row - 1) >0)
+            else if ((row - 1) >= 0)
             {
                 row = row - 1;
                 return expectedGrid[row][column];
@@ -171,12 +171,14 @@ namespace Spotty_MultiImageVersion
             double[] nextGridLine; // Next Grid line which represents the grid position
 
 
+            Random rnd = new Random();
             for (int i = 0; !res && i < maxIterations; i++)
             {
-                // Each attempt restarts at one third of the height and width; for a 300 x 600
-                // matrix that is row 100, column 200.
-                row = original.Count / 3;
-                column = original[0].Length / 3;
+                // The first attempt starts at one third of the height and width; for a 300 x 600
+                // matrix that is row 100, column 200. Later attempts start at a random cell in the
+                // upper-left quarter.
+                row = i == 0 ? original.Count / 3 : rnd.Next(0, original.Count / 2);
+                column = i == 0 ? original[0].Length / 3 : rnd.Next(0, original[0].Length / 2);
                 nextGridPoint = original[row][column];
 
                 // The result of this call is not used by this method.
@@ -189,12 +191,12 @@ namespace Spotty_MultiImageVersion
                     nextGridPoint = findNextGridPoint(ref row, ref column, original);
                 }
                 nextGridLine = findNextGridLine(row, column, original);
-                Random rnd = new Random();
+                int tries = 0;
 
                 // Retries random starts in the upper-left quarter until the horizontal and
                 // vertical gaps are equal, e.g. columns 10 and 30 with rows 5 and 25 give 20 and
-                // 20. A matrix without such a square cell keeps this loop running.
-                while ((nextGridLine[1] - nextGridLine[0]) != (nextGridLine[3] - nextGridLine[2]))
+                // 20. After maxIterations failed tries this attempt is abandoned.
+                while ((nextGridLine[1] - nextGridLine[0]) != (nextGridLine[3] - nextGridLine[2]) && tries++ < maxIterations)
                 {
                     row = rnd.Next(0, original.Count / 2);
                     column = rnd.Next(0, original[0].Length / 2);
@@ -206,6 +208,10 @@ namespace Spotty_MultiImageVersion
                     }
                     nextGridLine = findNextGridLine(row, column, original);
 
+                }
+                if ((nextGridLine[1] - nextGridLine[0]) != (nextGridLine[3] - nextGridLine[2]))
+                {
+                    continue;
                 }
 
 
