@@ -313,7 +313,7 @@ namespace Spotty_MultiImageVersion
 			// processXML reads DownSamplingFactor and then maxIterations with no search between
 			// them, so they must stay adjacent and in this order.
 			writer.WriteStartElement("DownSamplingFactor");
-			writer.WriteString(this.downSamplingFactor.ToString());
+			writer.WriteString(XmlConvert.ToString(this.downSamplingFactor));
 			writer.WriteEndElement();
 			writer.WriteStartElement("maxIterations");
 			writer.WriteString(this.maxIterations.ToString());
@@ -321,8 +321,8 @@ namespace Spotty_MultiImageVersion
 		}
 		
 		/// <summary>
-		/// Restores state in the order doSerialize wrote it. Detectors are appended to the existing
-		/// list, while calculators and parameters are cleared first.
+		/// Restores state in the order doSerialize wrote it. Detectors, calculators and parameters
+		/// are cleared first.
 		/// </summary>
 		public void processXML(XmlReader reader)
 		{
@@ -352,6 +352,7 @@ namespace Spotty_MultiImageVersion
 			s.processXML((reader.ReadSubtree()));
 			this.segmentator = s;
 			
+			this.cellDetector.Clear();
 			reader.ReadToFollowing("Detectors");
 			if(!reader.IsEmptyElement)
 			{
