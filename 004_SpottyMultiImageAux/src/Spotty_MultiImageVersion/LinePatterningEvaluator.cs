@@ -197,7 +197,7 @@ namespace Spotty_MultiImageVersion
 					
 					if( data.secondView.param.rois != null )
 					{
-						for(int i = 0; i < data.secondView.param.rois[g].rois.Count;i++)
+						for(int i = 0; data.secondView.param.rois.Count > 0 && i < data.secondView.param.rois[g].rois.Count;i++)
 						{
 							cellDetector[g].findRelevantGridCells(data.secondView.param.rois[g].rois[i],this.gridExpectator[g].normalizedGrid, data.grids[g+1].deflection, data.rotatedImages[g+1]);
 							
@@ -260,8 +260,8 @@ namespace Spotty_MultiImageVersion
 		}
 		
 		/// <summary>
-		/// Writes GridIdentifiers after Parameters, and all of these loops are bounded by
-		/// cellDetector.Count, so gridExpectator needs at least that many entries.
+		/// Writes GridIdentifiers after Parameters; these loops are bounded by cellDetector.Count,
+		/// and the GridIdentifiers loop also by gridExpectator.Count.
 		/// </summary>
 		public void doSerialize(XmlWriter writer)
 		{
@@ -315,7 +315,7 @@ namespace Spotty_MultiImageVersion
 			
 			// Identifier
 			writer.WriteStartElement("GridIdentifiers");
-			for(int i = 0; i < this.cellDetector.Count; i++)
+			for(int i = 0; i < this.cellDetector.Count && i < this.gridExpectator.Count; i++)
 			{
 				writer.WriteStartElement("GridIdentifier");
 				this.gridExpectator[i].doSerialize(writer);
