@@ -12,6 +12,7 @@ namespace Spotty_MultiImageVersion
         public MyListViewItem(int count)
         {
             this.count = count;
+            this.Text = "Image Set " + this.count.ToString();
         }
         // overriding a method
         public override string ToString()
