@@ -129,6 +129,7 @@ namespace Spotty_MultiImageVersion
             RegionOfInterest cloned_roi = new RegionOfInterest();
             cloned_roi.descriminator = this.descriminator;
             cloned_roi.number = this.number;
+            cloned_roi.isRectangle = this.isRectangle;
             cloned_roi.selectedROIBoundary = Operations_2D.copy(this.selectedROIBoundary);
             cloned_roi.selectedROIOriginalMatrix = Operations_2D.copy(this.selectedROIOriginalMatrix);
             cloned_roi.regionRelief = Operations_2D.copy(this.regionRelief);
