@@ -216,6 +216,7 @@ namespace Spotty_MultiImage_Aux
                     // Pixels inside the filled polygon become white, intensity 255. Everything
                     // else keeps the image's rendered intensity.
                     List<float[]> imgCropAreaIntensity = ImageOperations.convertToIntensity(ImageOperations.extractBoundaryBoxBitmap(extract, boundingBox, null));
+                    extract.Dispose();
 
                     List<float[]> spotAreaOriginal = ImageOperations.extractBoundingBox(rotatedOriginal, boundingBox);
                     List<bool[]> spotAreaBool = ImageOperations.extractBoundingBoxBool(binary, boundingBox);
@@ -362,10 +363,13 @@ namespace Spotty_MultiImage_Aux
             reader.ReadToFollowing("Cells");
             if (reader.IsEmptyElement)
                 reader.Skip();
+            else
+                reader.ReadToDescendant("Cell");
             while (!(reader.NodeType == System.Xml.XmlNodeType.None) && reader.Name == "Cell")
             {
                 // ReadContentAsString followed by ReadEndElement leaves the reader on the next
                 // sibling Cell.
+                reader.ReadStartElement("Cell");
                 gridcells.Add(DataConverter_Class.DataConverter.StringtoMatrix(reader.ReadContentAsString()));
                 reader.ReadEndElement();
             }
