@@ -26,8 +26,8 @@ namespace Spotty_MultiImage_Aux.Datastructures
             }
             else
             {
-                // Names without any bracket always compare as greater, and the order between two
-                // such names is not consistent.
+                // Names without any bracket always compare as greater, and two such names are
+                // compared ordinally.
                 if (filename1.Contains('(') || filename2.Contains('('))
                 {
                     //Filenames conatins a number and we could convert this number
@@ -47,15 +47,14 @@ namespace Spotty_MultiImage_Aux.Datastructures
                             if (match.Success)
                             {
                                 #region ReadImageNr
-                                // The whole match, brackets and any other text included, is taken,
-                                // so for "(v3)" Int32.Parse sees "v3" and throws; only a bracket
-                                // with digits alone, such as "(12)", parses as 12.
+                                // Only the digits captured inside the bracket are parsed, so "(v3)"
+                                // gives 3 and "(12)" gives 12.
                                 String s = match.Captures[0].Value;
                                 //Remove the brackets
                                 s = s.Replace("(", "");
                                 s = s.Replace(")", "");
                                 //Translate string into number
-                                i1 = Int32.Parse(s);
+                                i1 = Int32.Parse(match.Groups[1].Value);
                                 #endregion
                             }
                         }
@@ -78,24 +77,31 @@ namespace Spotty_MultiImage_Aux.Datastructures
                                 s = s.Replace("(", "");
                                 s = s.Replace(")", "");
                                 //Translate string into number
-                                i2 = Int32.Parse(s);
+                                i2 = Int32.Parse(match.Groups[1].Value);
                                 #endregion
                             }
                         }
                     }
                     #endregion
                     #region ReturnValue
-                    // A name without a number gets -1. Equal numbers return -1 in both directions,
-                    // so the result is not symmetric; for "a(2)" against "a(2)x", -1 comes back
-                    // both ways.
-                    if (i2 >= i1)
+                    // A name without a number gets -1. Equal numbers fall back to an ordinal
+                    // comparison of the names.
+                    if (i2 > i1)
                     {
                         return -1;
+                    }
+                    if (i2 == i1)
+                    {
+                        return String.CompareOrdinal(filename1, filename2);
                     }
                     #endregion
                 }
                 // Reached when filename2 has the smaller number, or when neither name has a
                 // bracket.
+                if (!filename1.Contains('(') && !filename2.Contains('('))
+                {
+                    return String.CompareOrdinal(filename1, filename2);
+                }
                 return 1;
             }
         }
