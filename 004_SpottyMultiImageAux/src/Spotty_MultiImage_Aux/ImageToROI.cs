@@ -52,7 +52,9 @@ namespace Spotty_MultiImage_Aux
           /// </summary>
           public void processXML(XmlReader reader)
           {
-              reader.ReadToFollowing("RoiElement");
+              reader.MoveToContent();
+              if (reader.Name != "RoiElement" && !reader.ReadToDescendant("RoiElement"))
+                  return;
               while (reader.NodeType != XmlNodeType.None &&  reader.NodeType != XmlNodeType.EndElement && reader.Name == "RoiElement")
               {
 
