@@ -444,9 +444,9 @@ namespace Spotty_MultiImage_Aux
                             intensityData.secondView.param.rois[i].rois.RemoveAt(idx);
                         }
                     }
-                    // This check runs even when the series rois list is null, for example after a
-                    // rectangle reset, in which case it throws.
-                    if (intensityData.secondView.param.rois.Count == 0)
+                    // This check is skipped when the series rois list is null, for example after a
+                    // rectangle reset.
+                    if (intensityData.secondView.param.rois != null && intensityData.secondView.param.rois.Count == 0)
                     {
                         intensityData.secondView.param.rois = null;
                     }
@@ -657,9 +657,9 @@ namespace Spotty_MultiImage_Aux
                 stringBuilder.Append("Percentages[%]\n");
                 generateTitles(evaluator2, stringBuilder);
                 stringBuilder.Append("\n");
-                // This section and the Counts section dereference evaluator2.param.rois without a
-                // null check, unlike the sections above.
-                if (evaluator2.param.rois.Count != 0)
+                // This section and the Counts section check evaluator2.param.rois for null, like
+                // the sections above.
+                if (evaluator2.param.rois != null && evaluator2.param.rois.Count != 0)
                 {
                     for (int i = 0; i < evaluator2.param.rois[0].rois.Count; i++)
                     {
@@ -677,7 +677,7 @@ namespace Spotty_MultiImage_Aux
                 stringBuilder.Append("Counts\n");
                 generateTitles(evaluator2, stringBuilder);
                 stringBuilder.Append("\n");
-                if (evaluator2.param.rois.Count != 0)
+                if (evaluator2.param.rois != null && evaluator2.param.rois.Count != 0)
                 {
                     for (int i = 0; i < evaluator2.param.rois[0].rois.Count; i++)
                     {
