@@ -196,9 +196,9 @@ namespace Spotty_MultiImage_Aux
 					reader.ReadToFollowing("ymax");
 					// Fields are set directly, so loading neither raises MyUpdateEvent nor applies
 					// the min/max adjustment of the setters.
-					this.ymax = reader.ReadElementContentAsDouble();
-					this.ymin = reader.ReadElementContentAsDouble();
-					this.xmax = reader.ReadElementContentAsDouble();
+					this.ymax = double.Parse(reader.ReadElementContentAsString());
+					this.ymin = double.Parse(reader.ReadElementContentAsString());
+					this.xmax = double.Parse(reader.ReadElementContentAsString());
 					this.xmin = double.Parse(reader.ReadElementContentAsString());
 					this.maxTranslation = reader.ReadElementContentAsInt();
 					this.doSecondViewRefinement = bool.Parse(reader.ReadElementContentAsString());
