@@ -189,9 +189,9 @@ namespace Spotty_MultiImage_Aux
         public void processXML(XmlReader reader)
         {
             reader.ReadToFollowing("ymax");
-            this.ymax = reader.ReadElementContentAsDouble();
-            this.ymin = reader.ReadElementContentAsDouble();
-            this.xmax = reader.ReadElementContentAsDouble();
+            this.ymax = double.Parse(reader.ReadElementContentAsString());
+            this.ymin = double.Parse(reader.ReadElementContentAsString());
+            this.xmax = double.Parse(reader.ReadElementContentAsString());
             this.xmin = double.Parse(reader.ReadElementContentAsString());
             this.maxTranslation = reader.ReadElementContentAsInt();
             this.doSecondViewRefinement = bool.Parse(reader.ReadElementContentAsString());
