@@ -314,10 +314,10 @@ namespace Spotty_MultiImage_Aux
 
         private double f_gflow(Point cur, Point p)
         {
-            // x and y are switched
+            // flow is indexed [x][y]
             int actval = flow[cur.X][cur.Y];
             // Outside the map the current flow value is returned as the energy.
-            if (p.X < 0 || p.Y < 0 || p.Y >= width || p.X >= height) return actval;
+            if (p.X < 0 || p.Y < 0 || p.X >= width || p.Y >= height) return actval;
             int newval = flow[p.X][p.Y];
 
             double value = 1.0 * (newval - actval);
