@@ -218,8 +218,9 @@ namespace GridCreator
 				bettingQuality.Add(bestGridYet.quality);
 				progressList.Add((genIt + 1).ToString() + "\t\t" + Math.Round(bestGridYet.quality, 7).ToString());
 				progress += progressStep;
-				// Throws NullReferenceException when no handler is subscribed.
-				MyGriddingEvent(progress);
+				// Reports progress only when a handler is subscribed.
+				var griddingHandler = MyGriddingEvent;
+				if (griddingHandler != null) griddingHandler(progress);
 				this.evaluatedIterations = genIt;
 			}
 
@@ -227,7 +228,8 @@ namespace GridCreator
 			// returned.
 			bestGridYet.evaluate(originalImage, gridWidthTolerance);
 			// end main loop
-			MyGriddingEvent(100);
+			var finalHandler = MyGriddingEvent;
+			if (finalHandler != null) finalHandler(100);
 
 			// A champion with both offsets at zero is treated as no result, and null is returned
 			// instead.
