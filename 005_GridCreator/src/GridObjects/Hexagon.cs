@@ -45,19 +45,19 @@ namespace GridCreator.GridObjects
         internal void doSerialize(XmlWriter writer)
         {
             writer.WriteStartElement("Length1");
-            writer.WriteString(length1.ToString());
+            writer.WriteString(XmlConvert.ToString(length1));
             writer.WriteEndElement();
 
             writer.WriteStartElement("Length2");
-            writer.WriteString(length2.ToString());
+            writer.WriteString(XmlConvert.ToString(length2));
             writer.WriteEndElement();
 
             writer.WriteStartElement("shortSide");
-            writer.WriteString(shortSide.ToString());
+            writer.WriteString(XmlConvert.ToString(shortSide));
             writer.WriteEndElement();
 
             writer.WriteStartElement("longSide");
-            writer.WriteString(longSide.ToString());
+            writer.WriteString(XmlConvert.ToString(longSide));
             writer.WriteEndElement();
 
             writer.WriteStartElement("alpha");
