@@ -303,9 +303,9 @@ namespace GridCreator.Grids
             structure.doSerialize(writer);
             
             writer.WriteStartElement("Deflection");
-            // Uses the current culture, so the decimal separator of the machine that wrote the
-            // file must be readable by ReadElementContentAsDouble, which uses XML number format.
-            writer.WriteString(deflection.ToString());
+            // Uses XML number format, which is what ReadElementContentAsDouble expects, so the
+            // decimal separator does not depend on the machine that wrote the file.
+            writer.WriteString(XmlConvert.ToString(deflection));
             writer.WriteEndElement();
 
             writer.WriteStartElement("GridWidth");
