@@ -44,9 +44,13 @@ namespace GridCreator
             // Draws the mesh in black onto white, then compares it pixel by pixel with the
             // binarized picture, where in-band pixels are 0. The mean squared error becomes the
             // quality, and lower is better.
+            Bitmap canvas = bmp;
             bmp = drawGridES(bmp, Color.Black);
 
             List<float[]> gridIntensityList = ImageOperations.convertToIntensity(bmp);
+            if (!ReferenceEquals(canvas, bmp))
+                canvas.Dispose();
+            bmp.Dispose();
 
             double temp = Operations_Arithmetic.meanSquaredError(gridIntensityList, originalImage);
             this.quality = temp;
