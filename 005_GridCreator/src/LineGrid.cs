@@ -98,9 +98,8 @@ namespace GridCreator
 
       /// <summary>
       /// Walks from offsetHorizontal in steps of gridWidth, first upward and then downward,
-      /// stopping at the first line that misses the image. A gridWidth of zero or less never moves
-      /// the offset upward, so that walk keeps going for as long as the line stays inside the
-      /// image.
+      /// stopping at the first line that misses the image. A gridWidth of zero gives only the
+      /// anchor line.
       /// </summary>
       private void calculateHorizontalGridLines(List<float[]> image)
       {
@@ -122,9 +121,10 @@ namespace GridCreator
             offsetForLoopValue += offsetHorizontalCurrent;
 
             if (offsetIsInRange) gridLines.Add(gridLine);
+            if (offsetHorizontalCurrent == 0) break;
          }
 
-         offsetIsInRange = true;
+         offsetIsInRange = offsetHorizontalCurrent != 0;
          // The downward walk starts one step below the anchor because the upward walk already
          // added the anchor line.
          offsetForLoopValue = offsetHorizontal - offsetHorizontalCurrent;
@@ -158,10 +158,11 @@ namespace GridCreator
             offsetIsInRange = gridLine.checkBoundary(image);
 
             if (offsetIsInRange) gridLines.Add(gridLine);
+            if (gridWidthCurrent == 0) break;
          }
 
          // now the other direction but as before
-         offsetIsInRange = true;
+         offsetIsInRange = gridWidthCurrent != 0;
          // Starts one step left of the anchor, which the first loop already added.
          offsetForLoopVar = this.offsetVertical1 - gridWidthCurrent;
 
