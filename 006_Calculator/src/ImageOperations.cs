@@ -368,7 +368,7 @@ namespace Calculator
                 {
                     // Uses a fixed full-scale value of 5000: intensity 5000 maps to 255, 1000 maps
                     // to 51.
-                    byte temp = (byte)(((inputIntensities[y][x] - 0) * 255) / 5000); // />255
+                    byte temp = (byte)Math.Min(255f, Math.Max(0f, ((inputIntensities[y][x] - 0) * 255) / 5000)); // />255
                     ColorARGB* color = Pixel0 + x + (y * width);
 
                     if (temp > 255)
@@ -918,10 +918,10 @@ namespace Calculator
                 string[] file = path.Split('.');
                 if (file.Length > 1)
                 {
-                    // Matching is exact and case-sensitive on "CSV", so a name ending in ".csv" is
-                    // saved as an image. Image.Save(path) without a format writes PNG regardless
+                    // Matching on "CSV" ignores case, so a name ending in ".csv" is also saved as
+                    // CSV. Image.Save(path) without a format writes PNG regardless
                     // of the .jpg or .tif extension.
-                    if (!file[file.Length - 1].Equals("CSV"))
+                    if (!file[file.Length - 1].Equals("CSV", StringComparison.OrdinalIgnoreCase))
                     {
                         exportToBitmap(path, panel);
                     }
@@ -988,14 +988,14 @@ namespace Calculator
             {
                 for (int j = 0; j < data[0].GetLength(0); j++)
                 {
-                    cellValue.Append(data[i][j]);
+                    cellValue.Append(data[i][j].ToString(System.Globalization.CultureInfo.InvariantCulture));
                     cellValue.Append(',');
                 }
                 output.AppendLine(cellValue.ToString());
                 cellValue.Clear();
             }
-            // Numbers are written with the current culture; where the decimal separator is a
-            // comma, values and the field separator collide.
+            // Numbers are written with the invariant culture, so the decimal separator is always
+            // a point and does not collide with the field separator.
             FileStream fs = new FileStream(path, FileMode.Create);
             StreamWriter sw = new StreamWriter(fs);
             sw.WriteLine(output.ToString());
