@@ -141,7 +141,7 @@ namespace Calculator
 
                 // Example with width 10: X = 8 and right = 3 gives 11 > 10, so X becomes the last
                 // column, 9.
-                if ((newPoints[i].X + right) > width)
+                if ((newPoints[i].X + right) >= width)
                     newPoints[i].X = width-1;
                 else 
                     newPoints[i].X = newPoints[i].X + right;
@@ -151,7 +151,7 @@ namespace Calculator
                 else
                     newPoints[i].Y = newPoints[i].Y - up;
 
-                if ((newPoints[i].Y + down) > heigth)
+                if ((newPoints[i].Y + down) >= heigth)
                     newPoints[i].Y = heigth-1;
                 else
                     newPoints[i].Y = newPoints[i].Y + down;
