@@ -1005,7 +1005,7 @@ namespace Calculator
             grid.Add(new Point(minY * downSamplingFactor, maxX * downSamplingFactor));
             grid.Add(new Point(maxY * downSamplingFactor, maxX * downSamplingFactor));
             temporary.Clear();
-            if ((grid[0].X - grid[1].X) < 5 && (grid[2].Y - grid[1].Y) < 5)
+            if ((grid[1].X - grid[0].X) < 5 && (grid[2].Y - grid[1].Y) < 5)
                 return new KeyValuePair<Bitmap, Point[]>();
             return new KeyValuePair<Bitmap, Point[]>(ImageOperations.createGeneralBitmap_binary(ImageOperations.upScaling(regionGrow, downSamplingFactor)), grid.ToArray());
         }
