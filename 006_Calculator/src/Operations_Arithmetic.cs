@@ -61,8 +61,11 @@ namespace Calculator
                     float temp1 = data1[i][j];
                     float temp2 = data2[i][j];
                     float temp = data1[i][j] - data2[i][j];
-                    sum += temp * temp;
-                    count++;
+                    if (!Double.IsNaN(temp))
+                    {
+                        sum += temp * temp;
+                        count++;
+                    }
                 }
             }
             return sum / count;
