@@ -21,12 +21,12 @@ namespace Image_Importer
             Metainformation metainf = extractMetainformation(path, filename);
             image.metainformation = metainf;
 
-            Stream imageStreamSource = new FileStream(path + filename, FileMode.Open);
+            Stream imageStreamSource = new FileStream(path + filename, FileMode.Open, FileAccess.Read, FileShare.Read);
             System.Drawing.Image imageSource = Image.FromStream(imageStreamSource);
-            // The stream is closed right after decoding, and the Bitmap copy below is made from
-            // the decoded image.
-            imageStreamSource.Close();
+            // The stream stays open until the Bitmap copy below has been made from the decoded
+            // image, then it is closed.
             Bitmap source = new System.Drawing.Bitmap(imageSource);
+            imageStreamSource.Close();
             List<float[]> data = Calculator.ImageOperations.convertToIntensity(source,null);
             // The result of this call is not used here.
             Calculator.Operations_2D.max(data);
@@ -44,22 +44,27 @@ namespace Image_Importer
         }
 
         /// <summary>
-        /// Scans byte by byte for the pair 0xFF 0xC0, then takes the frame size from the bytes that
-        /// follow.
+        /// Walks the marker segments up to the first start-of-frame marker, then takes the frame
+        /// size from the bytes that follow.
         /// </summary>
         private static Metainformation extractMetainformation(String path, String filename)
         {
             int y;
             int x;
-            using (BinaryReader brOriginal = new BinaryReader(File.Open(path + filename, FileMode.Open)))
+            using (BinaryReader brOriginal = new BinaryReader(File.Open(path + filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
             {
                 Byte[] twobytes = new Byte[2];
                 // If the file ends before the marker is found, ReadByte throws and import returns
                 // null.
-                while(twobytes[0] != 0xFF || twobytes[1] != 0xC0) {
-                    Byte addByt = brOriginal.ReadByte();
-                    twobytes[0] = twobytes[1];
-                    twobytes[1]= addByt;
+                brOriginal.ReadBytes(2);
+                Byte marker;
+                while(true) {
+                    do { marker = brOriginal.ReadByte(); } while(marker != 0xFF);
+                    do { marker = brOriginal.ReadByte(); } while(marker == 0xFF);
+                    if (marker >= 0xC0 && marker <= 0xCF && marker != 0xC4 && marker != 0xC8 && marker != 0xCC) break;
+                    if (marker == 0x01 || (marker >= 0xD0 && marker <= 0xD9)) continue;
+                    int length = brOriginal.ReadByte() * 256 + brOriginal.ReadByte();
+                    brOriginal.BaseStream.Seek(length - 2, SeekOrigin.Current);
                 }
                 // After the marker come a length (2 bytes), the precision (1), then height and
                 // width, each 2 bytes big-endian.
