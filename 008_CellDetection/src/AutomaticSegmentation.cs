@@ -362,9 +362,10 @@ namespace CellDetection
                 }
                 while (reader.NodeType != XmlNodeType.None && reader.Name == "Region")
                 {
-                    Bitmap bmp = DataConverter.stringToBitmap(reader.ReadContentAsString());
-                    reader.ReadToFollowing("bounding");
-                    Point[] bounding = DataConverter.StringToPointsArray(reader.ReadContentAsString());
+                    Bitmap bmp = DataConverter.stringToBitmap(reader.ReadElementContentAsString());
+                    reader.MoveToContent();
+                    Point[] bounding = DataConverter.StringToPointsArray(reader.ReadElementContentAsString());
+                    reader.MoveToContent();
                     regions.Add(new KeyValuePair<Bitmap, Point[]>(bmp, bounding));
                 }
             }
