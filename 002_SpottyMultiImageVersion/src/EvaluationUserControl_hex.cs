@@ -278,6 +278,7 @@ namespace Spotty_MultiImageVersion
         {
             // Switching views reloads that view's cells and refreshes all fields through the
             // common update path.
+            this.view_scroller.Value = e.NewValue;
             this.cells = this.evaluator.cellDetector[e.NewValue].Allgridcells;
             this.actualizePatternTextboxes(this.cells);
         }

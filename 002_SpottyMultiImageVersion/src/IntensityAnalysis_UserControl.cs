@@ -73,6 +73,7 @@ namespace Spotty_MultiImageVersion
 
         private void additional_scrollbar_Scroll(object sender, ScrollEventArgs e)
         {
+            additional_scrollbar.Value = e.NewValue;
             // The scrollbar is hidden when there are no extra views. This check keeps a value of
             // -1 from being used as an index.
             if (additional_scrollbar.Value != -1)

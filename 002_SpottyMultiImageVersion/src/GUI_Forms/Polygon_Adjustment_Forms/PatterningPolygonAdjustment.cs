@@ -148,9 +148,9 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
 
             // This handler indexes additionalImages without checking it first. initialiseGUI hides
             // the scroller when its Maximum is 0 or less.
-            repaintROI_add(image_scroller.Value,
+            repaintROI_add(e.NewValue,
                 ImageOperations.createGeneralBitmap(
-                    base.data.additionalImages[image_scroller.Value].data[0].data, data.scaleFactor));
+                    base.data.additionalImages[e.NewValue].data[0].data, data.scaleFactor));
         }
 
         /// <summary>

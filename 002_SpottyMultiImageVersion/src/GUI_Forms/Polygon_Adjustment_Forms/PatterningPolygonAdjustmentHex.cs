@@ -105,9 +105,9 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
             repaintROI(ImageOperations.convertToRotatedBitmap(((Data)data).image_original_bitmap, 0,
                         Color.Yellow));
 
-            repaintROI_add(image_scroller.Value, ImageOperations
+            repaintROI_add(e.NewValue, ImageOperations
                     .convertToRotatedBitmap(ImageOperations.createGeneralBitmap(((Data)data)
-                    .additionalImages[image_scroller.Value].data[0].data, dat.scaleFactor), 0,
+                    .additionalImages[e.NewValue].data[0].data, dat.scaleFactor), 0,
                     Color.Yellow));
         }
 
