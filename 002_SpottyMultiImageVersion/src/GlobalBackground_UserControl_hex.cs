@@ -230,9 +230,9 @@ namespace Spotty_MultiImageVersion {
                 projected_xy[1] = y;
             }
 
-            // ratio_x is returned whatever the SizeMode. Callers use it to turn a screen-pixel
-            // drag size into image pixels.
-            ratioRectangle = ratio_x;
+            // The display scale is returned (ratio_x for Stretch, the common ratio for Zoom, 1
+            // otherwise). Callers use it to turn a screen-pixel drag size into image pixels.
+            ratioRectangle = measureBackground_pictureBox.SizeMode == PictureBoxSizeMode.Zoom ? Math.Max(ratio_x, ratio_y) : (measureBackground_pictureBox.SizeMode == PictureBoxSizeMode.StretchImage ? ratio_x : 1);
             return projected_xy;
         }
 
@@ -259,13 +259,13 @@ namespace Spotty_MultiImageVersion {
                 ControlPaint.DrawReversibleFrame(Rectangle, Color.Yellow, FrameStyle.Thick);
                 double ratioRectangle = 0;
 
-                // A negative width or height means the drag went up or left. The release point
-                // then becomes the image-space top-left corner, and the size is made positive by
-                // multiplying it by -ratio.
+                // A negative width or height means the drag went up or left. On each such axis
+                // the release point gives the image-space top-left corner, and the size is made
+                // positive by multiplying it by -ratio.
                 if (rectangle.Width < 0 || rectangle.Height < 0) {
                     double ratioRectangle2 = 0;
                     int[] newXY = xy_projection((Bitmap)measureBackground_pictureBox.Image, e.X, e.Y, out ratioRectangle2);
-                    startingPoint = new Point(newXY[0], newXY[1]);
+                    startingPoint = new Point(rectangle.Width < 0 ? newXY[0] : startingPoint.X, rectangle.Height < 0 ? newXY[1] : startingPoint.Y);
                     // Called only for its ratio output; the returned coordinates are discarded.
                     xy_projection((Bitmap)measureBackground_pictureBox.Image, startingPoint.X, startingPoint.Y, out ratioRectangle);
 
@@ -336,7 +336,7 @@ namespace Spotty_MultiImageVersion {
 
                     double ratioRectangle2 = 0;
                     int[] newXY = xy_projection((Bitmap)measureBackground_pictureBox.Image, e.X, e.Y, out ratioRectangle2);
-                    startingPoint = new Point(newXY[0], newXY[1]);
+                    startingPoint = new Point(rectangle.Width < 0 ? newXY[0] : startingPoint.X, rectangle.Height < 0 ? newXY[1] : startingPoint.Y);
                     xy_projection((Bitmap)measureBackground_pictureBox.Image, startingPoint.X, startingPoint.Y, out ratioRectangle);
 
                     if (rectangle.Width > 0) {
@@ -508,11 +508,11 @@ namespace Spotty_MultiImageVersion {
             double value = double.Parse(background_textbox.Text);
             //first View only one PatchGroup possible
             if (background_checkbox.Checked) {
-                // When checked, the first-view value is copied to all second-view entries, and the
-                // first view's own entry is not written here.
+                // When checked, the value goes to the first view and to all second-view entries.
                 for (int i = 0; i < second.evaluationParameter.Count; i++) {
                     ((Spotty_MultiImage_Aux.EvaluationParameter.PatterningEvaluationParameter)second.evaluationParameter[i]).globalBackground = value;
                 }
+                ((Spotty_MultiImage_Aux.EvaluationParameter.PatterningEvaluationParameter)first.evaluationParameter[0]).globalBackground = value;
             } else {
                 ((Spotty_MultiImage_Aux.EvaluationParameter.PatterningEvaluationParameter)first.evaluationParameter[0]).globalBackground = value;
             }
