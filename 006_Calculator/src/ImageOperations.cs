@@ -305,10 +305,9 @@ namespace Calculator
                 for (int x = 0; x < width; x++)
                 {
                     // Scales linearly so maxValue maps to 255. Example: value 2500 with maxValue
-                    // 5000 gives 127. Values above maxValue overflow the byte cast, and the clamp
-                    // that follows cannot catch it because a byte is never above 255. maxValue 0
-                    // divides by zero in float and yields Infinity or NaN before the cast.
-                    byte temp = (byte)(((inputIntensities[y][x] - 0) * 255) / maxValue); // />255
+                    // 5000 gives 127. Values above maxValue are clamped to 255 before the byte
+                    // cast. maxValue 0 divides by zero in float and yields Infinity or NaN.
+                    byte temp = (byte)Math.Min(255f, Math.Max(0f, ((inputIntensities[y][x] - 0) * 255) / maxValue)); // />255
                     ColorARGB* color = Pixel0 + x + (y * width);
 
                     if (temp > 255)
@@ -337,7 +336,7 @@ namespace Calculator
             {
                 for (int x = 0; x < width; x++)
                 {
-                    byte temp = (byte)(((inputIntensities[y][x] - 0) * 255) / maxValue); // />255
+                    byte temp = (byte)Math.Min(255f, Math.Max(0f, ((inputIntensities[y][x] - 0) * 255) / maxValue)); // />255
                     ColorARGB* color = Pixel0 + x + (y * width);
 
                     if (temp > 255)
@@ -406,7 +405,7 @@ namespace Calculator
                 {
                     // The blackWhite, isSPEFile, maxValue and minValue parameters are not read;
                     // scaling always uses the fixed divisor 5000, as in createGeneralBitmap(List).
-                    byte temp = (byte)(((inputIntensities[y][x] - 0) * 255) / 5000); // />255
+                    byte temp = (byte)Math.Min(255f, Math.Max(0f, ((inputIntensities[y][x] - 0) * 255) / 5000)); // />255
                     ColorARGB* color = Pixel0 + x + (y * width);
 
                     if (temp > 255)
