@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using BitMiracle.LibTiff.Classic;
 using Calculator;
 using GridCreator;
@@ -379,6 +380,12 @@ namespace Spotty.Tests
             Assert.Single(first.contrastResults[0].contrasts);
             Assert.Equal(first.contrastResults[0].spotIntensities[0] - first.contrastResults[0].backgroundIntensities[0], (double)table.Rows[0].Cells[1].Value, 6);
             Assert.Equal(second.contrastResults[0].spotIntensities[0] - second.contrastResults[0].backgroundIntensities[0], (double)table.Rows[1].Cells[1].Value, 6);
+            // the fitted curve is drawn under the data points, and its recovery is relative to the
+            // pre-bleach delta
+            Control frap = Field<Panel>(set, "frap_panel").Controls[0];
+            Assert.Equal(new[] { "Line", "Point" }, Field<Chart>(frap, "frapChart").Series.Select(s => s.ChartType.ToString()));
+            FrapExperiment experiment = Field<FrapExperiment>(frap, "frapExperiment");
+            Assert.Equal(Math.Round(experiment.bestSolution.plateau / experiment.deltaValues[0] * 100, 3).ToString(), Field<TextBox>(frap, "recovery_textbox").Text);
         }
 
         [Fact]

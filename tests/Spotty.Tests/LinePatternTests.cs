@@ -471,6 +471,15 @@ namespace Spotty.Tests
                 Frap_UserControl frap = (Frap_UserControl)Field<Panel>(set, "frap_panel").Controls[0];
                 Assert.Equal(4, Field<DataGridView>(frap, "frapData_GridView").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
                 Assert.True(Field<Button>(frap, "updateFrap_button").Enabled);
+                // the first fit is on the deltas, so the recovery is relative to the pre-bleach delta
+                FrapExperiment experiment = Field<FrapExperiment>(frap, "frapExperiment");
+                Assert.Equal(Math.Round(experiment.bestSolution.plateau / experiment.deltaValues[0] * 100, 3).ToString(), Field<TextBox>(frap, "recovery_textbox").Text);
+
+                // stepping the additional views shows the results of the view stepped to
+                Control views = Field<SplitContainer>(set, "evaluation_splitContainer").Panel2.Controls[0];
+                Call(views, "view_scroller_Scroll", views, new ScrollEventArgs(ScrollEventType.SmallIncrement, 0, 1));
+                Assert.NotEqual(Second(set).contrastResults[0].contrastValue, Second(set).contrastResults[1].contrastValue);
+                Assert.Equal(Math.Round(Second(set).contrastResults[1].contrastValue, 3).ToString(), Field<TextBox>(views, "contrastAll_textbox").Text);
             }
         }
 
