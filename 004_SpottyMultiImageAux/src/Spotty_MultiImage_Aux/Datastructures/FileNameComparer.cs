@@ -49,10 +49,6 @@ namespace Spotty_MultiImage_Aux.Datastructures
                                 #region ReadImageNr
                                 // Only the digits captured inside the bracket are parsed, so "(v3)"
                                 // gives 3 and "(12)" gives 12.
-                                String s = match.Captures[0].Value;
-                                //Remove the brackets
-                                s = s.Replace("(", "");
-                                s = s.Replace(")", "");
                                 //Translate string into number
                                 i1 = Int32.Parse(match.Groups[1].Value);
                                 #endregion
@@ -72,10 +68,6 @@ namespace Spotty_MultiImage_Aux.Datastructures
                             if (match.Success)
                             {
                                 #region ReadImageNr
-                                String s = match.Captures[0].Value;
-                                //Remove the brackets
-                                s = s.Replace("(", "");
-                                s = s.Replace(")", "");
                                 //Translate string into number
                                 i2 = Int32.Parse(match.Groups[1].Value);
                                 #endregion
