@@ -235,7 +235,7 @@ namespace Spotty.Tests
 
         #endregion
 
-        #region issue 4: one image set
+        #region one image set
 
         [Fact]
         public void NewAnalysisShowsTheImageSetsWithTheirPictures()
@@ -485,7 +485,7 @@ namespace Spotty.Tests
 
         #endregion
 
-        #region issue 5: the experiment
+        #region the experiment
 
         [Fact]
         public void BatchRunAnalysesEverySetAndMergesTheResults()
