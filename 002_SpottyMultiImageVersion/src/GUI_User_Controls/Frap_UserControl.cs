@@ -135,9 +135,9 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
                     double last = 0, delta = 0;
                     if (pt2.contrastResults[0].spotIntensities.Count > 0)
                     {
-                        // The last entry of pt2.contrastResults is never read because the bound is
-                        // Count - 1. Time values are the loop index, so the series runs 0, 1, 2, …
-                        // in whole frames.
+                        // The last entry of pt2.contrastResults is the evaluator's spare calculator
+                        // and holds no results, so the bound is Count - 1. Time values are the loop
+                        // index, so the series runs 0, 1, 2, … in whole frames.
                         for (int i = 0; i < pt2.contrastResults.Count - 1; i++)
                         {
                             double spotIntensity = pt2.contrastResults[i].spotIntensities[0];

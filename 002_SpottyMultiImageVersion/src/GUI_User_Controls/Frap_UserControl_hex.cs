@@ -76,7 +76,8 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls
                 if (second.contrastResults[0].spotIntensities.Count > 0)
                 {
                     // The list index doubles as the time value, so times are 0, 1, 2 and so on
-                    // rather than real acquisition times.
+                    // rather than real acquisition times. The last entry is the evaluator's spare
+                    // calculator and holds no results.
                     for (int i = 0; i < second.contrastResults.Count - 1; i++)
                     {
                         fPlus = second.contrastResults[i].spotIntensities[0];
