@@ -128,9 +128,6 @@ namespace Spotty_MultiImageVersion
             {
                 this.actualizeTextboxes();
                 int selectedView = this.view_scroller.Value;
-                // Read before the clamp below, so when the maximum shrinks this index can still
-                // point past the new cell count.
-                int index = this.image_scroller.Value;
                 this.max_label.Visible = true;
                 this.image_scroller.Visible = true;
                 this.image_scroller.Minimum = 0;
@@ -141,6 +138,8 @@ namespace Spotty_MultiImageVersion
                 {
                     this.image_scroller.Value = this.image_scroller.Maximum;
                 }
+                // Read after the clamp, so the index never points past this view's cell count.
+                int index = this.image_scroller.Value;
                 // A view with no per-cell contrasts shows zeros instead of indexing into empty
                 // lists; the delta box keeps its previous text in that case.
                 if (this.evaluator.contrastResults[this.view_scroller.Value].contrasts.Count == 0)
