@@ -868,6 +868,9 @@ namespace Spotty_MultiImageVersion
             cancellationSource.Cancel();
             ProgressForm progressForm = new ProgressForm(tasks.ToArray());
             progressForm.ShowDialog();
+            // The cancelled continuations do not re-enable Play, so it is done here once the tasks
+            // have ended.
+            play_button.Enabled = true;
         }
 
         private void mergeResults_tabpage_Click(object sender, EventArgs e)

@@ -224,6 +224,14 @@ namespace Spotty.Tests
             play.PerformClick();
             Pump(() => play.Enabled && root.Nodes.Cast<TreeNode>().All(n => n.ImageIndex == 1));
             Assert.Equal(2, Field<CheckedListBox>(experiment, "mergeListbox").Items.Count);
+
+            // Play again and stop at once: the progress window waits for the runs, then Play is back.
+            CheckedListBox sets = Field<CheckedListBox>(experiment, "experiment_CheckedListbox");
+            for (int i = 0; i < sets.Items.Count; i++)
+                sets.SetItemChecked(i, true);
+            play.PerformClick();
+            Field<Button>(experiment, "stop_button").PerformClick();
+            Assert.True(play.Enabled);
         }
 
         [Fact]
@@ -469,6 +477,10 @@ namespace Spotty.Tests
             string session = Path.Combine(folder, "session.xml");
             OnModal(message => message.Close());
             analysis.DoSerialize(session);
+            // a name that already ends in .gz is not compressed, and the written file stays
+            OnModal(message => message.Close());
+            analysis.DoSerialize(session + ".gz.gz");
+            Assert.True(File.Exists(session + ".gz.gz"));
 
             HexPatternAnalysisControl loaded = (HexPatternAnalysisControl)main.openSession(session + ".gz");
             HexPatternProblemControl copy = loaded.problems.Single();
