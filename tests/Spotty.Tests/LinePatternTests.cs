@@ -311,8 +311,11 @@ namespace Spotty.Tests
                 Grid(set);
                 LineGridRefinement refinement = (LineGridRefinement)Field<SplitContainer>(set, "refinementSplitContainer_left").Panel1.Controls[0];
                 double before = set.getData().grids[0].offsetHorizontal;
+                Second(set).gridExpectator[0].normalizedGrid = set.getData().grids[1];
                 Call(refinement, "up_button_Click", refinement, EventArgs.Empty);
                 Assert.Equal(before - refinement.getStepSize(), set.getData().grids[0].offsetHorizontal, 6);
+                // moved for all images: the additional view's grid is normalized again
+                Assert.Null(Second(set).gridExpectator[0].normalizedGrid);
 
                 string file = images.PathOf("grid.txt");
                 PatterningAnalysisAlgorithms.saveGrid(file, set.getData().grids);
@@ -516,7 +519,10 @@ namespace Spotty.Tests
                 // settings of the main window reach every set
                 PatterningSettingsObject settings = new PatterningSettingsObject();
                 analysis.SettingsObject = settings;
+                analysis.SettingsObject = settings;
                 Assert.All(analysis.problems, p => Assert.Same(settings, p.settings));
+                Delegate handlers = (Delegate)typeof(PatterningSettingsObject).GetField("myHandler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(settings);
+                Assert.Single(handlers.GetInvocationList(), d => d.Target == analysis);
 
                 // deleting a set keeps the experiment lists in step
                 analysis.batch_treeView.SelectedNode = root.Nodes[1];

@@ -178,10 +178,9 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Gridding_User_Control
                             // Grid i belongs to additionalImages[i-1] and gridExpectator[i-1], as
                             // index 0 is the first image.
                             data.rotatedImages[i] = Calculator.ImageOperations.rotateMatrix(data.additionalImages[i-1].data[0].data, newDeflection);
-                            // Here the cache is cleared only on rotation; the other branch clears
-                            // it on every change.
-                            secondEvaluator.gridExpectator[i-1].normalizedGrid = null;
                         }
+                        // As in the other branch, the cache is cleared on every change.
+                        secondEvaluator.gridExpectator[i-1].normalizedGrid = null;
                         // The first image's binaryImage is used for all further grids too.
                         data.grids[i] = data.gridding.updateGrid(data.grids[i], up, down, left, right, newGridwidth, data.binaryImage, newDeflection);
                     }
