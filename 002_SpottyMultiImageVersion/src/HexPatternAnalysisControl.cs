@@ -35,17 +35,17 @@ namespace Spotty_MultiImageVersion
                 return settingsObject;
             }
 
-            // Unlike the line control, this also calls actualize on each set right away.
-            // Subscribing inside the loop attaches the handler once per set, and with no sets the
-            // new object is never subscribed.
+            // Unlike the line control, this also calls actualize on each set right away. The
+            // handler leaves the old object and is attached once to the new one.
             set
             {
+                settingsObject.MyUpdateEvent -= new PatterningSettingsObject.MyDelegate(settingsObject_MyUpdateEvent);
                 settingsObject = value;
+                settingsObject.MyUpdateEvent += new PatterningSettingsObject.MyDelegate(settingsObject_MyUpdateEvent);
                 for (int i = 0; i < problems.Count; i++)
                 {
                     problems[i].setSettings(settingsObject);
                     problems[i].actualize(settingsObject);
-                    settingsObject.MyUpdateEvent += new PatterningSettingsObject.MyDelegate(settingsObject_MyUpdateEvent);
                     // Needs the "Group 1" root with an experiment control in its Tag, or this
                     // throws.
                     HexPatternExperimentControl expControl = (HexPatternExperimentControl)batch_treeView.Nodes[0].Tag;
@@ -55,7 +55,7 @@ namespace Spotty_MultiImageVersion
         }
         /// <summary>
         /// Only the default settings object is subscribed here. A later SettingsObject assignment
-        /// adds a new handler and leaves this one in place.
+        /// moves the handler to the new object.
         /// </summary>
         public HexPatternAnalysisControl()
         {
@@ -104,10 +104,10 @@ namespace Spotty_MultiImageVersion
             writer.WriteEndDocument();
             writer.Close();
             //Only necessary when zipping is desired
-            compressXMLFile(serializationPath);
-            // The completion message below still names this deleted path, not the ".gz" file that
-            // is left.
-            File.Delete(serializationPath);
+            // The plain file is deleted only when its compressed copy was written. The completion
+            // message below then still names this deleted path, not the ".gz" file that is left.
+            if (compressXMLFile(serializationPath))
+                File.Delete(serializationPath);
             //Inform the user that the serialization has finished 
             System.Windows.Forms.MessageBox.Show("Serialization process finished! File can be found in " + serializationPath, "Serialization process", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
@@ -368,9 +368,10 @@ namespace Spotty_MultiImageVersion
             addProblemstoList(problems);
         }
         //Compression
-        private static void compressXMLFile(string serializationPath)
+        private static bool compressXMLFile(string serializationPath)
         {
-            // Writes path + ".gz" and skips hidden files or files already ending in ".gz".
+            // Writes path + ".gz" and skips hidden files or files already ending in ".gz"; tells
+            // whether it wrote the copy.
             FileInfo fileToBeZipped = new FileInfo(serializationPath);
             using (FileStream fileToBeZippedAsStream = fileToBeZipped.OpenRead())
             {
@@ -385,8 +386,10 @@ namespace Spotty_MultiImageVersion
                             fileToBeZippedAsStream.CopyTo(gzipStream);
                         }
                     }
+                    return true;
                 }
             }
+            return false;
         }
     }
 }

@@ -40,14 +40,14 @@ namespace Spotty_MultiImageVersion
 
             set
             {
+                // The handler leaves the old object and is attached once to the new one, however
+                // many image sets there are.
+                settingsObject.MyUpdateEvent -= new PatterningSettingsObject.MyDelegate(settingsObject_MyUpdateEvent);
                 settingsObject = value;
-                // The subscription and the merge refresh sit inside the loop, so with N image sets
-                // the handler is attached N times and each update repeats the work N times. With
-                // no image sets the new object is never subscribed.
+                settingsObject.MyUpdateEvent += new PatterningSettingsObject.MyDelegate(settingsObject_MyUpdateEvent);
                 for (int i = 0; i < problems.Count; i++)
                 {
                     problems[i].setSettings(settingsObject);
-                    settingsObject.MyUpdateEvent += new PatterningSettingsObject.MyDelegate(settingsObject_MyUpdateEvent);
                    
 
                     // Assumes the tree already has the "Group 1" root and that its Tag holds the
@@ -61,7 +61,7 @@ namespace Spotty_MultiImageVersion
         }
         /// <summary>
         /// Only the default settings object is subscribed here. A later SettingsObject assignment
-        /// adds a new handler and leaves this one in place.
+        /// moves the handler to the new object.
         /// </summary>
         public LinePatternAnalysisControl()
         {
@@ -134,10 +134,11 @@ namespace Spotty_MultiImageVersion
 
             // Compression must finish, and its source stream close, before the plain file can be
             // deleted.
-            compressXMLFile(serializationPath);
-            // The completion message below still shows the deleted plain path, not the ".gz" file
-            // that is left.
-            File.Delete(serializationPath);
+            // The plain file is deleted only when its compressed copy was written. The completion
+            // message below then still shows the deleted plain path, not the ".gz" file that is
+            // left.
+            if (compressXMLFile(serializationPath))
+                File.Delete(serializationPath);
             //Inform the user that the serialization has finished 
             System.Windows.Forms.MessageBox.Show("Serialization process finished! File can be found in " + serializationPath, "Serialization process", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
@@ -378,7 +379,7 @@ namespace Spotty_MultiImageVersion
             addProblemstoList(problems);
         }
         //COmperession
-        private  static void compressXMLFile(string serializationPath)
+        private  static bool compressXMLFile(string serializationPath)
         {
             FileInfo fileToBeZipped = new FileInfo(serializationPath);
             using (FileStream fileToBeZippedAsStream = fileToBeZipped.OpenRead())
@@ -397,8 +398,10 @@ namespace Spotty_MultiImageVersion
                         
                         }
                     }
+                    return true;
                 }
             }
+            return false;
         }
         /// <summary>
         /// Applies the given settings to every current set without changing the stored settings

@@ -92,11 +92,10 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Analysis_User_Control
             // not held open.
             writer.Close();
 
-            compressXMLFile(serializationPath);
-
-            // The uncompressed file is removed after compression, leaving only the ".gz" file on
-            // disk.
-            File.Delete(serializationPath);
+            // The uncompressed file is removed once its compressed copy is written, leaving only
+            // the ".gz" file on disk.
+            if (compressXMLFile(serializationPath))
+                File.Delete(serializationPath);
             MessageBox.Show("Serialization process finished! File can be found in " + serializationPath, "Serialization process", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
@@ -380,7 +379,7 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Analysis_User_Control
             addProblemstoList(problems);
         }
 
-        private static void compressXMLFile(String serializationPath)
+        private static bool compressXMLFile(String serializationPath)
         {
             //Path for to read uncompressed xmlFile
             var xmlFile = new FileInfo(serializationPath);
@@ -403,8 +402,10 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Analysis_User_Control
                             originalFileStream.CopyTo(compressionStream);
                         }
                     }
+                    return true;
                 }
             }
+            return false;
         }
 
         private void InitializeComponent()
