@@ -151,7 +151,7 @@ namespace Spotty_MultiImageVersion
         private void actualizeTreeView_Done(Task task, IntensityAnalysis_UserControl control, TreeNode node)
         {
             node.NodeFont = new Font(parent.batch_treeView.Font, FontStyle.Regular);
-            if (task.IsCanceled)
+            if (task.IsCanceled || task.IsFaulted)
             {
                 node.ImageIndex = node.SelectedImageIndex = 0;
                 int idx = indexOf(control);

@@ -110,7 +110,7 @@ namespace Spotty_MultiImageVersion
         /// <summary>
         /// This may run off the UI thread. The polygon list, the checkbox and the results panels are
         /// filled through Invoke (under Mono, controls touched from two threads can crash the
-        /// program). Any exception ends the run and leaves partial results without a message.
+        /// program). Any exception ends the run and is passed on, so the task ends as faulted.
         /// </summary>
         public void doAnalysis(TaskScheduler uiScheduler, System.Threading.CancellationToken cancelToken)
         {
@@ -164,6 +164,7 @@ namespace Spotty_MultiImageVersion
             catch (Exception ex)
             {
                 string a = ex.StackTrace;
+                throw;
             }
         }
 
