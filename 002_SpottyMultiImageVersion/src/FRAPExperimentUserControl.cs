@@ -256,6 +256,8 @@ namespace Spotty_MultiImageVersion
                 if (control_.identification == control.identification)
                 {
                     experiment_CheckedListbox.Items.RemoveAt(i);
+                    // doneAnalysis follows the list index for index.
+                    doneAnalysis.RemoveAt(i);
                 }
             }
 
