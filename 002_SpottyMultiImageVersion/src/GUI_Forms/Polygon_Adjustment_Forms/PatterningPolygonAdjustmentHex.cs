@@ -127,11 +127,11 @@ namespace Spotty_MultiImageVersion.GUI_Forms.Polygon_Adjustment_Forms
         public override void initialiseGUI()
         {
             image_scroller.Minimum = 0;
-            // The scroller covers the indices 0 to count - 1. With a single image it is hidden
-            // because there is nowhere to scroll.
+            // The scroller covers the indices 0 to count - 1. With a single image or none it is
+            // hidden because there is nowhere to scroll.
             image_scroller.Maximum = ((Data)(this.data)).additionalImages_bitmap.Count - 1;
             image_scroller.LargeChange = 1;
-            if (image_scroller.Maximum == 0)
+            if (image_scroller.Maximum <= 0)
             {
                 image_scroller.Visible = false;
             }
