@@ -55,6 +55,7 @@ namespace Spotty_MultiImage_Aux
                 if (checkHexagon(painted[i], roi))
                 {
                     //Initialisation of background
+                    mask.Dispose();
                     mask = new Bitmap(rotatedOriginal[0].Length, rotatedOriginal.Count);
                     // A fresh mask is made for every hexagon so earlier hexagons do not leak into
                     // this one. Only the white fill of the current hexagon marks pixels to keep;
@@ -74,6 +75,7 @@ namespace Spotty_MultiImage_Aux
                     }
                 }
             }
+            mask.Dispose();
 
 
             // gridcells holds the cells of this ROI only, so each cell goes into Allgridcells once.
