@@ -1038,19 +1038,19 @@ namespace Calculator
         /// <param name="binaryGriddingImage"></param>
         public static double mse(List<float[]> expectedGrid, List<float[]> binaryGriddingImage)
         {
-            // Sums the absolute differences, squares the total, and divides by the pixel count.
-            // Example: a 2×2 grid with differences 1, 0, 1, 0 gives 2² / 4 = 1. The second grid
-            // must be at least as large as the first.
+            // Sums the squared differences and divides by the pixel count. Example: a 2×2 grid
+            // with differences 1, 0, 1, 0 gives (1 + 1) / 4 = 0.5. The second grid must be at
+            // least as large as the first.
             float resultingPixel = 0;
             for (int i = 0; i < expectedGrid.Count; i++)
             {
                 for (int j = 0; j < expectedGrid[0].Length; j++)
                 {
-                    resultingPixel = resultingPixel + Math.Abs(binaryGriddingImage[i][j] - expectedGrid[i][j]);
+                    resultingPixel = resultingPixel + (binaryGriddingImage[i][j] - expectedGrid[i][j]) * (binaryGriddingImage[i][j] - expectedGrid[i][j]);
                 }
             }
 
-            return Math.Pow(resultingPixel, 2) / (expectedGrid.Count * expectedGrid[0].Length);
+            return resultingPixel / (expectedGrid.Count * expectedGrid[0].Length);
         }
         /// <summary>
         /// check if the current values of an array are not zero and if not the coordinates will be added to a list
