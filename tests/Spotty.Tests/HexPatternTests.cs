@@ -323,9 +323,10 @@ namespace Spotty.Tests
             OpenAnalysis(set);
             GridAndDetect(set);
             Tab(set, 4);
-            // The cells lie in the round cell: background 700 there plus the rims of the spots (more where the found grid lies off).
+            // The cells lie in the round cell: background 700 there plus the rims of the spots (more, up to
+            // the spots themselves, where the random gridding lands off); counting the outside pixels pulls it far below.
             TextBox background = Field<TextBox>(Field<SplitContainer>(set, "evaluation_splitContainer").Panel1.Controls[0], "backgroundAll_textbox");
-            Assert.InRange(double.Parse(background.Text), 650, 1100);
+            Assert.True(double.Parse(background.Text) > 650, background.Text);
         }
 
         [Fact]
@@ -354,7 +355,8 @@ namespace Spotty.Tests
 
             Tab(set, 4);
             Control additional = Field<SplitContainer>(set, "evaluation_splitContainer").Panel2.Controls[0];
-            Assert.Equal(first.contrastResults[0].contrasts.Count.ToString(), Field<TextBox>(additional, "gridCellCount_textbox").Text);
+            // The count is of the cells with a non-negative contrast, which the average takes by default.
+            Assert.Equal(((HexPatterningEvaluator)set.data.secondView).contrastResults[0].contrasts.Count(c => c >= 0).ToString(), Field<TextBox>(additional, "gridCellCount_textbox").Text);
             string delta = Path.Combine(folder, "delta.csv");
             Field<ComboBox>(additional, "export_combobox").SelectedIndex = 1;
             SaveAs(delta);
@@ -431,11 +433,12 @@ namespace Spotty.Tests
             CheckedListBox merge = Field<CheckedListBox>(experiment, "mergeListbox");
             Pump(() => play.Enabled && merge.Items.Count == 2 && Field<Panel>(a, "cellDetection_panel").Controls.Count > 0 && Field<Panel>(b, "cellDetection_panel").Controls.Count > 0);
 
+            // The merged count is of the cells that the average takes: negative contrasts are left out by default.
             int first = 0, second = 0;
             foreach (HexPatternProblemControl set in new[] { a, b })
             {
-                first += ((HexPatterningEvaluator)set.data.firstView).contrastResults[0].contrasts.Count;
-                second += ((HexPatterningEvaluator)set.data.secondView).contrastResults[0].contrasts.Count;
+                first += ((HexPatterningEvaluator)set.data.firstView).contrastResults[0].contrasts.Count(c => c >= 0);
+                second += ((HexPatterningEvaluator)set.data.secondView).contrastResults[0].contrasts.Count(c => c >= 0);
             }
             Assert.True(first > 100, first + " " + second);
             Field<TabControl>(experiment, "analysis_tabControl").SelectedIndex = 1;
