@@ -191,7 +191,7 @@ namespace Spotty_MultiImageVersion
 
             // The overlay is built at the background bitmap's own size so both line up under Zoom.
             // Black is made transparent afterwards so the cell image shows through.
-            Bitmap pattern = ImageOperations.generateSpotRadiusRelief(((PatterningEvaluationParameter)evaluator.evaluationParameter[view]).spotRadiusIndex + 1, this.pattern_picturebox.BackgroundImage.Width, this.pattern_picturebox.BackgroundImage.Height, this.getDeflection(view));
+            Bitmap pattern = ImageOperations.generateSpotRadiusRelief(((PatterningEvaluationParameter)evaluator.evaluationParameter[view]).spotRadiusIndex + 1, this.pattern_picturebox.BackgroundImage.Width, this.pattern_picturebox.BackgroundImage.Height, this.getDeflection(this.isSecond ? view + 1 : -1));
             pattern.MakeTransparent(Color.Black);
             pattern_picturebox.Image = pattern;
         }
@@ -270,7 +270,7 @@ namespace Spotty_MultiImageVersion
             // The overlay size is read from the previous overlay in Image, so that Image must
             // still be alive here. It is disposed only after the new overlay has been built from
             // its width and height.
-            Bitmap pattern = ImageOperations.generateSpotRadiusRelief(((PatterningEvaluationParameter) evaluator.evaluationParameter[this.view_scroller.Value]).spotRadiusIndex + 1, this.pattern_picturebox.Image.Width, this.pattern_picturebox.Image.Height, this.getDeflection(this.view_scroller.Value));
+            Bitmap pattern = ImageOperations.generateSpotRadiusRelief(((PatterningEvaluationParameter) evaluator.evaluationParameter[this.view_scroller.Value]).spotRadiusIndex + 1, this.pattern_picturebox.Image.Width, this.pattern_picturebox.Image.Height, this.getDeflection(this.isSecond ? this.view_scroller.Value + 1 : -1));
             pattern.MakeTransparent(Color.Black);
             if (pattern_picturebox.Image != null)
             {

@@ -171,8 +171,8 @@ namespace Spotty_MultiImageVersion
                 this.pattern_picturebox.Visible = true;
                 this.pattern_picturebox.BackgroundImage = ImageOperations.createGeneralBitmap(cells[index],data.scaleFactor);               
                 // The overlay is sized from the background bitmap just created, so it must come
-                // after that assignment; deflection here is always that of the first grid.
-                Bitmap spotRadiusImage = ImageOperations.generateSpotRadiusRelief(((this.evaluator.evaluationParameter[selectedView]) as PatterningEvaluationParameter).spotRadiusIndex + 1, this.pattern_picturebox.BackgroundImage.Width, this.pattern_picturebox.BackgroundImage.Height, this.getDeflection(-1));
+                // after that assignment; the deflection is that of the grid of the view shown.
+                Bitmap spotRadiusImage = ImageOperations.generateSpotRadiusRelief(((this.evaluator.evaluationParameter[selectedView]) as PatterningEvaluationParameter).spotRadiusIndex + 1, this.pattern_picturebox.BackgroundImage.Width, this.pattern_picturebox.BackgroundImage.Height, this.getDeflection(this.isSecond ? selectedView : -1));
                 // Black pixels become transparent so only the radius outline draws over the cell
                 // image in the picture box.
                 spotRadiusImage.MakeTransparent(Color.Black);
@@ -260,7 +260,7 @@ namespace Spotty_MultiImageVersion
             pattern_picturebox.BackgroundImage = ImageOperations.createGeneralBitmap(cells[index], data.scaleFactor);            
             // Overlay size is read from the current Image, which must still exist at this point;
             // it is disposed only after the new overlay has been generated.
-            Bitmap spotRadiusImage = ImageOperations.generateSpotRadiusRelief(((this.evaluator.evaluationParameter[view_scroller.Value]) as PatterningEvaluationParameter).spotRadiusIndex + 1, this.pattern_picturebox.Image.Width, this.pattern_picturebox.Image.Height, this.getDeflection(this.view_scroller.Value));
+            Bitmap spotRadiusImage = ImageOperations.generateSpotRadiusRelief(((this.evaluator.evaluationParameter[view_scroller.Value]) as PatterningEvaluationParameter).spotRadiusIndex + 1, this.pattern_picturebox.Image.Width, this.pattern_picturebox.Image.Height, this.getDeflection(this.isSecond ? this.view_scroller.Value : -1));
             spotRadiusImage.MakeTransparent(Color.Black);
             if(pattern_picturebox.Image != null){
                 pattern_picturebox.Image.Dispose();

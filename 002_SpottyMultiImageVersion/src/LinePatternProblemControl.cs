@@ -1113,6 +1113,7 @@ namespace Spotty_MultiImageVersion
             if (secondViewRefinement_picturebox.Image != null)
                 secondViewRefinement_picturebox.Image.Dispose();
             // Without a grid for this image, the overlay stays cleared.
+            secondViewRefinement_picturebox.Image = null;
             if (getData().grids.Count > e.NewValue + 1)
                 secondViewRefinement_picturebox.Image = getData().grids[e.NewValue + 1].drawGrid(this.data.image_original_bitmap.Width, this.data.image_original_bitmap.Height);
             secondViewRefinement_picturebox.Invalidate();

@@ -345,13 +345,13 @@ namespace GridCreator
             int countx = 0;
             int county = 0;
             // The row band is partNumber / imageParts and the column band is partNumber %
-            // imageParts. Only sizeX by sizeY pixels are copied back, so the remainder pixels of
-            // the edge tiles stay unthresholded.
-            for (int i = (int)(partNumber / imageParts) * sizeX; i < ((int)(partNumber / imageParts) + 1) * sizeX; i++)
+            // imageParts. The whole part is copied back, so the edge tiles also cover the
+            // remainder pixels.
+            for (int i = (int)(partNumber / imageParts) * sizeX; i < (int)(partNumber / imageParts) * sizeX + picturePart.Count; i++)
             {
                 county = 0;
 
-                for (int j = (partNumber % imageParts) * sizeY; j < ((partNumber % imageParts) + 1) * sizeY; j++)
+                for (int j = (partNumber % imageParts) * sizeY; j < (partNumber % imageParts) * sizeY + picturePart[0].Length; j++)
                 {
                     binaryImg[i][j] = picturePart[countx][county];
                     county++;

@@ -403,9 +403,9 @@ namespace Calculator
             {
                 for (int x = 0; x < width; x++)
                 {
-                    // The blackWhite, isSPEFile, maxValue and minValue parameters are not read;
-                    // scaling always uses the fixed divisor 5000, as in createGeneralBitmap(List).
-                    byte temp = (byte)Math.Min(255f, Math.Max(0f, ((inputIntensities[y][x] - 0) * 255) / 5000)); // />255
+                    // The blackWhite and isSPEFile parameters are not read; minValue maps to 0 and
+                    // maxValue to 255.
+                    byte temp = (byte)Math.Min(255f, Math.Max(0f, ((inputIntensities[y][x] - minValue) * 255) / (maxValue - minValue))); // />255
                     ColorARGB* color = Pixel0 + x + (y * width);
 
                     if (temp > 255)

@@ -235,9 +235,8 @@ namespace CellDetection
             points.Clear();
 
             Point p1 = returnPoints[0];
-            // minY never exceeds maxY, so this first test always passes. Only the vertical extent
-            // decides, and a region less than 50 pixels tall is rejected.
-            if (p1.X - returnPoints[1].X < 50)
+            // A region is rejected only when it is less than 50 pixels both wide and tall.
+            if (returnPoints[1].X - p1.X < 50)
             {
                 Point p2 = returnPoints[2];
                 if ((p2.Y - returnPoints[1].Y) < 50)

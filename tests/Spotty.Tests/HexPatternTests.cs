@@ -418,6 +418,12 @@ namespace Spotty.Tests
                 Field<Button>(adjustment, "down_button").PerformClick();
             }
             Assert.Equal(box.Select(p => new Point(p.X, p.Y + 10)), set.data.firstView.param.rois[0].rois[0].boundingBox);
+
+            // The first view's cells step on with the first view's grid, there being no other.
+            Tab(set, 4);
+            Control results = Field<SplitContainer>(set, "evaluation_splitContainer").Panel1.Controls[0];
+            results.GetType().GetMethod("image_scroller_Scroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(results, new object[] { results, new ScrollEventArgs(ScrollEventType.SmallIncrement, 0, 1) });
+            Assert.StartsWith("2/", Field<Label>(results, "max_label").Text);
         }
 
         [Fact]
@@ -475,7 +481,8 @@ namespace Spotty.Tests
         public void SavedSessionLoadsBackWithItsResults()
         {
             HexPatternProblemControl set = ImportSet("a", 1);
-            HexPatternAnalysisControl analysis = OpenAnalysis(set);
+            // the second set is saved before its gridding
+            HexPatternAnalysisControl analysis = OpenAnalysis(set, ImportSet("b", 2));
             GridAndDetect(set);
             string session = Path.Combine(folder, "session.xml");
             OnModal(message => message.Close());
@@ -486,7 +493,8 @@ namespace Spotty.Tests
             Assert.True(File.Exists(session + ".gz.gz"));
 
             HexPatternAnalysisControl loaded = (HexPatternAnalysisControl)main.openSession(session + ".gz");
-            HexPatternProblemControl copy = loaded.problems.Single();
+            Assert.Equal(2, loaded.problems.Count);
+            HexPatternProblemControl copy = loaded.problems[0];
             foreach (Func<PatterningData, IEvaluator> view in new Func<PatterningData, IEvaluator>[] { d => d.firstView, d => d.secondView })
             {
                 List<ContrastCalculator> saved = ((HexPatterningEvaluator)view(set.data)).contrastResults, read = ((HexPatterningEvaluator)view(copy.data)).contrastResults;

@@ -486,6 +486,28 @@ namespace Spotty.Tests
             }
         }
 
+        [Fact]
+        public void ViewsAddedAfterCellDetectionAreCutFromTheirOwnImages()
+        {
+            using (MainWindow main = new MainWindow())
+            {
+                LinePatternProblemControl set = ImageSet(1, false);
+                Select(Analysis(main, set), set);
+                Grid(set);
+                DetectCells(set);
+                // The first view's region reaches the first added view, and that view's region the next.
+                for (int i = 1; i <= 2; i++)
+                {
+                    images.Write("set_added" + i + ".tif", LinePatternImages.Size, (x, y) => LinePatternImages.Pattern(x, y, 1000 + 800 * i));
+                    HexPatternTests.SaveAs(images.PathOf("set_added" + i + ".tif"), "Open");
+                    Call(set, "addSecondView_button_Click", set, EventArgs.Empty);
+                    Pump(() => true);
+                    RegionOfInterest roi = set.data.secondView.param.rois[i - 1].rois[0];
+                    Assert.Equal(ImageOperations.extractBoundingBox(set.getData().rotatedImages[i], roi.boundingBox), roi.selectedROIOriginalMatrix);
+                }
+            }
+        }
+
         #endregion
 
         #region the experiment
@@ -650,6 +672,13 @@ namespace Spotty.Tests
                 Call(merge, "delete_button_Click_1", merge, EventArgs.Empty);
                 Assert.Single(merge.calculators);
                 Assert.Equal("2", Field<TextBox>(merge, "patternCount_textbox").Text);
+
+                // with nothing merged, Export asks for a merge instead of saving the last histogram
+                Call(merge, "deselect_button_Click", merge, EventArgs.Empty);
+                string shown = null;
+                HexPatternTests.OnModal(form => { shown = form.Text; form.Close(); });
+                Call(merge, "export_button_Click_1", merge, EventArgs.Empty);
+                Assert.Equal("Warning", shown);
                 Assert.Contains(Field<Button>(merge, "close_button"), Field<GroupBox>(merge, "export_groupbox").Controls.Cast<Control>());
             }
         }
@@ -678,9 +707,19 @@ namespace Spotty.Tests
             images.Write("fine_grid.tif", 200, (x, y) => LinePatternImages.Grid(x, y, 13, 5));
             Gridding gridding = new Gridding();
             gridding.setRandomSeed = false;
-            LineGrid grid = gridding.GetFirstGuessGrid(GeneralImageProcessor.doImport(images.PathOf("fine_grid.tif"), "fine_grid.tif"));
+            ImageData image = GeneralImageProcessor.doImport(images.PathOf("fine_grid.tif"), "fine_grid.tif");
+            LineGrid grid = gridding.GetFirstGuessGrid(image);
             Assert.InRange(grid.gridWidth, 12, 14);
             Assert.InRange(grid.deflection, LinePatternImages.Deflection - 0.015, LinePatternImages.Deflection + 0.015);
+            // 200 rows and columns leave a remainder to the 3 by 3 tiles, which is thresholded too
+            Assert.All(gridding.createBinaryImage(image.data[0].data, 0.1, 0.9), row => Assert.All(row, v => Assert.InRange(v, 0, 1)));
+        }
+
+        [Fact]
+        public void IntensityBitmapSpansTheGivenRange()
+        {
+            using (Bitmap bitmap = ImageOperations.createBitmap(false, new List<float[]> { new float[] { 100, 600, 1100 } }, false, 1100, 100))
+                Assert.Equal(new[] { 0, 127, 255 }, Enumerable.Range(0, 3).Select(x => (int)bitmap.GetPixel(x, 0).R));
         }
 
         [Fact]

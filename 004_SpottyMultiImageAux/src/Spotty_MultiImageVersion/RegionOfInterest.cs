@@ -69,8 +69,8 @@ namespace Spotty_MultiImageVersion
         }
 
         /// <summary>
-        /// processXML reads these elements back in this exact order. Points is the only optional
-        /// element and is written only when points is not null.
+        /// processXML reads these elements back in this exact order. Points is written only when
+        /// points is not null; isRectangle, last, is read only where a file holds it.
         /// </summary>
         public void doSerialize(XmlWriter writer)
         {
@@ -104,6 +104,10 @@ namespace Spotty_MultiImageVersion
             writer.WriteStartElement("descriminator");
             writer.WriteString(descriminator.ToString());
             writer.WriteEndElement();
+
+            writer.WriteStartElement("isRectangle");
+            writer.WriteString(isRectangle.ToString());
+            writer.WriteEndElement();
         }
         
         /// <summary>
@@ -122,6 +126,8 @@ namespace Spotty_MultiImageVersion
             selectedROIOriginalMatrix = DataConverter.StringtoMatrixList(reader.ReadElementContentAsString());
             regionRelief =  DataConverter.NodeToListBoolean(reader.ReadElementContentAsString());
             descriminator = reader.ReadElementContentAsString();
+            if (reader.Name == "isRectangle")
+                isRectangle = bool.Parse(reader.ReadElementContentAsString());
         }
 
         public object Clone()

@@ -510,8 +510,10 @@ namespace Spotty_MultiImageVersion.GUI_User_Controls.Analysis_User_Control
 
         private void rectangle_selection_Click(object sender, EventArgs e)
         {
-            // The first set's boundary size becomes the default. This needs at least one loaded
-            // image set.
+            // The first set's boundary size becomes the default. Without a loaded image set there
+            // is nothing to select.
+            if (problems.Count == 0)
+                return;
             String input = problems[0].data.param.boundarySize.ToString();
             if (ShowInputDialog(ref input)== DialogResult.OK)
             {

@@ -135,7 +135,7 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
                 }
 
                 // Region data is shared by reference with the source ROI. Only the original matrix
-                // is cut again, from rotatedImages[j].
+                // is cut again, from rotatedImages[j + 1].
                 for (int i = 0; i < secondView.param.rois[0].rois.Count; i++)
                 {
                     for (int j = secondView.param.rois.Count; j < data.additionalImages.Count; j++)
@@ -145,10 +145,9 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
                         secondROI.points = secondView.param.rois[0].rois[i].points;
                         secondROI.boundingBox = secondView.param.rois[0].rois[i].boundingBox;
                         secondROI.selectedROIBoundary = secondView.param.rois[0].rois[i].selectedROIBoundary;
-                        // rotatedImages[j] is indexed by additional-image position, while
-                        // rotatedImages[0] is the master image elsewhere, so this offset differs
-                        // from configureRegions.
-                        secondROI.selectedROIOriginalMatrix = Calculator.ImageOperations.extractBoundingBox(data.rotatedImages[j], secondROI.boundingBox);
+                        // rotatedImages[0] is the master image, so additional image j is at j + 1,
+                        // as in configureRegions.
+                        secondROI.selectedROIOriginalMatrix = Calculator.ImageOperations.extractBoundingBox(data.rotatedImages[j + 1], secondROI.boundingBox);
                         secondROI.number = i+1;
                         rois[j].rois.Add(secondROI);
                     }
@@ -166,7 +165,7 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
                         secondROI.points = firstView.param.rois[0].rois[i].points;
                         secondROI.boundingBox = firstView.param.rois[0].rois[i].boundingBox;
                         secondROI.selectedROIBoundary = firstView.param.rois[0].rois[i].selectedROIBoundary;
-                        secondROI.selectedROIOriginalMatrix = Calculator.ImageOperations.extractBoundingBox(data.rotatedImages[j], secondROI.boundingBox);
+                        secondROI.selectedROIOriginalMatrix = Calculator.ImageOperations.extractBoundingBox(data.rotatedImages[j + 1], secondROI.boundingBox);
                         secondROI.number = i+1;
                         rois[j].rois.Add(secondROI);
                     }

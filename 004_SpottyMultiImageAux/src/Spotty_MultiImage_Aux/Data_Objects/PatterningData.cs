@@ -481,7 +481,8 @@ namespace Spotty_MultiImage_Aux.Data_Objects
             reader.ReadToFollowing("GridName");
             gridname = reader.ReadElementContentAsString();
 
-            // Checks whether RotatedImages, now current after the GridName read, has any children.
+            // Checks whether RotatedImages, now current after the GridName read, has any children;
+            // an empty one (before the first gridding) has no end tag and is stepped over.
             if (!reader.IsEmptyElement)
             {
                 reader.ReadToFollowing("RotatedImage");
@@ -489,8 +490,10 @@ namespace Spotty_MultiImage_Aux.Data_Objects
                 {
                     this.rotatedImages.Add(DataConverter.StringtoMatrixList(reader.ReadElementContentAsString()));
                 }
+                reader.ReadEndElement();
             }
-            reader.ReadEndElement();
+            else
+                reader.Read();
 
             binaryImage = DataConverter.StringtoMatrixList(reader.ReadElementContentAsString());
 
