@@ -65,7 +65,8 @@ namespace Spotty_MultiImageVersion
             spotIntensities = new List<double>();
             contrastValues = new List<double>();
             // The panel is emptied first so it holds at most one histogram, which lets Controls[0]
-            // below refer to the new one. With nothing merged there is no histogram to export or show.
+            // below refer to the new one. With nothing merged there is then no histogram to
+            // export or show.
             contrastHistogram_panel.Controls.Clear();
             histogram3D = null;
 
