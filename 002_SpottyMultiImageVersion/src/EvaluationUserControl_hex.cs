@@ -307,11 +307,11 @@ namespace Spotty_MultiImageVersion
         }
 
         /// <summary>
-        /// Limits the cell scroller to one position per additional image.
+        /// Limits the view scroller to one position per additional image.
         /// </summary>
         public void actualizeScrollbar()
         {
-            this.image_scroller.Maximum = this.data.additionalImages.Count - 1;
+            this.view_scroller.Maximum = this.data.additionalImages.Count - 1;
         }
 
     }

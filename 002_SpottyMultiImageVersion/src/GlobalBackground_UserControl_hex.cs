@@ -447,7 +447,9 @@ namespace Spotty_MultiImageVersion {
             if (e.KeyData == Keys.Return) {
                 background_textbox.Focus();
                 //write Intensity to evaluation Parameters
-                ((Spotty_MultiImage_Aux.EvaluationParameter.PatterningEvaluationParameter)first.evaluationParameter[0]).globalBackground = double.Parse(background_textbox.Text);
+                double value;
+                if (double.TryParse(background_textbox.Text, out value))
+                    ((Spotty_MultiImage_Aux.EvaluationParameter.PatterningEvaluationParameter)first.evaluationParameter[0]).globalBackground = value;
                 if (BackgroundEvent != null) BackgroundEvent();
             }
         }
@@ -458,15 +460,18 @@ namespace Spotty_MultiImageVersion {
 
             if (e.KeyData == Keys.Return) {
                 background_textbox.Focus();
+                double value;
+                if (!double.TryParse(additional_Textbox.Text, out value))
+                    return;
                 /* apply to all Views: */
                 if (background_checkbox.Checked) {
                     // With the box checked, the typed value goes to every second-view entry.
                     // Otherwise it goes only to the entry currently shown.
                     for (int i = 0; i < second.evaluationParameter.Count; i++) {
-                        ((Spotty_MultiImage_Aux.EvaluationParameter.PatterningEvaluationParameter)second.evaluationParameter[i]).globalBackground = double.Parse(additional_Textbox.Text);
+                        ((Spotty_MultiImage_Aux.EvaluationParameter.PatterningEvaluationParameter)second.evaluationParameter[i]).globalBackground = value;
                     }
                 } else {
-                    ((Spotty_MultiImage_Aux.EvaluationParameter.PatterningEvaluationParameter)second.evaluationParameter[image_Scroller.Value]).globalBackground = double.Parse(additional_Textbox.Text);
+                    ((Spotty_MultiImage_Aux.EvaluationParameter.PatterningEvaluationParameter)second.evaluationParameter[image_Scroller.Value]).globalBackground = value;
                 }
                 if (BackgroundEvent != null) BackgroundEvent();
             }
@@ -475,9 +480,11 @@ namespace Spotty_MultiImageVersion {
             HexPatterningEvaluator first = (HexPatterningEvaluator)data.firstView;
             HexPatterningEvaluator second = (HexPatterningEvaluator)data.secondView;
 
-            // double.Parse throws a FormatException for non-numeric text, including the designer's
-            // initial "n. Def.". It uses the current culture's decimal separator.
-            double value = double.Parse(additional_Textbox.Text);
+            // Text that is no number in the current culture, such as the designer's initial
+            // "n. Def.", leaves the stored values unchanged.
+            double value;
+            if (!double.TryParse(additional_Textbox.Text, out value))
+                return;
             if (background_checkbox.Checked) {
                 for (int i = 0; i < second.evaluationParameter.Count; i++) {
                     ((Spotty_MultiImage_Aux.EvaluationParameter.PatterningEvaluationParameter)second.evaluationParameter[i]).globalBackground = value;
@@ -505,7 +512,9 @@ namespace Spotty_MultiImageVersion {
         private void background_textbox_Leave(object sender, EventArgs e) {
             HexPatterningEvaluator first = (HexPatterningEvaluator)data.firstView;
             HexPatterningEvaluator second = (HexPatterningEvaluator)data.secondView;
-            double value = double.Parse(background_textbox.Text);
+            double value;
+            if (!double.TryParse(background_textbox.Text, out value))
+                return;
             //first View only one PatchGroup possible
             if (background_checkbox.Checked) {
                 // When checked, the value goes to the first view and to all second-view entries.

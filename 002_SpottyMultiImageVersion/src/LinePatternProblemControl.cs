@@ -626,10 +626,10 @@ namespace Spotty_MultiImageVersion
 
                 if (secondViewRefinement_picturebox.Image != null)
                     secondViewRefinement_picturebox.Image.Dispose();
-                secondViewRefinement_picturebox.Image = getData().grids[idx].drawGrid(this.data.image_original_bitmap.Width, this.data.image_original_bitmap.Height);
+                secondViewRefinement_picturebox.Image = getData().grids[idx + 1].drawGrid(this.data.image_original_bitmap.Width, this.data.image_original_bitmap.Height);
 
                 //Set Textboxes to display grid parameters
-                ((LineGridRefinement)this.option_splitContainer.Panel2.Controls[0]).actualizeGridRefinementTextboxes(getData().grids[idx]);
+                ((LineGridRefinement)this.option_splitContainer.Panel2.Controls[0]).actualizeGridRefinementTextboxes(getData().grids[idx + 1]);
             }
             else if (option_splitContainer.Panel2.Controls.Count > 0)
                 this.option_splitContainer.Panel2.Controls[0].Enabled = false;
@@ -699,10 +699,10 @@ namespace Spotty_MultiImageVersion
             ev1.contrastResults[0].globalBackgroundIntensity = (double)parameter.GlobalBackground;
 
             // The global background is copied to the first view's parameter 0 and to each
-            // second-view parameter and result in the loop range.
+            // second-view parameter and result.
             if (ev2.evaluationParameter != null && ev2.evaluationParameter.Count > 0)
             {
-                for (int i = 0; i < ev2.evaluationParameter.Count-1; i++)
+                for (int i = 0; i < ev2.evaluationParameter.Count; i++)
                 {
                     ((PatterningEvaluationParameter)ev2.evaluationParameter[i]).globalBackground = (double)parameter.GlobalBackground;
                     ev2.contrastResults[i].globalBackgroundIntensity = (double)parameter.GlobalBackground;

@@ -184,8 +184,7 @@ namespace GridCreator
 
         /// <summary>
         /// Tunes the evolution strategy and runs it on binaryImage, so binaryImage must be set
-        /// first. The fields changed here stay changed after the call and are saved later with
-        /// these values.
+        /// first. The tuned values hold for this run only; the fields keep the configured values.
         /// </summary>
         private LineGrid doOptimization(LineGrid firstGuess, ref CancellationObject cancellationObject)
         {
@@ -200,7 +199,8 @@ namespace GridCreator
             }
 
             // This overrides the configured maxIterations on every run.
-            maxIterations = 10;
+            int maxIterations = 10, minimumGridWidth = this.minimumGridWidth, maximumGridwidth = this.maximumGridwidth, mu = this.mu, lambda = this.lambda, maxIterationsWithoutImprovement = this.maxIterationsWithoutImprovement;
+            double sigma = this.sigma, gridWidthTolerance = this.gridWidthTolerance;
 
             // Guesses narrower than 40 get a finer search: a 10 to 15 width range, a larger sigma
             // and more iterations.

@@ -341,6 +341,12 @@ namespace Spotty.Tests
             Tab(set, 3);
             Control background = Field<Panel>(set, "globalBackground_panel").Controls[0];
             TextBox value = Field<TextBox>(background, "background_textbox");
+            // leaving a box that holds no number keeps the background
+            foreach (TextBox box in new[] { value, Field<TextBox>(background, "additional_Textbox") })
+            {
+                box.Text = "";
+                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+            }
             value.Text = "300";
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(value, new object[] { new KeyEventArgs(Keys.Return) });
             Pump(() => first.contrastResults[0].globalBackgroundIntensity == 300);

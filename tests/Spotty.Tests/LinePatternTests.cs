@@ -415,7 +415,9 @@ namespace Spotty.Tests
                 LinePatternProblemControl set = ImageSet(1, true);
                 LinePatternAnalysisControl analysis = Analysis(main, set);
                 Select(analysis, set);
+                ((PropertyGridParameter)Field<PropertyGrid>(set, "parameter_propertygrid").SelectedObject).GlobalBackground = 400;
                 Grid(set);
+                Assert.Equal(400, Second(set).evaluationParameter[0].globalBackground);
                 DetectCells(set);
                 double contrast = First(set).contrastResults[0].contrastValue;
 
@@ -636,12 +638,16 @@ namespace Spotty.Tests
                 Second(set).gridExpectator[0].normalizedGrid = new LineGrid(found.offsetVertical1 + 3, found.gridWidth, found.offsetHorizontal + 3, 0);
                 set.doEvaluation();
                 Pump(() => true);
+                // the view's grid refined apart from the first view's
+                LineGrid refined = set.getData().grids[1];
+                set.getData().grids[1] = new LineGrid(refined.offsetVertical1, refined.gridWidth + 2, refined.offsetHorizontal, refined.deflection);
 
                 LinePatternAnalysisControl loaded = (LinePatternAnalysisControl)main.openSession(SaveSession(analysis));
                 Pump(() => true);
                 LinePatternProblemControl after = loaded.problems[0];
                 Assert.Equal(Second(set).gridExpectator[0].normalizedGrid.ToString(), Second(after).gridExpectator[0].normalizedGrid.ToString());
                 Assert.Equal(Second(set).contrastResults[0].contrasts, Second(after).contrastResults[0].contrasts);
+                Assert.Equal((decimal)after.getData().grids[1].gridWidth, Field<NumericUpDown>(Field<SplitContainer>(after, "option_splitContainer").Panel2.Controls[0], "gridWidth_NumericUpDown").Value);
             }
         }
 
@@ -713,6 +719,12 @@ namespace Spotty.Tests
             Assert.InRange(grid.deflection, LinePatternImages.Deflection - 0.015, LinePatternImages.Deflection + 0.015);
             // 200 rows and columns leave a remainder to the 3 by 3 tiles, which is thresholded too
             Assert.All(gridding.createBinaryImage(image.data[0].data, 0.1, 0.9), row => Assert.All(row, v => Assert.InRange(v, 0, 1)));
+
+            // the narrow search was for that guess alone: the same settings then find a wide grid
+            gridding.downsampling = false;
+            gridding.gridPicture = GeneralImageProcessor.doImport(images.PathOf("set_b_grid.tif"), "set_b_grid.tif");
+            CancellationObject cancel = new CancellationObject();
+            Assert.InRange(gridding.startGridding(ref cancel).gridWidth, LinePatternImages.Spacing - 2, LinePatternImages.Spacing + 2);
         }
 
         [Fact]

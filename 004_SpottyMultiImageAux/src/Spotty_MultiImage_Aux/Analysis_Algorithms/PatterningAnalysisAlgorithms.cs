@@ -1682,7 +1682,7 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
             List<Point> pointslines2 = line2.getPoints(width, height);
 
             // The rasterised lines may cross without sharing a pixel. In that case the point on
-            // line1 closest to line2 is used instead.
+            // line1 closest to line2 is used instead, swapped as below.
             List<Point> intersection = pointslines1.Intersect(pointslines2).ToList();
 
 
@@ -1693,7 +1693,7 @@ namespace Spotty_MultiImage_Aux.Analysis_Algorithms
                 // SetPixel receives (Y, X), matching the swap in the return value below.
                 bm.SetPixel(nearest.Y, nearest.X, Color.Red);
                 bm.Save("nearest.bmp");
-                return nearest;
+                return new Point(nearest.Y, nearest.X);
             }
 
             // X and Y are swapped on return, so the point is returned with its coordinates
